@@ -1,0 +1,223 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Linq;
+using torneTec.SystemDesk.Components.ARView;
+using torneTec.SystemDesk.Entities.EntityFoundation.Core;
+using System.Windows.Controls;
+using torneTec.SystemDesk.Core;
+using torneTec.SystemDesk.Entities.Properties;
+
+namespace torneTec.SystemDesk.Components.ARView
+{
+    /// <summary>
+    /// Implementation of an ar element in a tree structure.
+    /// </summary>
+    public abstract class BaseElementTreeNode : TreeNode
+    {
+        /// <summary>
+        /// Constructor used to create node of a view model.
+        /// </summary>
+        public BaseElementTreeNode(ViewModel viewModel)
+            : base(viewModel)
+        { }
+
+
+        /// <summary>
+        /// Constructor used to create a child node.
+        /// </summary>
+        public BaseElementTreeNode(TreeNode owner)
+            : base(owner)
+        { }
+
+
+        /// <summary>
+        /// The represented entity.
+        /// </summary>
+        public abstract IBaseElement Tag { get; }
+
+
+
+        /// <summary>
+        /// Does nothing here; nodes that show child elements override it, so an added entity gets
+        /// no child node unless a subclass handles it.
+        /// </summary>
+        protected virtual void AddChildElement(object entity)
+        {
+        }
+
+        protected virtual void EntityCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            // Children that were never loaded are built fresh on first expansion, so changes
+            // before that point need no handling.
+            if (!IsLoaded) return;
+            if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add)
+            {
+                foreach (object entity in e.NewItems)
+                {
+                    AddChildElement(entity);
+                }
+            }
+            else if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove)
+            {
+                foreach (object entity in e.OldItems)
+                {
+                    // Only nodes already shown can be removed; an entity with no matching child is
+                    // skipped.
+                    ITreeNode node = FindChild(entity);
+                    if (node != null)
+                    {
+                        Children.Remove(node);
+                        // The node is removed from Children before it is disposed, so the tree
+                        // never holds a disposed node.
+                        node.Dispose();
+                    }
+                }
+            }
+            else if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Reset)
+            {
+                // A reset carries no item lists, so the whole child list is rebuilt.
+                ReloadChildren();
+            }
+        }
+
+        protected virtual void newElement_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            // Creating the element and opening it for editing share one open transaction.
+            using (UserTransactionManager.CreateTransaction(Core.Enumerations.UserTransactionType.OpenTransaction))
+            {
+                // Only menu items built by AddMenuItem or InsertMenuItem carry a Func<object> in
+                // Tag; other sources are ignored.
+                if (e.OriginalSource is MenuItem && ((MenuItem)e.OriginalSource).Tag is Func<object>)
+                {
+                    Func<object> func = (Func<object>)((MenuItem)e.OriginalSource).Tag;
+                    object entity = func();
+                    if (entity != null)
+                    {
+                        // The node is expanded before the lookup so its children load and the new
+                        // element can be found.
+                        IsExpanded = true;
+                        // Exact match is requested, so editing starts only when a node for the new
+                        // element itself exists.
+                        ITreeNode node = ViewModel.LocateElement(entity, true);
+                        if (node != null)
+                        {
+                            ViewModel.EditElement(node);
+                        }
+                    }
+                }
+            }
+        }
+
+        public override ITreeNode LocateElement(object element, bool exactMatch)
+        {
+            // Identity comparison: the element must be the same instance as Tag.
+            if (this.Tag == element)
+            {
+                return this;
+            }
+            else
+            {
+                // check, if this node is an owner
+                if (element is IBaseElement)
+                {
+                    // Walks up the owner chain; if this node's Tag is never reached, the element
+                    // cannot be below this node.
+                    IBaseElement owner = ((IBaseElement)element).Owner;
+                    while ((owner != null) && (owner != this.Tag))
+                    {
+                        owner = owner.Owner;
+                    }
+                    if (owner == null)
+                    {
+                        return null;
+                    }
+                    // Expanding loads the children, so the base lookup can descend into them.
+                    IsExpanded = true;
+                }
+                ITreeNode node = base.LocateElement(element, exactMatch);
+
+                // With exactMatch false, an element below this node that has no node of its own
+                // resolves to this node.
+                return (node == null && !exactMatch) ? this : node;
+            }
+        }
+
+        protected virtual TreeNode FindChild(object entity)
+        {
+            DoAssert.IfArgumentNull(entity, "entity");
+
+            if (Children != null && Children.Count > 0)
+            {
+                // Only BaseElementTreeNode children are searched, by reference equality on Tag;
+                // the first match wins.
+                return Children.OfType<BaseElementTreeNode>().FirstOrDefault(item => item.Tag == entity);
+            }
+            return null;
+        }
+
+        protected MenuItem AddMenuItem(System.Windows.Controls.ItemCollection contextMenuItems, string header, Func<object> addMethod, Func<ElementCheckResult> checkAddMethod)
+        {
+            return AddMenuItem(contextMenuItems, header, (System.Windows.Controls.Image)null, null, addMethod, checkAddMethod);
+        }
+
+        protected MenuItem AddMenuItem(System.Windows.Controls.ItemCollection contextMenuItems, string header, System.Windows.Controls.Image icon, Func<object> addMethod, Func<ElementCheckResult> checkAddMethod)
+        {
+            return AddMenuItem(contextMenuItems, header, icon, null, addMethod, checkAddMethod);
+        }
+
+        protected MenuItem AddMenuItem(System.Windows.Controls.ItemCollection contextMenuItems, string header, string iconKey, Func<object> addMethod, Func<ElementCheckResult> checkAddMethod)
+        {
+            return AddMenuItem(contextMenuItems, header, iconKey, null, addMethod, checkAddMethod);
+        }
+
+        protected MenuItem AddMenuItem(System.Windows.Controls.ItemCollection contextMenuItems, string header, System.Windows.Controls.Image icon, string inputGesture, Func<object> addMethod, Func<ElementCheckResult> checkAddMethod)
+        {
+            DoAssert.IfArgumentNull(addMethod, "addMethod");
+
+            // Every item shares newElement_Click, and the factory in Tag decides what is created.
+            MenuItem item = MenuHelper.AddMenuItem(contextMenuItems, header, newElement_Click, icon, inputGesture);
+            item.Tag = addMethod;
+
+            // A null check function leaves the item enabled; a failed check disables it but keeps
+            // it visible.
+            if (checkAddMethod != null && !checkAddMethod())
+            {
+                item.IsEnabled = false;
+            }
+            return item;
+        }
+
+        protected MenuItem AddMenuItem(System.Windows.Controls.ItemCollection contextMenuItems, string header, string iconKey, string inputGesture, Func<object> addMethod, Func<ElementCheckResult> checkAddMethod)
+        {
+            // A null or empty key means no icon.
+            System.Windows.Controls.Image icon = (string.IsNullOrEmpty(iconKey)) ? null : DomainImages.GetImage(iconKey);
+            return AddMenuItem(contextMenuItems, header, icon, inputGesture, addMethod, checkAddMethod);
+        }
+
+        protected MenuItem InsertMenuItem(System.Windows.Controls.ItemCollection contextMenuItems, int index, string header, Func<object> addMethod, Func<ElementCheckResult> checkAddMethod)
+        {
+            return InsertMenuItem(contextMenuItems, index, header, null, null, addMethod, checkAddMethod);
+        }
+
+        protected MenuItem InsertMenuItem(System.Windows.Controls.ItemCollection contextMenuItems, int index, string header, System.Windows.Controls.Image icon, Func<object> addMethod, Func<ElementCheckResult> checkAddMethod)
+        {
+            return InsertMenuItem(contextMenuItems, index, header, icon, null, addMethod, checkAddMethod);
+        }
+
+        protected MenuItem InsertMenuItem(System.Windows.Controls.ItemCollection contextMenuItems, int index, string header, System.Windows.Controls.Image icon, string inputGesture, Func<object> addMethod, Func<ElementCheckResult> checkAddMethod)
+        {
+            DoAssert.IfArgumentNull(addMethod, "addMethod");
+
+            // Same as AddMenuItem, but placed at the given position in the menu.
+            MenuItem item = MenuHelper.InsertMenuItem(contextMenuItems, index, header, newElement_Click, icon, inputGesture);
+            item.Tag = addMethod;
+
+            if (checkAddMethod != null && !checkAddMethod())
+            {
+                item.IsEnabled = false;
+            }
+            return item;
+        }
+    }
+}

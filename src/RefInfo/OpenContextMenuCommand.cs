@@ -1,0 +1,55 @@
+namespace torneTec.SystemDesk.Components.ARView.RefInfo
+{
+    using torneTec.SystemDesk.Core;
+    using torneTec.SystemDesk.Core.Enumerations;
+    using torneTec.SystemDesk.Core.MessageHelper;
+    using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+    using torneTec.SystemDesk.GuiFoundation.Helper;
+    using System;
+    using System.Windows.Controls;
+
+    /// <summary>
+    /// Opens the shared link context menu for an entity that is still alive.
+    /// </summary>
+    internal class OpenContextMenuCommand : RelayCommand
+    {
+        #region 构造
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="OpenContextMenuCommand"/> class.
+        /// </summary>
+        /// <param name="entity">The entity.</param>
+        public OpenContextMenuCommand(IBaseElement entity)
+            : base(o => ExecuteCommand(o, entity, modifyContextMenu: null), o => CanExecuteCommand(o, entity))
+        {
+        }
+
+
+
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// Execute does not check this again; callers rely on the command system testing CanExecute
+        /// first.
+        /// </summary>
+        internal static bool CanExecuteCommand(object parameter, IBaseElement entity)
+        {
+            return entity != null && entity.CheckIsAlive();
+        }
+
+        internal static void ExecuteCommand(object parameter, IBaseElement entity, Action<ContextMenu> modifyContextMenu)
+        {
+            // Opened with an empty description. TryGetService returning null would throw at the
+            // call below.
+            using (var transaction = UserTransactionManager.CreateTransaction("ShowContextMenu(ARView)", string.Empty, default(UserTransactionType), false, false))
+            {
+                (ServiceProvider.TryGetService<IMessageForwarder>()).ShowLinkContextMenu(ParameterLinkItem.Create(LinkType.Entity, entity, null), modifyContextMenu);
+            }
+            
+
+        }
+        #endregion
+    }
+}

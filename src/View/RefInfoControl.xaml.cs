@@ -1,0 +1,31 @@
+namespace torneTec.SystemDesk.Components.ARView.View
+{
+    using System.Windows;
+    using System.Windows.Controls;
+    using DevExpress.Xpf.Grid;
+    using torneTec.SystemDesk.Core;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.AUTOSARTemplates.SystemTemplate.SystemMapping.SoftwareMapping;
+    using DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
+    using DomainModel.EntityFoundation.Core;
+    using DomainModel.Extensions.DiagramEditorExtension.DiagramEditorExtension;
+    using DomainModel.Extensions.EntityFoundation.EntityFoundation.Core;
+    using ARView.Properties;
+
+    /// <summary>
+    ///     Interaction logic for RefInfoControl.xaml
+    /// </summary>
+
+    public partial class RefInfoControl : UserControl
+    {
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="RefInfoControl"/> class.
+        /// </summary>
+        public RefInfoControl()
+        {
+            // Creates the tab items and labels declared in the XAML.
+            this.InitializeComponent();
+        }
+    }
+
+}
