@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls; 
 using System.Windows.Input;
 using torneTec.SystemDesk.Core;
+using torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl;
 using System.Windows.Interop;
 
 namespace torneTec.SystemDesk.Components.ARView

@@ -9,6 +9,7 @@ using torneTec.SystemDesk.ComponentFoundation;
 using torneTec.SystemDesk.Components.ARView.Commands;
 using torneTec.SystemDesk.Components.ARView.PackageView;
 using torneTec.SystemDesk.Components.ARView.RefInfo;
+using torneTec.SystemDesk.Components.ARView.ExportedTypes;
 using torneTec.SystemDesk.Components.ARView.View;
 using torneTec.SystemDesk.Components.BarKeeper;
 using torneTec.SystemDesk.Core;

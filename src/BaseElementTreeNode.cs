@@ -1,14 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Linq;
+using System.Linq.Expressions;
 using torneTec.SystemDesk.Components.ARView;
-using torneTec.SystemDesk.Entities.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using System.Windows.Controls;
 using torneTec.SystemDesk.Core;
-using torneTec.SystemDesk.Entities.Properties;
+using torneTec.SystemDesk.DomainModel.Properties;
 
-namespace torneTec.SystemDesk.Components.ARView
+namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
 {
     /// <summary>
     /// Implementation of an ar element in a tree structure.
@@ -16,11 +18,20 @@ namespace torneTec.SystemDesk.Components.ARView
     public abstract class BaseElementTreeNode : TreeNode
     {
         /// <summary>
+        /// The name shown by the node.
+        /// </summary>
+        protected string displayName;
+
+        private ObservableCollection<ITreeNode> children;
+
+        /// <summary>
         /// Constructor used to create node of a view model.
         /// </summary>
         public BaseElementTreeNode(ViewModel viewModel)
             : base(viewModel)
-        { }
+        {
+            this.Children = new ObservableCollection<ITreeNode>();
+        }
 
 
         /// <summary>
@@ -28,15 +39,142 @@ namespace torneTec.SystemDesk.Components.ARView
         /// </summary>
         public BaseElementTreeNode(TreeNode owner)
             : base(owner)
-        { }
+        {
+            this.Children = new ObservableCollection<ITreeNode>();
+        }
 
 
         /// <summary>
         /// The represented entity.
         /// </summary>
-        public abstract IBaseElement Tag { get; }
+        public abstract override object Tag { get; }
 
+        /// <summary>
+        /// The name shown by the node; a name that <see cref="CheckSetElementName"/> refuses is not
+        /// taken.
+        /// </summary>
+        public override string DisplayName
+        {
+            get { return this.displayName; }
+            set
+            {
+                if (this.displayName != value && this.CheckSetElementName(value))
+                {
+                    this.displayName = value;
+                    this.OnPropertyChanged("DisplayName");
+                }
+            }
+        }
 
+        /// <summary>
+        /// The child nodes. A child node is connected to its entity's events while it is in the
+        /// collection.
+        /// </summary>
+        public override ObservableCollection<ITreeNode> Children
+        {
+            get { return this.children; }
+            protected set
+            {
+                if (this.children != null)
+                {
+                    this.children.CollectionChanged -= this.Children_CollectionChanged;
+                }
+                this.children = value;
+                if (this.children != null)
+                {
+                    this.children.CollectionChanged += this.Children_CollectionChanged;
+                }
+            }
+        }
+
+        private void Children_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            // Moves and resets carry no new nodes; a cleared node was disposed by its owner.
+            if (e.Action == NotifyCollectionChangedAction.Move)
+            {
+                return;
+            }
+            if (e.OldItems != null)
+            {
+                foreach (BaseElementTreeNode node in e.OldItems.OfType<BaseElementTreeNode>())
+                {
+                    node.DisconnectEvents();
+                }
+            }
+            if (e.NewItems != null)
+            {
+                foreach (BaseElementTreeNode node in e.NewItems.OfType<BaseElementTreeNode>())
+                {
+                    node.ConnectEvents();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns the child nodes of the entity; loading the node adds them to <see cref="Children"/>.
+        /// </summary>
+        protected virtual IEnumerable<ITreeNode> GetChildren()
+        {
+            yield break;
+        }
+
+        /// <summary>
+        /// Loads the child nodes that <see cref="GetChildren"/> returns.
+        /// </summary>
+        protected override void LoadChildren()
+        {
+            foreach (ITreeNode child in this.GetChildren())
+            {
+                this.Children.Add(child);
+            }
+            base.LoadChildren();
+        }
+
+        /// <summary>
+        /// Hooks the events of the entity; overrides subscribe to what their node follows.
+        /// </summary>
+        public virtual void ConnectEvents()
+        {
+        }
+
+        /// <summary>
+        /// Unhooks what <see cref="ConnectEvents"/> hooked.
+        /// </summary>
+        public virtual void DisconnectEvents()
+        {
+        }
+
+        /// <summary>
+        /// Checks whether the entity may take the name.
+        /// </summary>
+        /// <param name="value">The new name.</param>
+        /// <returns><c>true</c> if the name may be set.</returns>
+        protected virtual bool CheckSetElementName(string value)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Raises the PropertyChanged event for the property that the expression names.
+        /// </summary>
+        /// <param name="property">An expression such as <c>() => DisplayName</c>.</param>
+        protected void OnPropertyChanged<T>(Expression<Func<T>> property)
+        {
+            MemberExpression member = (property.Body as MemberExpression) ?? ((UnaryExpression)property.Body).Operand as MemberExpression;
+            this.OnPropertyChanged(member.Member.Name);
+        }
+
+        /// <summary>
+        /// Unhooks the entity's events before the node is released.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.DisconnectEvents();
+            }
+            base.Dispose(disposing);
+        }
 
         /// <summary>
         /// Does nothing here; nodes that show child elements override it, so an added entity gets

@@ -11,7 +11,7 @@ using DevExpress.Utils;
 using System.Windows.Threading;
 using DevExpress.Xpf.Grid.TreeList;
 
-namespace torneTec.SystemDesk.Components.ARView
+namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
 {
     /// <summary>
     /// Interaction logic for TreeList.xaml
@@ -33,6 +33,16 @@ namespace torneTec.SystemDesk.Components.ARView
                 ((ExtendedTreeList)sender).ViewModel = e.NewValue as IViewModel;
             }
         }
+
+        /// <summary>
+        /// Gets the view of the tree list.
+        /// </summary>
+        public DevExpress.Xpf.Grid.TreeListView TreeListView => this.treeListView;
+
+        /// <summary>
+        /// Gets the tree list control.
+        /// </summary>
+        public DevExpress.Xpf.Grid.TreeListControl TreeListControl => this.treeListControl;
 
         IViewModel viewModel;
         public IViewModel ViewModel {

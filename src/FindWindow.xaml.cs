@@ -63,9 +63,9 @@ namespace torneTec.SystemDesk.Components.ARView
 		{
 			// Without an open pool project the type filter stays empty, and SearchType then yields
 			// whatever text the combo box holds.
-			if (RequiredPorts.PoolProject != null)
+			if (PoolSearchComponentAccess.PoolProject != null)
 			{
-				comboBoxTypeFilter.ItemsSource = ((IPoolSearch)RequiredPorts.PoolProject).GetSearchableTypes();
+				comboBoxTypeFilter.ItemsSource = ((IPoolSearch)PoolSearchComponentAccess.PoolProject).GetSearchableTypes();
 			}
 		}
 	}

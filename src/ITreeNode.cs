@@ -5,7 +5,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using torneTec.SystemDesk.Components.Pool;
 
-namespace torneTec.SystemDesk.Components.ARView
+namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
 {
 	/// <summary>
 	/// Interface of a tree node, extending INotifyPropertyChanged.
@@ -28,6 +28,16 @@ namespace torneTec.SystemDesk.Components.ARView
 		/// Unique id of this node.
 		/// </summary>
 		System.Guid Id { get; }
+
+		/// <summary>
+		/// The object shown by this node.
+		/// </summary>
+		object Tag { get; }
+
+		/// <summary>
+		/// Indicates whether the node is disposed.
+		/// </summary>
+		bool IsDisposed { get; }
 
 		/// <summary>
 		/// Flag indicating whether the node is being edited.
@@ -85,6 +95,11 @@ namespace torneTec.SystemDesk.Components.ARView
 		bool CanDelete { get; }
 
 		// Methods
+
+		/// <summary>
+		/// Updates the node and its loaded children from the model.
+		/// </summary>
+		void RefreshData();
 
 		/// <summary>
 		/// Moves the element up in the list and model.

@@ -3,8 +3,9 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using torneTec.SystemDesk.GuiFoundation.Navigation;
 
-namespace torneTec.SystemDesk.Components.ARView
+namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
 {
 	/// <summary>
 	/// Interface for application specific actions (like adding/deleting tree elements, reordering) to be decoupled from tree.
@@ -115,6 +116,12 @@ namespace torneTec.SystemDesk.Components.ARView
 		void ResumeUpdate();
 
 		/// <summary>
+		/// Requests to resume the update of the UI and refreshes the nodes if asked to.
+		/// </summary>
+		/// <param name="refresh">Whether the nodes are refreshed from the model.</param>
+		void ResumeUpdate(bool refresh);
+
+		/// <summary>
 		/// Denotes whether the child element updating is currently suspended.
 		/// </summary>
 		bool IsUpdateSuspended { get; }
@@ -217,5 +224,12 @@ namespace torneTec.SystemDesk.Components.ARView
 		/// <param name="exactMatch">Specifies, whether to match reference or value equality.</param>
 		/// <returns>The ITreeNode instance containing the element or null if it could not be found.</returns>
 		ITreeNode LocateElement(object element, bool exactMatch);
+
+		/// <summary>
+		/// Searches for the node of the element that a navigation history entry names.
+		/// </summary>
+		/// <param name="navigationElement">The navigation history entry.</param>
+		/// <returns>The found ITreeNode or null otherwise.</returns>
+		ITreeNode LocateByNavigationElement(NavigationElement navigationElement);
 	}
 }

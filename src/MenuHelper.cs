@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using torneTec.SystemDesk.Core;
 
 namespace torneTec.SystemDesk.Components.ARView
@@ -58,7 +59,7 @@ namespace torneTec.SystemDesk.Components.ARView
     /// Adds a separator to a context menu.
     /// </summary>
     /// <param name="contextMenuItems"> The context menu items.</param>
-    internal static void AddSeparator(ItemCollection contextMenuItems)
+    internal static void AddSeparator(this ItemCollection contextMenuItems)
     {
       // IfArgumentNull comes from the core library and checks the collection before anything is
       // added to it.
@@ -72,7 +73,7 @@ namespace torneTec.SystemDesk.Components.ARView
     /// </summary>
     /// <param name="contextMenuItems">The context menu items.</param>
     /// <param name="header">The header.</param>
-    internal static MenuItem AddMenuItem(ItemCollection contextMenuItems, string header)
+    internal static MenuItem AddMenuItem(this ItemCollection contextMenuItems, string header)
     {
       // The short overloads forward nulls for the missing arguments, so all validation and item
       // building stays in the full overload.
@@ -85,7 +86,7 @@ namespace torneTec.SystemDesk.Components.ARView
     /// <param name="contextMenuItems">The context menu items.</param>
     /// <param name="header">The header.</param>
     /// <param name="clickHandler">The click handler.</param>
-    internal static MenuItem AddMenuItem(ItemCollection contextMenuItems, string header, RoutedEventHandler clickHandler)
+    internal static MenuItem AddMenuItem(this ItemCollection contextMenuItems, string header, RoutedEventHandler clickHandler)
     {
       return MenuHelper.AddMenuItem(contextMenuItems, header, clickHandler, null, null);
     }
@@ -97,7 +98,7 @@ namespace torneTec.SystemDesk.Components.ARView
     /// <param name="header">The header.</param>
     /// <param name="clickHandler">The click handler.</param>
     /// <param name="icon">The icon.</param>
-    internal static MenuItem AddMenuItem(ItemCollection contextMenuItems, string header, RoutedEventHandler clickHandler, Image icon)
+    internal static MenuItem AddMenuItem(this ItemCollection contextMenuItems, string header, RoutedEventHandler clickHandler, Image icon)
     {
       return MenuHelper.AddMenuItem(contextMenuItems, header, clickHandler, icon, null);
     }
@@ -110,7 +111,7 @@ namespace torneTec.SystemDesk.Components.ARView
     /// <param name="clickHandler">The click handler.</param>
     /// <param name="icon">The icon.</param>
     /// <param name="inputGesture">The keyboard shortcut </param>
-    internal static MenuItem AddMenuItem(ItemCollection contextMenuItems, string header, RoutedEventHandler clickHandler, Image icon, string inputGesture)
+    internal static MenuItem AddMenuItem(this ItemCollection contextMenuItems, string header, RoutedEventHandler clickHandler, Image icon, string inputGesture)
     {
       contextMenuItems.IfArgumentNull("contextMenuItems");
 
@@ -143,7 +144,7 @@ namespace torneTec.SystemDesk.Components.ARView
     /// <param name="contextMenuItems">The context menu items.</param>
     /// <param name="index">The index.</param>
     /// <param name="header">The header.</param>
-    internal static MenuItem InsertMenuItem(ItemCollection contextMenuItems, int index, string header)
+    internal static MenuItem InsertMenuItem(this ItemCollection contextMenuItems, int index, string header)
     {
       // Like AddMenuItem, the short insert overloads forward nulls to the full overload, which
       // does all checking.
@@ -157,7 +158,7 @@ namespace torneTec.SystemDesk.Components.ARView
     /// <param name="index">The index.</param>
     /// <param name="header">The header.</param>
     /// <param name="clickHandler">The click handler.</param>
-    internal static MenuItem InsertMenuItem(ItemCollection contextMenuItems, int index, string header, RoutedEventHandler clickHandler)
+    internal static MenuItem InsertMenuItem(this ItemCollection contextMenuItems, int index, string header, RoutedEventHandler clickHandler)
     {
       return MenuHelper.InsertMenuItem(contextMenuItems, index, header, clickHandler, null, null);
     }
@@ -170,7 +171,7 @@ namespace torneTec.SystemDesk.Components.ARView
     /// <param name="header">The header.</param>
     /// <param name="clickHandler">The click handler.</param>
     /// <param name="icon">The icon.</param>
-    internal static MenuItem InsertMenuItem(ItemCollection contextMenuItems, int index, string header, RoutedEventHandler clickHandler, Image icon)
+    internal static MenuItem InsertMenuItem(this ItemCollection contextMenuItems, int index, string header, RoutedEventHandler clickHandler, Image icon)
     {
       return MenuHelper.InsertMenuItem(contextMenuItems, index, header, clickHandler, icon, null);
     }
@@ -184,7 +185,7 @@ namespace torneTec.SystemDesk.Components.ARView
     /// <param name="clickHandler">The click handler.</param>
     /// <param name="icon">The icon.</param>
     /// <param name="inputGesture">The input gesture.</param>
-    internal static MenuItem InsertMenuItem(ItemCollection contextMenuItems, int index, string header, RoutedEventHandler clickHandler, Image icon, string inputGesture)
+    internal static MenuItem InsertMenuItem(this ItemCollection contextMenuItems, int index, string header, RoutedEventHandler clickHandler, Image icon, string inputGesture)
     {
       contextMenuItems.IfArgumentNull("contextMenuItems");
 
@@ -194,6 +195,20 @@ namespace torneTec.SystemDesk.Components.ARView
 
       contextMenuItems.Insert(index, result);
 
+      return result;
+    }
+
+    /// <summary>
+    /// Inserts a menu item that runs a command into a context menu.
+    /// </summary>
+    /// <param name="contextMenuItems">The context menu items.</param>
+    /// <param name="index">The index.</param>
+    /// <param name="header">The header.</param>
+    /// <param name="command">The command.</param>
+    internal static MenuItem InsertMenuItem(this ItemCollection contextMenuItems, int index, string header, ICommand command)
+    {
+      MenuItem result = MenuHelper.InsertMenuItem(contextMenuItems, index, header, null, null, null);
+      result.Command = command;
       return result;
     }
   }

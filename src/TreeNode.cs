@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
@@ -7,9 +8,11 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using torneTec.SystemDesk.Core;
+using torneTec.SystemDesk.Components;
 using torneTec.SystemDesk.Core.Interface;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 
-namespace torneTec.SystemDesk.Components.ARView
+namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
 {
   /// <summary>
   /// Defines a base implementation of a feature node.
@@ -49,6 +52,15 @@ namespace torneTec.SystemDesk.Components.ARView
     /// </summary>
     /// <value>The feature elements.</value>
     public abstract ObservableCollection<ITreeNode> Children { get; protected set; }
+
+    /// <summary>
+    /// Gets the object shown by this node.
+    /// </summary>
+    /// <value>The object shown by this node, or <c>null</c>.</value>
+    public virtual object Tag
+    {
+      get { return null; }
+    }
 
     /// <summary>
     /// Gets the view model.
@@ -154,6 +166,23 @@ namespace torneTec.SystemDesk.Components.ARView
     }
 
     /// <summary>
+    /// Gets the topmost node above this node, or this node if it has no owner.
+    /// </summary>
+    /// <value>The root node.</value>
+    public ITreeNode Root
+    {
+      get
+      {
+        ITreeNode node = this;
+        while (node.Owner != null)
+        {
+          node = node.Owner;
+        }
+        return node;
+      }
+    }
+
+    /// <summary>
     /// Gets whether the children were loaded.
     /// </summary>
     /// <value><c>true</c> if children were loaded, otherwise <c>false</c>.</value>
@@ -191,6 +220,20 @@ namespace torneTec.SystemDesk.Components.ARView
     }
 
     /// <summary>
+    /// Updates the node from the model: the loaded children are built again and the name and
+    /// image are raised as changed.
+    /// </summary>
+    public virtual void RefreshData()
+    {
+      if (this.IsLoaded)
+      {
+        this.ReloadChildren();
+      }
+      this.OnPropertyChanged("DisplayName");
+      this.OnPropertyChanged("ImageSource");
+    }
+
+    /// <summary>
     /// Reloads the feature elements.
     /// </summary>
     protected virtual void ReloadChildren()
@@ -217,7 +260,7 @@ namespace torneTec.SystemDesk.Components.ARView
       if (this.ViewModel.CanSort && this.Id != Guid.Empty
         && this.IsLoaded  && this.Children != null && this.Children.Count > 1)
       {
-        var sorting = RequiredPorts.ArView.GetSorting(this.Id);
+        var sorting = this.GetSorting(this.Tag as IBaseElement);
         if (sorting != null)
         {
           var position = 0;
@@ -254,10 +297,10 @@ namespace torneTec.SystemDesk.Components.ARView
         // Children with an empty Id are left out, so they cannot be ordered and fall behind the
         // saved ones on the next load.
         var idList = this.Children.Where(item => item.Id != Guid.Empty).Select(item => item.Id).ToList();
-        RequiredPorts.ArView.SetSorting(this.Id, idList);
+        this.SetSorting(this.Tag as IBaseElement, idList);
         // The sort order is stored with the project, so any change marks the active project as
         // modified.
-        RequiredPorts.ProjectManager.ActiveProject.IsProjectDirty = true;
+        ProjectManagerComponentAccess.ProjectManager.ActiveProject.IsProjectDirty = true;
       }
     }
 
@@ -270,9 +313,28 @@ namespace torneTec.SystemDesk.Components.ARView
       {
         // Storing null removes the saved order for this node, so the next load keeps the order in
         // which the children were created.
-        RequiredPorts.ArView.SetSorting(this.Id, null);
-        RequiredPorts.ProjectManager.ActiveProject.IsProjectDirty = true;
+        this.SetSorting(this.Tag as IBaseElement, null);
+        ProjectManagerComponentAccess.ProjectManager.ActiveProject.IsProjectDirty = true;
       }
+    }
+
+    /// <summary>
+    /// Gets the stored order of the children of an element.
+    /// </summary>
+    /// <param name="owner">The element whose children are ordered.</param>
+    /// <returns>The ids of the children in their stored order, or <c>null</c> if none is stored.</returns>
+    protected virtual IList<Guid> GetSorting(IBaseElement owner)
+    {
+      return null;
+    }
+
+    /// <summary>
+    /// Stores the order of the children of an element; <c>null</c> clears it.
+    /// </summary>
+    /// <param name="owner">The element whose children are ordered.</param>
+    /// <param name="children">The ids of the children in their order.</param>
+    protected virtual void SetSorting(IBaseElement owner, IList<Guid> children)
+    {
     }
     #endregion
 

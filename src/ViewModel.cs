@@ -6,8 +6,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using torneTec.SystemDesk.Core;
+using torneTec.SystemDesk.GuiFoundation.Navigation;
 
-namespace torneTec.SystemDesk.Components.ARView
+namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
 {
   /// <summary>
   /// Defines a base implementation for a view model.
@@ -76,6 +77,21 @@ namespace torneTec.SystemDesk.Components.ARView
     {
       get { return false; }
     }
+
+    /// <summary>
+    /// Gets whether the elements can be reordered by dragging them.
+    /// </summary>
+    /// <value><c>true</c> if the elements can be reordered by dragging, otherwise <c>false</c>.</value>
+    public virtual bool CanSortViaDragDrop
+    {
+      get { return false; }
+    }
+
+    /// <summary>
+    /// Gets or sets the depth limit of the tree.
+    /// </summary>
+    /// <value>The depth limit of the tree.</value>
+    public int MaxLevel { get; protected set; }
 
     /// <summary>
     /// Called when to which the elements of this view belong is shown.
@@ -322,6 +338,82 @@ namespace torneTec.SystemDesk.Components.ARView
     }
 
     /// <summary>
+    /// Requests to resume the update of the UI and refreshes the elements if asked to.
+    /// </summary>
+    /// <param name="refresh">if set to <c>true</c> the elements are refreshed from the model.</param>
+    public void ResumeUpdate(bool refresh)
+    {
+      // The nodes are refreshed before the update resumes, so the UI catches up once.
+      if (refresh)
+      {
+        this.Refresh();
+      }
+      this.ResumeUpdate();
+    }
+
+    /// <summary>
+    /// Refreshes all elements from the model.
+    /// </summary>
+    public virtual void Refresh()
+    {
+      this.SuspendUpdate();
+      foreach (ITreeNode element in this.Elements.ToList())
+      {
+        element.RefreshData();
+      }
+      this.ResumeUpdate();
+    }
+
+    /// <summary>
+    /// Moves each selected element up one position.
+    /// </summary>
+    public virtual void MoveUpSelection()
+    {
+      if (this.SelectedElementsInternal == null)
+      {
+        return;
+      }
+
+      foreach (TreeNode element in this.SelectedElementsInternal.ToList())
+      {
+        element.MoveUp();
+      }
+    }
+
+    /// <summary>
+    /// Moves each selected element down one position, the lowest first.
+    /// </summary>
+    public virtual void MoveDownSelection()
+    {
+      if (this.SelectedElementsInternal == null)
+      {
+        return;
+      }
+
+      // The lowest is moved first, so neighbouring selected elements keep their order.
+      foreach (TreeNode element in Enumerable.Reverse(this.SelectedElementsInternal.ToList()))
+      {
+        element.MoveDown();
+      }
+    }
+
+    /// <summary>
+    /// Sorts the children of each selected element by their display name.
+    /// </summary>
+    public virtual void Sort()
+    {
+      if (this.SelectedElementsInternal == null)
+      {
+        return;
+      }
+
+      foreach (TreeNode element in this.SelectedElementsInternal.ToList())
+      {
+        element.SortChildren();
+      }
+    }
+
+    /// <summary>
     /// Gets whether cut action can be executed.
     /// </summary>
     /// <value><c>true</c> if cut action can be executed, otherwise <c>false</c></value>
@@ -494,6 +586,23 @@ namespace torneTec.SystemDesk.Components.ARView
         }
       }
       return null;
+    }
+
+    /// <summary>
+    /// Locates the element that a navigation history entry of this tree names.
+    /// </summary>
+    /// <param name="navigationElement">The navigation history entry.</param>
+    /// <returns>The node of the element or <c>null</c> if not found.</returns>
+    public virtual ITreeNode LocateByNavigationElement(NavigationElement navigationElement)
+    {
+      // Entries of other views name no element of this tree.
+      TreeNodeNavigationElement treeNodeNavigationElement = navigationElement as TreeNodeNavigationElement;
+      if (treeNodeNavigationElement == null || treeNodeNavigationElement.Element == null)
+      {
+        return null;
+      }
+
+      return this.LocateElement(treeNodeNavigationElement.Element, true);
     }
     #endregion
   }

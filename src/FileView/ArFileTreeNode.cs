@@ -2,11 +2,12 @@ using torneTec.SystemDesk.Components.Pool;
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.Core.Enumerations;
 using torneTec.SystemDesk.DialogFoundationWPF.DialogBase;
-using torneTec.SystemDesk.Entities.AUTOSAR403.AutosarTopLevelStructure;
-using torneTec.SystemDesk.Entities.AUTOSAR403.GenericStructure.GeneralTemplateClasses;
-using torneTec.SystemDesk.Entities.EntityFoundation;
-using torneTec.SystemDesk.Entities.EntityFoundation.Core;
-using torneTec.SystemDesk.Entities.Properties;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AutosarTopLevelStructure;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
+using torneTec.SystemDesk.DomainModel.EntityFoundation;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainModel.Properties;
+using torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl;
 using torneTec.SystemDesk.Components.ARView.Properties;
 using System;
 using System.Collections.Generic;
@@ -29,9 +30,9 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
     public sealed class ArFileTreeNode : TreeNode
     {
         internal IARFile ArFile { get; private set; }
-        private IAUTOSAR Root { get; set; }
+        private IAutosar Root { get; set; }
 
-        public ArFileTreeNode(TreeNode owner, IAUTOSAR root, IARFile arFile) : base(owner)
+        public ArFileTreeNode(TreeNode owner, IAutosar root, IARFile arFile) : base(owner)
         {
             if (arFile == null)
             {
@@ -152,7 +153,7 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
             base.LoadChildren();
 
             // Packages are sorted by ShortName so the order does not depend on model order.
-            IEnumerable<IARPackage> packages = RequiredPorts.PoolProject.GetElementsForARFileView(ArFile, true);
+            IEnumerable<IARPackage> packages = PoolSearchComponentAccess.PoolProject.GetElementsForARFileView(ArFile, true);
             foreach (IARPackage arPackage in packages.OrderBy(item => item.ShortName.Value))
             {
                 Children.Add(new ArPackageTreeNode(this, arPackage, ArFile));
@@ -271,7 +272,7 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
                 {
                     List<IARFile> valuesToSave = new List<IARFile>();
                     valuesToSave.Add(ArFile);
-                    RequiredPorts.AutosarSerializer.SaveMasterFiles(valuesToSave);
+                    AutosarSerializerComponentAccess.AutosarSerializer.SaveMasterFiles(valuesToSave);
                 }
             }
         }
@@ -284,7 +285,7 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
                     {
                         List<IARFile> valuesToLoad = new List<IARFile>();
                         valuesToLoad.Add(ArFile);
-                        RequiredPorts.AutosarSerializer.LoadMasterFiles(valuesToLoad);
+                        AutosarSerializerComponentAccess.AutosarSerializer.LoadMasterFiles(valuesToLoad);
                     }
                 }
             }
@@ -442,7 +443,7 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
             {
                 if (!IsDefaultFile)
                 {
-                    RequiredPorts.DialogManager.ShowDialog(ArFile);
+                    DialogManagerComponentAccess.DialogManager.ShowDialog(ArFile);
                 }
             }
         }

@@ -9,15 +9,16 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
 
     using torneTec.SystemDesk.Core;
     using torneTec.SystemDesk.Core.Enumerations;
-    using torneTec.SystemDesk.Entities.AUTOSAR403.GenericStructure.GeneralTemplateClasses;
-    using torneTec.SystemDesk.Entities.EntityFoundation;
-    using torneTec.SystemDesk.Entities.EntityFoundation.Core;
-    using torneTec.SystemDesk.Entities.Properties;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
+    using torneTec.SystemDesk.DomainModel.EntityFoundation;
+    using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+    using torneTec.SystemDesk.DomainModel.Properties;
+    using torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl;
 
     /// <summary>
     /// Node for displaying AR packages in the file view.
     /// </summary>
-    public sealed class ArPackageTreeNode : ReferrableTreeNode<IARPackage>
+    internal sealed class ArPackageTreeNode : ARView.ReferrableTreeNode<IARPackage>
     {
         #region Properties
 
@@ -102,7 +103,7 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
             base.LoadChildren();
             // Only children that belong to this file are shown, so a package shared by several
             // files shows different contents under each file node.
-            var displayedChildren = RequiredPorts.PoolProject.GetElementsForARFileView(Entity, ArFile, true);
+            var displayedChildren = PoolSearchComponentAccess.PoolProject.GetElementsForARFileView(Entity, ArFile, true);
 
             // Packages and elements are each sorted by short name, and packages are added before
             // elements, so sub-packages always list first.

@@ -1,22 +1,23 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using torneTec.SystemDesk.Entities.EntityFoundation;
-using torneTec.SystemDesk.Entities.EntityFoundation.EntityDescriptors;
-using torneTec.SystemDesk.Entities.AUTOSAR403.AutosarTopLevelStructure;
-using torneTec.SystemDesk.Entities.Properties;
+using torneTec.SystemDesk.DomainModel.EntityFoundation;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AutosarTopLevelStructure;
+using torneTec.SystemDesk.DomainModel.Properties;
 using torneTec.SystemDesk.Components.ARView.Properties;
 using torneTec.SystemDesk.Core;
 using Microsoft.Win32;
 using System.Windows;
-using torneTec.SystemDesk.Entities.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+using torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl;
 
 namespace torneTec.SystemDesk.Components.ARView.FileView
 {
     /// <summary>
     /// The project file node.
     /// </summary>
-    public sealed class FileRootTreeNode : RootTreeNode
+    internal sealed class FileRootTreeNode : RootTreeNode
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="FileRootTreeNode"/> class.
@@ -130,7 +131,7 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
                                   where !item.IsDefaultFile
                                   select item;
 
-                RequiredPorts.AutosarSerializer.LoadMasterFiles(filesToLoad);
+                AutosarSerializerComponentAccess.AutosarSerializer.LoadMasterFiles(filesToLoad);
                 e.Handled = true;
             }
         }
@@ -144,7 +145,7 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
                                   where !item.IsDefaultFile
                                   select item;
 
-                RequiredPorts.AutosarSerializer.SaveMasterFiles(filesToSave);
+                AutosarSerializerComponentAccess.AutosarSerializer.SaveMasterFiles(filesToSave);
                 e.Handled = true;
             }
         }
@@ -242,7 +243,7 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
                         files.Add(arFile);
                     }
                     // The serializer is not called when every selected path was rejected.
-                    if (files.Count > 0) RequiredPorts.AutosarSerializer.LoadMasterFiles(files);
+                    if (files.Count > 0) AutosarSerializerComponentAccess.AutosarSerializer.LoadMasterFiles(files);
                 }
             }
         }
@@ -289,7 +290,7 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
                             files.Add(arFile);
 
                         }
-                        if (files.Count > 0) RequiredPorts.AutosarSerializer.LoadMasterFiles(files);
+                        if (files.Count > 0) AutosarSerializerComponentAccess.AutosarSerializer.LoadMasterFiles(files);
                     }
                     e.Handled = true;
                 }

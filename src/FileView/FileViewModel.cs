@@ -10,14 +10,14 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
     using torneTec.SystemDesk.Components.ARView.Messages;
     using torneTec.SystemDesk.Core;
     using torneTec.SystemDesk.Core.Enumerations;
-    using torneTec.SystemDesk.Entities.AUTOSAR403.GenericStructure.GeneralTemplateClasses;
-    using torneTec.SystemDesk.Entities.EntityFoundation;
-    using torneTec.SystemDesk.Entities.Messages;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
+    using torneTec.SystemDesk.DomainModel.EntityFoundation;
+    using torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl;
 
     /// <summary>
     /// Class for displaying and modifying masterfiles (ar files) in the AUTOSAR tree.
     /// </summary>
-    public sealed class FileViewModel : ArViewModel
+    internal sealed class FileViewModel : ArViewModel
     {
         #region Constructor
 
@@ -110,7 +110,7 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
                     .Where(item => !item.IsDefaultFile)
                     .Select(item => item.ArFile).ToList();
 
-                RequiredPorts.AutosarSerializer.SaveMasterFiles(arFiles);
+                AutosarSerializerComponentAccess.AutosarSerializer.SaveMasterFiles(arFiles);
 
                 if (e != null)
                 {
@@ -128,7 +128,7 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
                     .Where(item => !item.IsDefaultFile)
                     .Select(item => item.ArFile).ToList();
 
-                RequiredPorts.AutosarSerializer.LoadMasterFiles(arFiles);
+                AutosarSerializerComponentAccess.AutosarSerializer.LoadMasterFiles(arFiles);
                 if (e != null)
                 {
                     e.Handled = true;
@@ -249,10 +249,10 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
             {
                 if (SelectedElementsInternal[0] is ArPackageTreeNode || SelectedElementsInternal[0] is PackageableElementTreeNode)
                 {
-                    List<torneTec.SystemDesk.Entities.EntityFoundation.Core.IBaseElement> packableElements = new List<Entities.EntityFoundation.Core.IBaseElement>();
+                    List<torneTec.SystemDesk.DomainModel.EntityFoundation.Core.IBaseElement> packableElements = new List<DomainModel.EntityFoundation.Core.IBaseElement>();
                     // Packages are listed before elements, whatever order they were selected in.
-                    packableElements.AddRange(SelectedElementsInternal.OfType<ArPackageTreeNode>().Select(item => item.Tag));
-                    packableElements.AddRange(SelectedElementsInternal.OfType<PackageableElementTreeNode>().Select(item => item.Tag));
+                    packableElements.AddRange(SelectedElementsInternal.OfType<ArPackageTreeNode>().Select(item => (DomainModel.EntityFoundation.Core.IBaseElement)item.Tag));
+                    packableElements.AddRange(SelectedElementsInternal.OfType<PackageableElementTreeNode>().Select(item => (DomainModel.EntityFoundation.Core.IBaseElement)item.Tag));
 
                     result.SetData("CF_Entities", packableElements);
 

@@ -6,15 +6,16 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
 
     using torneTec.SystemDesk.Core;
     using torneTec.SystemDesk.Core.Enumerations;
-    using torneTec.SystemDesk.Entities.AUTOSAR403.GenericStructure.GeneralTemplateClasses;
-    using torneTec.SystemDesk.Entities.EntityFoundation;
-    using torneTec.SystemDesk.Entities.EntityFoundation.Core;
-    using torneTec.SystemDesk.Entities.Properties;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
+    using torneTec.SystemDesk.DomainModel.EntityFoundation;
+    using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+    using torneTec.SystemDesk.DomainModel.Properties;
+    using torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl;
 
     /// <summary>
     /// Node for displaying i packageable elements in the file view.
     /// </summary>
-    public sealed class PackageableElementTreeNode : ReferrableTreeNode<IPackageableElement>
+    internal sealed class PackageableElementTreeNode : ARView.ReferrableTreeNode<IPackageableElement>
     {
         #region Properties
 

@@ -205,6 +205,22 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             }
         }
 
+        /// <inheritdoc />
+        public override void ModifyContextMenu(System.Windows.Controls.ItemCollection contextMenuItems)
+        {
+            base.ModifyContextMenu(contextMenuItems);
+
+            var newMenu = MenuHelper.InsertMenuItem(contextMenuItems, 0, Properties.Resources.New);
+            AddMenuItem(newMenu.Items, Properties.Resources.Executable, AddNewExecutable, CheckAddNewExecutable);
+            MenuHelper.AddSeparator(newMenu.Items);
+            AddMenuItem(newMenu.Items, Properties.Resources.PortPrototypeP, AddNewPPortPrototype, null);
+            AddMenuItem(newMenu.Items, Properties.Resources.PortPrototypeR, AddNewRPortPrototype, null);
+            AddMenuItem(newMenu.Items, Properties.Resources.PortPrototypePR, AddNewPRPortPrototype, null);
+
+            MenuHelper.InsertMenuItem(contextMenuItems, 1, Properties.Resources.CreateAdaptiveVEcu, CreateAdaptiveVEcu_Click, ContextMenuIcons.CreateAdaptiveVEcu);
+            MenuHelper.InsertSeparator(contextMenuItems, 2);
+        }
+
         private object AddNewExecutable()
         {
             var newExecutable = Entity.OwningPackage.Elements.AddNewExecutable(true);

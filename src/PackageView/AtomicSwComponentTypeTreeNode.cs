@@ -105,6 +105,22 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             return guids.ToList();
         }
 
+        public override void ModifyContextMenu(System.Windows.Controls.ItemCollection contextMenuItems)
+        {
+            base.ModifyContextMenu(contextMenuItems);
+
+            var newMenu = MenuHelper.InsertMenuItem(contextMenuItems, 0, Properties.Resources.New);
+            AddMenuItem(newMenu.Items, Properties.Resources.SwcInternalBehavior, AddInternalBehavior, null);
+            MenuHelper.AddSeparator(newMenu.Items);
+            AddMenuItem(newMenu.Items, Properties.Resources.PortPrototypeP, AddPPortPrototype, null);
+            AddMenuItem(newMenu.Items, Properties.Resources.PortPrototypeR, AddRPortPrototype, null);
+            AddMenuItem(newMenu.Items, Properties.Resources.PortPrototypePR, AddPRPortPrototype, null);
+
+            MenuHelper.InsertMenuItem(contextMenuItems, 1, Properties.Resources.OpenCreateVEcuWizard, OpenCreateVEcuWizard_Click, ContextMenuIcons.OpenCreateVEcuWizard);
+            MenuHelper.InsertMenuItem(contextMenuItems, 2, Properties.Resources.CreateInternalInitValues, CreateInternalInitValues);
+            MenuHelper.InsertSeparator(contextMenuItems, 3);
+        }
+
         private void OpenCreateVEcuWizard_Click(object sender, RoutedEventArgs e)
         {
             // The event is marked handled only when event args are given, so the method can also

@@ -151,6 +151,20 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
         #endregion
 
+        #region Context menu
+        /// <summary>
+        /// Adds the entries of the interface to the context menu.
+        /// </summary>
+        /// <param name="contextMenuItems">The context menu items.</param>
+        public override void ModifyContextMenu(System.Windows.Controls.ItemCollection contextMenuItems)
+        {
+            base.ModifyContextMenu(contextMenuItems);
+
+            var newMenu = MenuHelper.InsertMenuItem(contextMenuItems, 0, Resources.New);
+            this.AddMenuItem(newMenu.Items, Resources.ClientServerOperation, this.AddOperation, null);
+        }
+        #endregion
+
 
         #region Drag & Drop
 

@@ -19,9 +19,7 @@ using torneTec.SystemDesk.DomainModel.Services;
 using torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl;
 using torneTec.SystemDesk.GuiFoundation.Helper;
 using torneTec.SystemDesk.GuiFoundation.ViewModels.ContextMenus;
-using torneTec.SystemDesk.Components.ARView.ViewModels;
 using torneTec.SystemDesk.Components.ARView.Messages;
-using torneTec.SystemDesk.Components.ARView.Services;
 using torneTec.SystemDesk.SystemAnalysis.ComSpecPropagation;
 using torneTec.SystemDesk.Components.ARView.Dialogs;
 using LMCoupleAccess = torneTec.SystemDesk.LMCouple.LMCouple;
@@ -35,6 +33,21 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
     {
         public CompositionSwComponentTypeTreeNode(TreeNode owner, ICompositionSwComponentType entity) : base(owner, entity)
         {
+        }
+
+        public override void ConnectEvents()
+        {
+            base.ConnectEvents();
+            // The static descriptor reports the type reference of every root component prototype
+            // in the model; the handler filters for executables that concern this composition.
+            RootSwComponentPrototypeStatic.ApplicationTypeTref.PropertyChanged += ExecutablesApplicationTypeTrefOnPropertyChanged;
+        }
+
+        public override void DisconnectEvents()
+        {
+            // Detached before the base disconnects, so the static event no longer holds this node.
+            RootSwComponentPrototypeStatic.ApplicationTypeTref.PropertyChanged -= ExecutablesApplicationTypeTrefOnPropertyChanged;
+            base.DisconnectEvents();
         }
 
         private void ExecutablesApplicationTypeTrefOnPropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -529,6 +542,36 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             {
                 base.MoveDownChild(child);
             }
+        }
+
+        public override void ModifyContextMenu(System.Windows.Controls.ItemCollection contextMenuItems)
+        {
+            base.ModifyContextMenu(contextMenuItems);
+
+            var newMenu = MenuHelper.InsertMenuItem(contextMenuItems, 0, Properties.Resources.New);
+            AddMenuItem(newMenu.Items, Properties.Resources.CompositionDiagram, AddDiagram, null);
+            AddMenuItem(newMenu.Items, Properties.Resources.EmptyCompositionDiagram, AddEmptyDiagram, null);
+            MenuHelper.AddSeparator(newMenu.Items);
+            AddMenuItem(newMenu.Items, Properties.Resources.Executable, AddNewExecutable, CheckAddNewExecutable);
+            MenuHelper.AddSeparator(newMenu.Items);
+            AddMenuItem(newMenu.Items, Properties.Resources.PortPrototypeP, AddNewPPort, null);
+            AddMenuItem(newMenu.Items, Properties.Resources.PortPrototypeR, AddNewRPort, null);
+            AddMenuItem(newMenu.Items, Properties.Resources.PortPrototypePR, AddNewPRPort, null);
+
+            MenuHelper.InsertMenuItem(contextMenuItems, 1, Properties.Resources.OpenDefaultDiagram, OpenDefaultDiagram_Click, ContextMenuIcons.DefaultCompositionDiagram);
+            MenuHelper.InsertMenuItem(contextMenuItems, 2, Properties.Resources.OpenComponentDiagram, OpenComponentDiagram_Click);
+            MenuHelper.InsertSeparator(contextMenuItems, 3);
+
+            MenuHelper.InsertMenuItem(contextMenuItems, 4, Properties.Resources.OpenCreateVEcuWizard, OpenCreateVEcuWizard_Click, ContextMenuIcons.OpenCreateVEcuWizard);
+            MenuHelper.InsertMenuItem(contextMenuItems, 5, Properties.Resources.CreateAdaptiveVEcu, OpenCreateAdaptiveVEcuWizard_Click, ContextMenuIcons.CreateAdaptiveVEcu);
+            MenuHelper.InsertMenuItem(contextMenuItems, 6, Properties.Resources.OpenPortConnectorWizard, OpenPortConnectorWizard_Click, ContextMenuIcons.PortConnector);
+            MenuHelper.InsertSeparator(contextMenuItems, 7);
+
+            // Propagation copies the ComSpecs of the composition's own ports, so without any the
+            // entry is shown disabled.
+            MenuHelper.InsertMenuItem(contextMenuItems, 8, Properties.Resources.PropagateComSpecs, PropagateComSpecsClick).IsEnabled = AnyComSpecsPresent();
+            MenuHelper.InsertMenuItem(contextMenuItems, 9, Properties.Resources.PropagateDataTypeMappingSets, Populate_Click);
+            MenuHelper.InsertSeparator(contextMenuItems, 10);
         }
 
         private bool AnyComSpecsPresent()

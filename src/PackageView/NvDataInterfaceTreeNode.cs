@@ -195,6 +195,22 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
         #endregion
 
+        #region Context Menu
+
+        /// <summary>
+        /// Overrides ModifyContextMenu.
+        /// </summary>
+        public override void ModifyContextMenu(System.Windows.Controls.ItemCollection contextMenuItems)
+        {
+            base.ModifyContextMenu(contextMenuItems);
+
+            System.Windows.Controls.MenuItem newMenu = MenuHelper.InsertMenuItem(contextMenuItems, 0, Resources.New);
+
+            AddMenuItem(newMenu.Items, Resources.NvData, NewNvData_Click, null);
+        }
+
+        #endregion Context Menu
+
         #region Command implementations
 
         private object NewNvData_Click()

@@ -85,6 +85,14 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             return Entity.FileElements.AddNew(true);
         }
 
+        public override void ModifyContextMenu(System.Windows.Controls.ItemCollection contextMenuItems)
+        {
+            base.ModifyContextMenu(contextMenuItems);
+
+            var newMenu = MenuHelper.InsertMenuItem(contextMenuItems, 0, Resources.New);
+            AddMenuItem(newMenu.Items, Resources.FileElement, AddFileElement, null);
+        }
+
         public override void DragOver(DragEventArgs e)
         {
             base.DragOver(e);

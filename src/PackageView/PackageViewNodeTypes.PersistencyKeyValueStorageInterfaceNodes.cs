@@ -84,6 +84,14 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             return Entity.DataElements.AddNew(true);
         }
 
+        public override void ModifyContextMenu(System.Windows.Controls.ItemCollection contextMenuItems)
+        {
+            base.ModifyContextMenu(contextMenuItems);
+
+            var newMenu = MenuHelper.InsertMenuItem(contextMenuItems, 0, Resources.New);
+            AddMenuItem(newMenu.Items, Resources.PersistencyDataElement, AddDataElement, null);
+        }
+
         public override void DragOver(DragEventArgs e)
         {
             base.DragOver(e);

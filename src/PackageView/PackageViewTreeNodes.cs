@@ -82,6 +82,25 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             }
         }
 
+        /// <inheritdoc />
+        public override void ConnectEvents()
+        {
+            base.ConnectEvents();
+            EcuConfiguration.PropertyChanged += Project_PropertyChanged;
+        }
+
+        /// <inheritdoc />
+        public override void DisconnectEvents()
+        {
+            // Dispose clears the configuration, so it is checked before the handler is removed.
+            if (EcuConfiguration != null)
+            {
+                EcuConfiguration.PropertyChanged -= Project_PropertyChanged;
+            }
+
+            base.DisconnectEvents();
+        }
+
         /// <summary>
         /// Updates the display name and image when the ECU configuration changes.
         /// </summary>
@@ -196,6 +215,18 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
         public override void Delete()
         {
             EcuConfiguration.DeleteForComfortableAccess();
+        }
+
+        /// <inheritdoc />
+        public override void ModifyContextMenu(System.Windows.Controls.ItemCollection contextMenuItems)
+        {
+            base.ModifyContextMenu(contextMenuItems);
+
+            MenuHelper.InsertMenuItem(contextMenuItems, 0, Resources.LocateInEcuCMgr, LocateInEcuConfigurationManager_Click);
+            MenuHelper.InsertSeparator(contextMenuItems, 1);
+            MenuHelper.AddMenuItem(MenuHelper.InsertMenuItem(contextMenuItems, 2, Resources.Import).Items, Resources.ImportAutosarFiles, ImportAutosar_Click, ContextMenuIcons.ImportAutosar);
+            MenuHelper.AddMenuItem(MenuHelper.InsertMenuItem(contextMenuItems, 3, Resources.Export).Items, Resources.ExportAutosar, ExportAutosar_Click, ContextMenuIcons.ExportAutosar);
+            MenuHelper.InsertSeparator(contextMenuItems, 4);
         }
 
         /// <summary>

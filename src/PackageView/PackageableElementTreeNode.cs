@@ -23,7 +23,6 @@ using torneTec.SystemDesk.DomainModel.View;
 using torneTec.SystemDesk.Components.ARView.Properties;
 using torneTec.SystemDesk.Components.DomainEdit;
 using torneTec.SystemDesk.Components.ARView.Messages;
-using torneTec.SystemDesk.Components.ARView.Gestures;
 
 #nullable enable
 
@@ -93,6 +92,29 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
             // this code fixes the display name update in the root node (if AUTOSAR service dialog is executed after component initialization!)
             DisplayName = Project.Name.Value;
+        }
+
+        /// <summary>
+        /// Connects the events of the project, so a rename of the project updates the node.
+        /// </summary>
+        public override void ConnectEvents()
+        {
+            base.ConnectEvents();
+            Project.PropertyChanged += Project_PropertyChanged;
+        }
+
+        /// <summary>
+        /// Disconnects the events of the project.
+        /// </summary>
+        public override void DisconnectEvents()
+        {
+            // Dispose clears the project, so it is checked before the handler is removed.
+            if (Project != null)
+            {
+                Project.PropertyChanged -= Project_PropertyChanged;
+            }
+
+            base.DisconnectEvents();
         }
 
         /// <summary>
@@ -238,6 +260,33 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Adds the entries of the project root to the context menu.
+        /// </summary>
+        /// <param name="contextMenuItems">The context menu items.</param>
+        public override void ModifyContextMenu(System.Windows.Controls.ItemCollection contextMenuItems)
+        {
+            base.ModifyContextMenu(contextMenuItems);
+
+            var newMenu = MenuHelper.InsertMenuItem(contextMenuItems, 0, Resources.New);
+            AddMenuItem(newMenu.Items, Resources.Package, CreateNewPackage, null);
+            MenuHelper.InsertSeparator(contextMenuItems, 1);
+
+            var importMenu = MenuHelper.InsertMenuItem(contextMenuItems, 2, Resources.Import);
+            MenuHelper.AddMenuItem(importMenu.Items, Resources.ImportAutosarFiles, ImportAutosar_Click, ContextMenuIcons.ImportAutosar);
+            MenuHelper.AddMenuItem(importMenu.Items, Resources.ImportAutosarTemplates, ImportAutosarTemplates_Click, ContextMenuIcons.ImportAutosarTemplates);
+            MenuHelper.AddMenuItem(importMenu.Items, Resources.CatalogImport, ImportCatalog_Click);
+
+            var exportMenu = MenuHelper.InsertMenuItem(contextMenuItems, 3, Resources.Export);
+            MenuHelper.AddMenuItem(exportMenu.Items, Resources.ExportAutosar, ExportAutosar_Click, ContextMenuIcons.ExportAutosar);
+            // The catalog export stays visible but is disabled while the serializer cannot export
+            // a catalog.
+            MenuHelper.AddMenuItem(exportMenu.Items, Resources.CatalogExport, ExportCatalog_Click).IsEnabled = ExportCatalogMenuItemEnabled();
+
+            MenuHelper.InsertMenuItem(contextMenuItems, 4, Resources.BindVariants, BindVariants_Click, ContextMenuIcons.BindVariants);
+            MenuHelper.InsertSeparator(contextMenuItems, 5);
         }
 
         /// <summary>

@@ -61,6 +61,17 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             }
         }
 
+        ///<summary>This method adds the entries of the component type to the context menu.</summary>
+        ///<param name="contextMenuItems"/>
+        public override void ModifyContextMenu(System.Windows.Controls.ItemCollection contextMenuItems)
+        {
+            base.ModifyContextMenu(contextMenuItems);
+
+            MenuHelper.InsertMenuItem(contextMenuItems, 0, Properties.Resources.OpenComponentDiagram, OpenComponentDiagram_Click);
+            MenuHelper.InsertMenuItem(contextMenuItems, 1, Properties.Resources.CreateInternalInitValues, CreateInternalInitValues);
+            MenuHelper.InsertSeparator(contextMenuItems, 2);
+        }
+
         ///<summary>Opens the component diagram of the component type.</summary>
         ///<param name="sender"/>
         ///<param name="e"/>

@@ -221,6 +221,12 @@ internal class PortPrototypeTreeNode : ReferrableTreeNode<IPortPrototype>, ICanB
 
 	#region Context Menu
 
+	public override void ModifyContextMenu(System.Windows.Controls.ItemCollection contextMenuItems)
+	{
+		base.ModifyContextMenu(contextMenuItems);
+		MenuHelper.AddMenuItem(MenuHelper.InsertMenuItem(contextMenuItems, 0, Resources.Find).Items, Resources.Diagrams, this.FindPorts_Click);
+	}
+
 	private void FindPorts_Click(object sender, System.Windows.RoutedEventArgs e)
 	{
 		DiagramManagerComponentAccess.DiagramManager.ShowDialogFindDiagrams(this.Entity);

@@ -204,6 +204,17 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
       }
     }
 
+    public override void ModifyContextMenu(System.Windows.Controls.ItemCollection contextMenuItems)
+    {
+      base.ModifyContextMenu(contextMenuItems);
+
+      var newMenu = MenuHelper.InsertMenuItem(contextMenuItems, 0, Properties.Resources.New);
+      AddMenuItem(newMenu.Items, Properties.Resources.Event, AddEvent, null);
+      AddMenuItem(newMenu.Items, Properties.Resources.Field, AddField, null);
+      AddMenuItem(newMenu.Items, Properties.Resources.Method, AddMethod, null);
+      AddMenuItem(newMenu.Items, Properties.Resources.Trigger, AddTrigger, null);
+    }
+
     /// <summary>
     /// Creates a new event with its default sub-elements. The NewElementAction attribute ties this
     /// to the IVariableDataPrototype type.

@@ -65,6 +65,19 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView {
       }
     }
 
+    public override void ConnectEvents() {
+      base.ConnectEvents();
+      // An implementation anywhere in the model can point its behavior reference at this
+      // behavior, so the static descriptor of that reference is observed.
+      SwcImplementationStatic.BehaviorRef.PropertyChanged += this.BehaviorRefOnPropertyChanged;
+    }
+
+    public override void DisconnectEvents() {
+      // Detached before the base disconnects, so the static event no longer holds this node.
+      SwcImplementationStatic.BehaviorRef.PropertyChanged -= this.BehaviorRefOnPropertyChanged;
+      base.DisconnectEvents();
+    }
+
     private void BehaviorRefOnPropertyChanged(object sender, PropertyChangedEventArgs e) => this.RefreshData();
 
     protected override void AddChildElement(object entity) {
@@ -112,6 +125,16 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView {
       }
       // A new list is returned so callers never hold the stored sorting itself.
       return sorting.ToList();
+    }
+
+    public override void ModifyContextMenu(System.Windows.Controls.ItemCollection contextMenuItems) {
+      base.ModifyContextMenu(contextMenuItems);
+      var newMenu = MenuHelper.InsertMenuItem(contextMenuItems, 0, Resources.New);
+      this.AddMenuItem(newMenu.Items, Resources.RunnableEntity, this.AddNewRunnable, null);
+      this.AddMenuItem(newMenu.Items, Resources.SwcImplementation, this.AddNewImplementation, this.CheckAddNewImplementation);
+      MenuHelper.AddMenuItem(MenuHelper.InsertMenuItem(contextMenuItems, 1, Resources.Import).Items, Resources.VariableDesc_Import, this.StartVariableImport, ContextMenuIcons.ImportA2L);
+      MenuHelper.InsertMenuItem(contextMenuItems, 2, Resources.CreateInternalInitValues, this.CreateInternalInitValues);
+      MenuHelper.InsertSeparator(contextMenuItems, 3);
     }
 
     private void StartVariableImport(object sender, RoutedEventArgs e) {

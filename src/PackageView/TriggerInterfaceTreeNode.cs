@@ -149,6 +149,14 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             }
         }
 
+        public override void ModifyContextMenu(System.Windows.Controls.ItemCollection contextMenuItems)
+        {
+            base.ModifyContextMenu(contextMenuItems);
+
+            var newMenu = MenuHelper.InsertMenuItem(contextMenuItems, 0, Resources.New);
+            base.AddMenuItem(newMenu.Items, Resources.Trigger, AddNewTrigger, null);
+        }
+
         private object AddNewTrigger()
         {
             // The new trigger is added directly to the interface's trigger collection.

@@ -89,6 +89,12 @@ namespace torneTec.SystemDesk.Components.ARView.Properties {
             }
         }
 
+        public static string AddExistingFileToProject {
+            get {
+                return ResourceManager.GetString("AddExistingFileToProject", resourceCulture);
+            }
+        }
+
         public static string AliasNameSet {
             get {
                 return ResourceManager.GetString("AliasNameSet", resourceCulture);
@@ -680,6 +686,12 @@ namespace torneTec.SystemDesk.Components.ARView.Properties {
         public static string CreateAdaptiveVEcu {
             get {
                 return ResourceManager.GetString("CreateAdaptiveVEcu", resourceCulture);
+            }
+        }
+
+        public static string CreateEmptyFile {
+            get {
+                return ResourceManager.GetString("CreateEmptyFile", resourceCulture);
             }
         }
 
@@ -2471,9 +2483,21 @@ namespace torneTec.SystemDesk.Components.ARView.Properties {
             }
         }
 
+        public static string FileAssignmentsTitle {
+            get {
+                return ResourceManager.GetString("FileAssignmentsTitle", resourceCulture);
+            }
+        }
+
         public static string FileElement {
             get {
                 return ResourceManager.GetString("FileElement", resourceCulture);
+            }
+        }
+
+        public static string FileRootTreeNode {
+            get {
+                return ResourceManager.GetString("FileRootTreeNode", resourceCulture);
             }
         }
 
@@ -3143,6 +3167,12 @@ namespace torneTec.SystemDesk.Components.ARView.Properties {
             }
         }
 
+        public static string MovingElements {
+            get {
+                return ResourceManager.GetString("MovingElements", resourceCulture);
+            }
+        }
+
         public static string MovingElementUpTransaction {
             get {
                 return ResourceManager.GetString("MovingElementUpTransaction", resourceCulture);
@@ -3326,6 +3356,24 @@ namespace torneTec.SystemDesk.Components.ARView.Properties {
         public static string OpenDialogTransaction {
             get {
                 return ResourceManager.GetString("OpenDialogTransaction", resourceCulture);
+            }
+        }
+
+        public static string OpenFileDefaultExt {
+            get {
+                return ResourceManager.GetString("OpenFileDefaultExt", resourceCulture);
+            }
+        }
+
+        public static string OpenFileFilter {
+            get {
+                return ResourceManager.GetString("OpenFileFilter", resourceCulture);
+            }
+        }
+
+        public static string OpenFileTitle {
+            get {
+                return ResourceManager.GetString("OpenFileTitle", resourceCulture);
             }
         }
 
@@ -3723,6 +3771,18 @@ namespace torneTec.SystemDesk.Components.ARView.Properties {
             }
         }
 
+        public static string ReadAll {
+            get {
+                return ResourceManager.GetString("ReadAll", resourceCulture);
+            }
+        }
+
+        public static string ReadFromDisk {
+            get {
+                return ResourceManager.GetString("ReadFromDisk", resourceCulture);
+            }
+        }
+
         public static string RecoveryNotification {
             get {
                 return ResourceManager.GetString("RecoveryNotification", resourceCulture);
@@ -3759,6 +3819,12 @@ namespace torneTec.SystemDesk.Components.ARView.Properties {
             }
         }
 
+        public static string RemoveFromProject {
+            get {
+                return ResourceManager.GetString("RemoveFromProject", resourceCulture);
+            }
+        }
+
         public static string RemoveGesture {
             get {
                 return ResourceManager.GetString("RemoveGesture", resourceCulture);
@@ -3774,6 +3840,12 @@ namespace torneTec.SystemDesk.Components.ARView.Properties {
         public static string Rename {
             get {
                 return ResourceManager.GetString("Rename", resourceCulture);
+            }
+        }
+
+        public static string RenameFile {
+            get {
+                return ResourceManager.GetString("RenameFile", resourceCulture);
             }
         }
 
@@ -3822,6 +3894,12 @@ namespace torneTec.SystemDesk.Components.ARView.Properties {
         public static string RunnableEntity {
             get {
                 return ResourceManager.GetString("RunnableEntity", resourceCulture);
+            }
+        }
+
+        public static string SaveFileTitle {
+            get {
+                return ResourceManager.GetString("SaveFileTitle", resourceCulture);
             }
         }
 
@@ -4626,6 +4704,18 @@ namespace torneTec.SystemDesk.Components.ARView.Properties {
         public static string ViewMapSet {
             get {
                 return ResourceManager.GetString("ViewMapSet", resourceCulture);
+            }
+        }
+
+        public static string WriteAll {
+            get {
+                return ResourceManager.GetString("WriteAll", resourceCulture);
+            }
+        }
+
+        public static string WriteToDisk {
+            get {
+                return ResourceManager.GetString("WriteToDisk", resourceCulture);
             }
         }
     }

@@ -3,6 +3,7 @@ using System.Windows;
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.DialogFoundationWPF.Commands;
 using torneTec.SystemDesk.DialogFoundationWPF.ViewModelBase;
+using torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl;
 
 namespace torneTec.SystemDesk.Components.ARView.View
 {

@@ -55,6 +55,10 @@ namespace torneTec.SystemDesk.Core
     public RawMessage Message { get; }
 
     /// <summary>Writes the message and its children to the console; no user answers it.</summary>
+    public bool DetailsShown { get; private set; }
+
+    public void ShowDetails() { DetailsShown = true; }
+
     public MessageResult Display()
     {
       Console.WriteLine(Message);
@@ -127,5 +131,26 @@ namespace torneTec.SystemDesk.Components
         return new ParameterLinkItem(linkType, text, linkObject);
       }
     }
+  }
+}
+
+namespace torneTec.SystemDesk.Core
+{
+  /// <summary>The outcome of a model check: success, or the message and exception of a failure.</summary>
+  public class ElementCheckResult
+  {
+    public static readonly ElementCheckResult Empty = new ElementCheckResult(null, null);
+
+    public ElementCheckResult(RawMessage message, Exception exception = null)
+    {
+      Message = message;
+      Exception = exception;
+    }
+
+    public RawMessage Message { get; }
+    public Exception Exception { get; }
+    public string MessageText => Message?.ToString();
+
+    public static implicit operator bool(ElementCheckResult result) => result != null && result.Message == null && result.Exception == null;
   }
 }

@@ -1,7 +1,6 @@
 using torneTec.SystemDesk.Components.AutosarSerializer;
 using torneTec.SystemDesk.Components.ARView;
 using torneTec.SystemDesk.Components.ARView.ExportedTypes;
-using torneTec.SystemDesk.Components.ARView.ExportedTypes.StoragePointLinks;
 using torneTec.SystemDesk.ComponentFoundation;
 using torneTec.SystemDesk.Components.BarKeeper;
 using torneTec.SystemDesk.Components.DialogManager;

@@ -1,0 +1,221 @@
+// Stand-in for the host application's component framework, bar keeper and services
+// (torneTec.SystemDesk.ComponentFoundation, Components.*, Core): the component lifecycle runs as
+// the host runs it; the services keep what they are asked and give back what was put in.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Media;
+using torneTec.SystemDesk.Components.BarKeeper;
+using torneTec.SystemDesk.Core;
+
+namespace torneTec.SystemDesk.ComponentFoundation
+{
+  /// <summary>A component of the host; the host calls its lifecycle in this order.</summary>
+  public abstract class ComponentBase
+  {
+    private readonly Dictionary<Type, object> parts = new Dictionary<Type, object>();
+
+    /// <summary>The parts the component published, by the interface they were published under.</summary>
+    public IReadOnlyDictionary<Type, object> PublishedParts => parts;
+
+    protected abstract void CreateAndPublishParts();
+
+    public virtual void PrepareToStart() { }
+
+    /// <summary>Creates the part, hands it the component and publishes it under the interface.</summary>
+    protected TPart CreateIncludedComponentPart<TPart, TInterface>() where TPart : ComponentPartBase, TInterface, new()
+    {
+      var part = new TPart();
+      part.Component = this;
+      parts[typeof(TInterface)] = part;
+      return part;
+    }
+
+    /// <summary>Runs the host's start: the parts are created and published, then the component is prepared.</summary>
+    public void Start()
+    {
+      CreateAndPublishParts();
+      PrepareToStart();
+    }
+
+    /// <summary>Creates and publishes the parts, as the host does first.</summary>
+    public void Publish() { CreateAndPublishParts(); }
+  }
+
+  public abstract class ComponentPartBase
+  {
+    public ComponentBase Component { get; internal set; }
+  }
+
+  public abstract class ComponentPartBase<TComponent> : ComponentPartBase where TComponent : ComponentBase
+  {
+    public new TComponent Component => (TComponent)base.Component;
+  }
+
+  public interface IUndoRedo
+  {
+    void UndoStarted();
+    void UndoFinished(string undoStepName);
+    void RedoStarted();
+    void RedoFinished(string redoStepName);
+  }
+}
+
+namespace torneTec.SystemDesk.Components.AutosarSerializer
+{
+  public interface IImportAdmin
+  {
+    void ImportStarted();
+    void ImportEnded();
+  }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.DialogSupport
+{
+  public interface IProjectCreationAdmin
+  {
+    void ProjectCreating(string path);
+    void ProjectCreated(string path);
+    RawMessage ProjectAllowCreating(string path);
+  }
+
+  public interface IProjectOpenAdmin
+  {
+    void ProjectOpening(string path);
+    void ProjectOpened(string path);
+    RawMessage ProjectAllowOpening(string path);
+  }
+
+  public interface IProjectCloseAdmin
+  {
+    void ProjectClosing(string path);
+    void ProjectClosed(string path);
+    RawMessage ProjectAllowClosing(string path);
+  }
+}
+
+namespace torneTec.SystemDesk.Components.BarKeeper
+{
+  public enum RibbonPageContext { Home }
+
+  /// <summary>A command of the ribbon.</summary>
+  public abstract class AbstractCommand
+  {
+    public abstract bool CanExecute();
+
+    public abstract void Execute();
+  }
+
+  public static class BarItemKeys
+  {
+    public const string CopyBarButtonItem = "CopyBarButtonItem";
+    public const string PasteBarButtonItem = "PasteBarButtonItem";
+    public const string DeleteBarButtonItem = "DeleteBarButtonItem";
+    public const string ShowTypeInformationBarCheckItem = "ShowTypeInformationBarCheckItem";
+    public const string ShowSearchViewBarButtonItem = "ShowSearchViewBarButtonItem";
+    public const string ShowReferenceViewBarButtonItem = "ShowReferenceViewBarButtonItem";
+    public const string CleanUpProjectBarButtonItem = "CleanUpProjectBarButtonItem";
+    public const string MoveUpBarButtonItem = "MoveUpBarButtonItem";
+    public const string MoveDownBarButtonItem = "MoveDownBarButtonItem";
+    public const string SortBarButtonItem = "SortBarButtonItem";
+    public const string CreateClassicVEcuWizardBarButtonItem = "CreateClassicVEcuWizardBarButtonItem";
+    public const string CreateAdaptiveVEcuWizardBarButtonItem = "CreateAdaptiveVEcuWizardBarButtonItem";
+    public const string ConnectPortsWizardBarButtonItem = "ConnectPortsWizardBarButtonItem";
+    public const string SearchTextComboBoxItem = "SearchTextComboBoxItem";
+    public const string ExportAutosarBarButtonItem = "ExportAutosarBarButtonItem";
+    public const string ValidateSelectedElementBarButtonItem = "ValidateSelectedElementBarButtonItem";
+    public const string CreateExecutablesBarButtonItem = "CreateExecutablesBarButtonItem";
+  }
+
+  /// <summary>A panel or MDI window of the host's main window.</summary>
+  public interface IWindow
+  {
+    string Name { get; }
+    object Content { get; set; }
+    ImageSource WindowIcon { get; set; }
+    bool IsActive { get; }
+    event EventHandler Activate;
+    event EventHandler Deactivate;
+    event EventHandler HelpRequested;
+    event EventHandler MdiWindowClosed;
+    void BringToFront();
+  }
+
+  /// <summary>A window that the bar keeper stand-in keeps; nothing shows it.</summary>
+  public class Window : IWindow
+  {
+    public Window(string name, string caption) { Name = name; Caption = caption; }
+
+    public string Name { get; }
+    public string Caption { get; }
+    public object Content { get; set; }
+    public ImageSource WindowIcon { get; set; }
+    public bool IsActive { get; private set; }
+    public event EventHandler Activate;
+    public event EventHandler Deactivate;
+    public event EventHandler HelpRequested;
+    public event EventHandler MdiWindowClosed;
+
+    public void BringToFront()
+    {
+      IsActive = true;
+      Activate?.Invoke(this, EventArgs.Empty);
+    }
+  }
+
+  /// <summary>The bar keeper: keeps the panels, MDI windows and commands it is given.</summary>
+  public class BarKeeper
+  {
+    public List<IWindow> Panels { get; } = new List<IWindow>();
+    public List<IWindow> MdiWindows { get; } = new List<IWindow>();
+    public Dictionary<string, AbstractCommand> Commands { get; } = new Dictionary<string, AbstractCommand>();
+    public Dictionary<string, object> BarItems { get; } = new Dictionary<string, object>();
+    public bool IsDropAllowed { get; set; }
+    public IWindow ActiveMdiChild => MdiWindows.LastOrDefault(window => window.IsActive);
+
+    public IWindow CreatePanel(string name, string caption, RibbonPageContext context)
+    {
+      var panel = new Window(name, caption);
+      Panels.Add(panel);
+      return panel;
+    }
+
+    public IWindow CreateMdiWindow(string name, string caption, object owner)
+    {
+      var window = new Window(name, caption);
+      MdiWindows.Add(window);
+      return window;
+    }
+
+    public void AddCommand(AbstractCommand command, string key) { Commands[key] = command; }
+
+    public object GetBarItem(string key) { return BarItems.TryGetValue(key, out object item) ? item : null; }
+  }
+}
+
+namespace torneTec.SystemDesk.Components
+{
+  using torneTec.SystemDesk.GuiFoundation.Navigation;
+
+  /// <summary>Reaches the host's bar keeper; the host (or a start) sets it.</summary>
+  public static class BarKeeperComponentAccess
+  {
+    public static BarKeeper.BarKeeper BarKeeper { get; set; }
+  }
+
+  public static class ProjectManagerComponentAccess
+  {
+    public static ProjectManagerService ProjectManager { get; set; }
+    public static NavigationManager NavigationManager { get; set; }
+  }
+
+  /// <summary>The project manager: the active project and the global selection.</summary>
+  public class ProjectManagerService
+  {
+    public DomainModel.EntityFoundation.IProject ActiveProject { get; set; }
+    public object[] GloballySelectedObjects { get; set; }
+    public int DragDataClearCount { get; private set; }
+
+    public void ClearDragData() { DragDataClearCount++; }
+  }
+}

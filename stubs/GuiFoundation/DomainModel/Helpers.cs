@@ -1,0 +1,73 @@
+// Stand-in for the host application's naming helpers and element images
+// (torneTec.SystemDesk.DomainModel): names are checked on the in-memory model; the image art is
+// not here, so every image is empty.
+using System.Collections;
+using System.Linq;
+using System.Windows.Controls;
+using System.Windows.Media;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+  /// <summary>Describes the property through which an element is owned.</summary>
+  public class PropertyDescriptor
+  {
+    public PropertyDescriptor(string propertyName) { PropertyName = propertyName; }
+
+    public string PropertyName { get; }
+  }
+
+  public static class ElementNameHelper
+  {
+    /// <summary>The element's short name (or its type name) and its type name.</summary>
+    public static void GetMessageInfos(IBaseElement element, out string displayText, out string typeText)
+    {
+      typeText = element?.GetType().Name;
+      displayText = (element as IReferrable)?.ShortName.Value ?? typeText;
+    }
+
+    /// <summary>Whether no other element of the owner has the element's short name (or the given one).</summary>
+    public static bool CheckUniqueName(IBaseElement owner, IBaseElement element, string name = null)
+    {
+      string shortName = name ?? (element as IReferrable)?.ShortName.Value;
+      return !((owner as BaseElement)?.OwnedElements ?? Enumerable.Empty<IBaseElement>())
+        .OfType<IReferrable>().Any(other => other != element && other.ShortName.Value == shortName);
+    }
+
+    /// <summary>Whether no element of the collection but the excluded one has the name.</summary>
+    public static bool CheckIsNameUnique(IEnumerable elements, string name, object excluded)
+    {
+      return !elements.Cast<object>().Any(other => other != excluded && (other as IReferrable)?.ShortName.Value == name);
+    }
+
+    /// <summary>The property through which the element is owned; the model keeps no ranks.</summary>
+    public static PropertyDescriptor GetDescriptor(IBaseElement element, out int rank)
+    {
+      rank = 0;
+      return new PropertyDescriptor(element is IARPackage ? "ArPackages" : "Elements");
+    }
+  }
+}
+
+namespace torneTec.SystemDesk.DomainModel.Properties
+{
+  public static class DomainImages
+  {
+    public static Image FolderBlue => new Image();
+    public static Image FolderBlueOpen => new Image();
+    public static Image GenericArElement => new Image();
+    public static Image GraphicalComponentDiagram => new Image();
+    public static Image ModeDeclaration => new Image();
+    public static Image ModeDeclarationGroup => new Image();
+    public static Image Project => new Image();
+
+    public static Image GetImage(string key) { return new Image { Tag = key }; }
+
+    public static ImageSource AddOverlay(ImageSource image, ImageSource overlay) { return image; }
+  }
+
+  public static class OverlayImages
+  {
+    public static Image Link => new Image();
+  }
+}
