@@ -37,48 +37,7 @@ using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.Fibex.FibexCore;
 using torneTec.SystemDesk.DomainModel.Diagram;
 
-namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses
-{
-  public interface IARObject : IBaseElement
-  {
-  }
 
-  public interface IReferrable : IARObject
-  {
-    EntityProperty<string> ShortName { get; }
-  }
-
-  public interface IIdentifiable : IReferrable
-  {
-  }
-
-  public interface IPackageableElement : IIdentifiable
-  {
-  }
-
-  public interface IARPackage : IIdentifiable
-  {
-    EntityList<IARPackage> ArPackages { get; }
-    PackageElements Elements { get; }
-  }
-
-  public interface ISplittable
-  {
-  }
-
-  public interface ICanBeCleanedUp : IBaseElement
-  {
-    CleanUpReason GetCleanUpReason();
-  }
-}
-
-namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AutosarTopLevelStructure
-{
-  public interface IAutosar : IARObject
-  {
-    EntityList<IARPackage> ArPackages { get; }
-  }
-}
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
 {
@@ -206,10 +165,6 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
   public interface IEcuConfiguration : IBaseElement
   {
   }
-
-  public interface IEcucModuleConfigurationValues : IPackageableElement
-  {
-  }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
@@ -267,7 +222,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.A
   public interface IParameterDataPrototype : IAutosarDataPrototype
   {
   }
-
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
@@ -473,38 +427,5 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.Fibex.FibexCore
   }
 }
 
-namespace torneTec.SystemDesk.DomainModel.Diagram
-{
-  public interface IGraphicalCompositionDiagram : IBaseElement
-  {
-  }
-}
 
-namespace torneTec.SystemDesk.Core
-{
-  public interface ITypeTref : IReferrable
-  {
-  }
 
-  public interface IARFile : IBaseElement
-  {
-  }
-
-  public interface IAutosarProjectFile : IBaseElement
-  {
-  }
-}
-
-namespace torneTec.SystemDesk.DomainModel.EntityFoundation
-{
-  public interface IProject : IBaseElement
-  {
-    EntityProperty<string> Name { get; }
-    EntityProperty<IAutosar> RootAUTOSAR { get; }
-    bool IsProjectDirty { get; set; }
-    IEnumerable<ICustomSortingElement> GetSortingOfChildren(IBaseElement owner, CustomSortingElementViewIdEnum view);
-    void SetSortingOfChildren(IBaseElement owner, IList<Guid> children, CustomSortingElementViewIdEnum view);
-    void ClearSortingOfChildren(IBaseElement owner, CustomSortingElementViewIdEnum view);
-    void DeleteElementsForComfortableAccess(IEnumerable<IBaseElement> elements, DeletionConfirmationMode mode);
-  }
-}
