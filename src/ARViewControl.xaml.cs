@@ -108,7 +108,7 @@ namespace torneTec.SystemDesk.Components.ARView
             {
                 // Locating runs inside a read-only transaction, so the model is not changed while
                 // the tree is walked. If no node is found, the selection stays as it was.
-                using (UserTransactionManager.CreateTransaction("LocateElement(ARView)", Resources.LocateElement, UserTransactionType.ReadOnly, true, false))
+                using (UserTransactionManager.CreateTransaction("LocateElement(ARView)", Properties.Resources.LocateElement, UserTransactionType.ReadOnly, true, false))
                 {
                     var node = packageViewModel.LocateElement(element, exactMatch);
                     if (node != null)
@@ -128,7 +128,7 @@ namespace torneTec.SystemDesk.Components.ARView
             DoAssert.IfArgumentNull(nav, "nav");
             if (packageViewModel != null)
             {
-                using (UserTransactionManager.CreateTransaction("LocateElement(ARView)", Resources.LocateElement, UserTransactionType.ReadOnly, true, false))
+                using (UserTransactionManager.CreateTransaction("LocateElement(ARView)", Properties.Resources.LocateElement, UserTransactionType.ReadOnly, true, false))
                 {
                     var node = packageViewModel.LocateByNavigationElement(nav);
                     if (node != null)

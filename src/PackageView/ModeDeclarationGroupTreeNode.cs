@@ -209,7 +209,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             // menu.
             System.Windows.Controls.MenuItem newMenu = MenuHelper.InsertMenuItem(contextMenuItems, 0, Resources.New);
 
-            _ = newMenu.AddMenuItem(Resources.ModeDeclaration, NewModeDeclaration_Click, DomainModel.Properties.DomainImages.ModeDeclaration);
+            _ = AddMenuItem(newMenu.Items, Resources.ModeDeclaration, DomainModel.Properties.DomainImages.ModeDeclaration, NewModeDeclaration_Click, null);
         }
 
         #region Command implementations

@@ -111,7 +111,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             IBaseElement[] content = DragDropHelper.GetDomainElements(e.Data);
             // Copy is offered only while Ctrl is held and every dragged element is a file element;
             // an empty or null payload offers nothing.
-            if (e.KeyStates.HasFlag(DragDropKeyStates.CtrlKey) && content != null && content.Length != 0 && content.All(item => item is IPersistencyFileElement))
+            if (e.KeyStates.HasFlag(DragDropKeyStates.ControlKey) && content != null && content.Length != 0 && content.All(item => item is IPersistencyFileElement))
             {
                 // The acceptance check runs inside its own transaction, separate from the one Drop
                 // opens.
@@ -142,7 +142,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             using (UserTransactionManager.CreateTransaction("AddElement(ARView)", Resources.PasteTransaction, UserTransactionType.Paste, addDelegate: true, copyChildrenEnabled: false))
             {
                 IBaseElement[] content = DragDropHelper.GetDomainElements(e.Data);
-                if (content != null && content.Length != 0 && e.KeyStates.HasFlag(DragDropKeyStates.CtrlKey) && content.All(item => item is IPersistencyFileElement))
+                if (content != null && content.Length != 0 && e.KeyStates.HasFlag(DragDropKeyStates.ControlKey) && content.All(item => item is IPersistencyFileElement))
                 {
                     foreach (IPersistencyFileElement item in content.OfType<IPersistencyFileElement>())
                     {

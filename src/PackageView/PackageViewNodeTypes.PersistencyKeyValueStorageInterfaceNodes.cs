@@ -110,7 +110,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             IBaseElement[] content = DragDropHelper.GetDomainElements(e.Data);
             // Copy is shown only with Ctrl held and a non-empty payload made up entirely of data
             // elements.
-            if (e.KeyStates.HasFlag(DragDropKeyStates.CtrlKey) && content != null && content.Length != 0 && content.All(item => item is IPersistencyDataElement))
+            if (e.KeyStates.HasFlag(DragDropKeyStates.ControlKey) && content != null && content.Length != 0 && content.All(item => item is IPersistencyDataElement))
             {
                 // Acceptance is checked inside a separate transaction, not the one used by Drop.
                 using (UserTransactionManager.CreateTransaction("DragOver(ARView)", "DragOver(ARView)", UserTransactionType.AddOrRemove, addDelegate: false, copyChildrenEnabled: false))
@@ -140,7 +140,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             using (UserTransactionManager.CreateTransaction("AddElement(ARView)", Resources.PasteTransaction, UserTransactionType.Paste, addDelegate: true, copyChildrenEnabled: false))
             {
                 IBaseElement[] content = DragDropHelper.GetDomainElements(e.Data);
-                if (content != null && content.Length != 0 && e.KeyStates.HasFlag(DragDropKeyStates.CtrlKey) && content.All(item => item is IPersistencyDataElement))
+                if (content != null && content.Length != 0 && e.KeyStates.HasFlag(DragDropKeyStates.ControlKey) && content.All(item => item is IPersistencyDataElement))
                 {
                     foreach (IPersistencyDataElement item in content.OfType<IPersistencyDataElement>())
                     {

@@ -629,6 +629,12 @@ namespace torneTec.SystemDesk.Components.ARView.Properties {
             }
         }
 
+        public static string CountElements {
+            get {
+                return ResourceManager.GetString("CountElements", resourceCulture);
+            }
+        }
+
         public static string CouplingElement {
             get {
                 return ResourceManager.GetString("CouplingElement", resourceCulture);

@@ -24,6 +24,17 @@ namespace torneTec.SystemDesk.Components.ARView.RefInfo
         {
         }
 
+        /// <summary>
+        /// Initializes a new instance of the <see cref="OpenContextMenuCommand"/> class with its own
+        /// delegates.
+        /// </summary>
+        /// <param name="execute">Runs the command.</param>
+        /// <param name="canExecute">Tells whether the command can run.</param>
+        protected OpenContextMenuCommand(Action<object> execute, Predicate<object> canExecute)
+            : base(execute, canExecute)
+        {
+        }
+
 
 
         #endregion

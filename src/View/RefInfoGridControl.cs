@@ -25,11 +25,11 @@ namespace torneTec.SystemDesk.Components.ARView.View
 
             // Each FieldName has to match a property name on the bound row objects. Every column
             // filters by substring in the auto-filter row.
-            this.Columns.Add(new GridColumn { Header=Resources.TableHeader_Element, FieldName = "ElementAutosarPath", AutoFilterCondition = AutoFilterCondition.Contains });
-            this.Columns.Add(new GridColumn { Header = Resources.TableHeader_ElementType, FieldName = "ElementType", AutoFilterCondition = AutoFilterCondition.Contains });
-            this.Columns.Add(new GridColumn { Header = Resources.TableHeader_Role, FieldName = "ElementRole", AutoFilterCondition = AutoFilterCondition.Contains });
-            this.Columns.Add(new GridColumn { Header = Resources.TableHeader_ChildElement, FieldName = "ElementChild", AutoFilterCondition = AutoFilterCondition.Contains });
-            this.Columns.Add(new GridColumn { Header = Resources.TableHeader_ChildElementType, FieldName = "ElementChildType", AutoFilterCondition = AutoFilterCondition.Contains });
+            this.Columns.Add(new GridColumn { Header=Properties.Resources.TableHeader_Element, FieldName = "ElementAutosarPath", AutoFilterCondition = AutoFilterCondition.Contains });
+            this.Columns.Add(new GridColumn { Header = Properties.Resources.TableHeader_ElementType, FieldName = "ElementType", AutoFilterCondition = AutoFilterCondition.Contains });
+            this.Columns.Add(new GridColumn { Header = Properties.Resources.TableHeader_Role, FieldName = "ElementRole", AutoFilterCondition = AutoFilterCondition.Contains });
+            this.Columns.Add(new GridColumn { Header = Properties.Resources.TableHeader_ChildElement, FieldName = "ElementChild", AutoFilterCondition = AutoFilterCondition.Contains });
+            this.Columns.Add(new GridColumn { Header = Properties.Resources.TableHeader_ChildElementType, FieldName = "ElementChildType", AutoFilterCondition = AutoFilterCondition.Contains });
 
         }
         #endregion

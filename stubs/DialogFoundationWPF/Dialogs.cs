@@ -15,7 +15,7 @@ namespace torneTec.SystemDesk.DialogFoundationWPF.DialogBase
     public string Title { get; private set; }
     public int Maximum { get; private set; }
 
-    public static ProgressDialogSettings Create(string title, int maximum) { return new ProgressDialogSettings { Title = title, Maximum = maximum }; }
+    public static ProgressDialogSettings Create(string title, double minimum, int maximum) { return new ProgressDialogSettings { Title = title, Maximum = maximum }; }
 
     public static ProgressDialogSettings CreateIndeterminate(string title) { return new ProgressDialogSettings { Title = title }; }
   }
@@ -30,8 +30,9 @@ namespace torneTec.SystemDesk.DialogFoundationWPF.DialogBase
 
     public static void OpenDialog(ProgressDialogSettings settings) { Current = new ProgressDialog { Settings = settings }; }
 
-    public static void PerformAction(Action action)
+    public static void PerformAction(Action action, string text = null)
     {
+      ReportProgress(text);
       try { action(); }
       finally { Current = null; }
     }

@@ -131,6 +131,7 @@ namespace torneTec.SystemDesk.Components.BarKeeper
   public interface IWindow
   {
     string Name { get; }
+    string Caption { get; set; }
     object Content { get; set; }
     ImageSource WindowIcon { get; set; }
     bool IsActive { get; }
@@ -147,7 +148,7 @@ namespace torneTec.SystemDesk.Components.BarKeeper
     public Window(string name, string caption) { Name = name; Caption = caption; }
 
     public string Name { get; }
-    public string Caption { get; }
+    public string Caption { get; set; }
     public object Content { get; set; }
     public ImageSource WindowIcon { get; set; }
     public bool IsActive { get; private set; }
@@ -215,7 +216,10 @@ namespace torneTec.SystemDesk.Components
     public DomainModel.EntityFoundation.IProject ActiveProject { get; set; }
     public object[] GloballySelectedObjects { get; set; }
     public int DragDataClearCount { get; private set; }
+    public int VariantBindingDialogCount { get; private set; }
 
     public void ClearDragData() { DragDataClearCount++; }
+
+    public void ShowVariantBindingDialog() { VariantBindingDialogCount++; }
   }
 }

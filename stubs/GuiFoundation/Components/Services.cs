@@ -142,7 +142,7 @@ namespace torneTec.SystemDesk.DiagramManager.ExportedTypes
   public interface IDiagramManager
   {
     void ClearGraphicalClipboardData();
-    object CreateCompositionDiagram(object composition, bool empty);
+    DomainModel.Diagram.IGraphicalCompositionDiagram CreateCompositionDiagram(object composition, bool empty);
     void ExportCompositionDiagramAsPng(object diagram);
     void ExportCompositionDiagramAsXps(object diagram);
     void ExportDiagram(object diagram, bool userDriven);
@@ -157,7 +157,7 @@ namespace torneTec.SystemDesk.DiagramManager.ExportedTypes
   public class DiagramManagerService : Components.RecordingService, IDiagramManager
   {
     public void ClearGraphicalClipboardData() { Record(nameof(ClearGraphicalClipboardData)); }
-    public object CreateCompositionDiagram(object composition, bool empty) { Record(nameof(CreateCompositionDiagram), composition, empty); return null; }
+    public DomainModel.Diagram.IGraphicalCompositionDiagram CreateCompositionDiagram(object composition, bool empty) { Record(nameof(CreateCompositionDiagram), composition, empty); return null; }
     public void ExportCompositionDiagramAsPng(object diagram) { Record(nameof(ExportCompositionDiagramAsPng), diagram); }
     public void ExportCompositionDiagramAsXps(object diagram) { Record(nameof(ExportCompositionDiagramAsXps), diagram); }
     public void ExportDiagram(object diagram, bool userDriven) { Record(nameof(ExportDiagram), diagram, userDriven); }

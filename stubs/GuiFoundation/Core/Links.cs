@@ -80,7 +80,7 @@ namespace torneTec.SystemDesk.Core
   {
     IDictionary<Guid, IBaseElement> GetData();
 
-    void SetData(IDictionary<Guid, IBaseElement> data);
+    void SetData(IEnumerable<IBaseElement> elements);
 
     void ClearData();
   }
@@ -91,7 +91,7 @@ namespace torneTec.SystemDesk.Core
 
     public IDictionary<Guid, IBaseElement> GetData() { return data; }
 
-    public void SetData(IDictionary<Guid, IBaseElement> data) { this.data = data; }
+    public void SetData(IEnumerable<IBaseElement> elements) { data = elements.ToDictionary(element => element.SdId); }
 
     public void ClearData() { data = null; }
   }

@@ -44,16 +44,10 @@ namespace torneTec.SystemDesk.GuiFoundation.Helper
   public static class DragDropHelper
   {
     public const string DomainElementsFormat = "CF_DomainElements";
-    public const string TreeNodesFormat = "CF_TreeNodes";
 
     public static IBaseElement[] GetDomainElements(IDataObject data)
     {
       return data != null && data.GetDataPresent(DomainElementsFormat) ? data.GetData(DomainElementsFormat) as IBaseElement[] : null;
-    }
-
-    public static object[] GetTreeNodes(IDataObject data)
-    {
-      return data != null && data.GetDataPresent(TreeNodesFormat) ? data.GetData(TreeNodesFormat) as object[] : null;
     }
   }
 
@@ -107,7 +101,7 @@ namespace torneTec.SystemDesk.GuiFoundation.Helper.PropertyChanged
   {
     public event PropertyChangedEventHandler PropertyChanged;
 
-    protected void OnPropertyChanged(string propertyName) { PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName)); }
+    public void OnPropertyChanged(string propertyName) { PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName)); }
   }
 }
 
