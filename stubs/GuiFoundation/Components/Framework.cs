@@ -31,15 +31,8 @@ namespace torneTec.SystemDesk.ComponentFoundation
       return part;
     }
 
-    /// <summary>Runs the host's start: the parts are created and published, then the component is prepared.</summary>
-    public void Start()
-    {
-      CreateAndPublishParts();
-      PrepareToStart();
-    }
-
-    /// <summary>Creates and publishes the parts, as the host does first.</summary>
-    public void Publish() { CreateAndPublishParts(); }
+    /// <summary>Creates and publishes the parts, as the host does first of all.</summary>
+    public void PublishParts() { CreateAndPublishParts(); }
   }
 
   public abstract class ComponentPartBase
@@ -143,9 +136,9 @@ namespace torneTec.SystemDesk.Components.BarKeeper
   }
 
   /// <summary>A window that the bar keeper stand-in keeps; nothing shows it.</summary>
-  public class Window : IWindow
+  public class PanelWindow : IWindow
   {
-    public Window(string name, string caption) { Name = name; Caption = caption; }
+    public PanelWindow(string name, string caption) { Name = name; Caption = caption; }
 
     public string Name { get; }
     public string Caption { get; set; }
@@ -164,9 +157,16 @@ namespace torneTec.SystemDesk.Components.BarKeeper
     }
   }
 
-  /// <summary>The bar keeper: keeps the panels, MDI windows and commands it is given.</summary>
+  /// <summary>The bar keeper: keeps the panels, MDI windows and commands it is given; its ribbon
+  /// holds a check item or edit item for each key that names one.</summary>
   public class BarKeeper
   {
+    public BarKeeper()
+    {
+      BarItems[BarItemKeys.ShowTypeInformationBarCheckItem] = new DevExpress.Xpf.Bars.BarCheckItem();
+      BarItems[BarItemKeys.SearchTextComboBoxItem] = new DevExpress.Xpf.Bars.BarEditItem();
+    }
+
     public List<IWindow> Panels { get; } = new List<IWindow>();
     public List<IWindow> MdiWindows { get; } = new List<IWindow>();
     public Dictionary<string, AbstractCommand> Commands { get; } = new Dictionary<string, AbstractCommand>();
@@ -176,14 +176,14 @@ namespace torneTec.SystemDesk.Components.BarKeeper
 
     public IWindow CreatePanel(string name, string caption, RibbonPageContext context)
     {
-      var panel = new Window(name, caption);
+      var panel = new PanelWindow(name, caption);
       Panels.Add(panel);
       return panel;
     }
 
     public IWindow CreateMdiWindow(string name, string caption, object owner)
     {
-      var window = new Window(name, caption);
+      var window = new PanelWindow(name, caption);
       MdiWindows.Add(window);
       return window;
     }

@@ -7,6 +7,7 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
+using DevExpress.Data.Filtering;
 
 [assembly: XmlnsDefinition("http://schemas.devexpress.com/winfx/2008/xaml/grid", "DevExpress.Xpf.Grid")]
 
@@ -29,6 +30,12 @@ namespace DevExpress.Xpf.Grid
     public static readonly DependencyProperty ViewProperty =
       DependencyProperty.Register("View", typeof(DataViewBase), typeof(DataControlBase));
 
+    public static readonly DependencyProperty CurrentItemProperty =
+      DependencyProperty.Register("CurrentItem", typeof(object), typeof(DataControlBase));
+
+    public static readonly DependencyProperty FilterCriteriaProperty =
+      DependencyProperty.Register("FilterCriteria", typeof(CriteriaOperator), typeof(DataControlBase));
+
     public object ItemsSource
     {
       get { return GetValue(ItemsSourceProperty); }
@@ -39,6 +46,18 @@ namespace DevExpress.Xpf.Grid
     {
       get { return (DataViewBase)GetValue(ViewProperty); }
       set { SetValue(ViewProperty, value); }
+    }
+
+    public object CurrentItem
+    {
+      get { return GetValue(CurrentItemProperty); }
+      set { SetValue(CurrentItemProperty, value); }
+    }
+
+    public CriteriaOperator FilterCriteria
+    {
+      get { return (CriteriaOperator)GetValue(FilterCriteriaProperty); }
+      set { SetValue(FilterCriteriaProperty, value); }
     }
 
     public object SelectedItem { get; set; }

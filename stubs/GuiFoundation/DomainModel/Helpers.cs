@@ -1,6 +1,6 @@
 // Stand-in for the host application's naming helpers and element images
-// (torneTec.SystemDesk.DomainModel): names are checked on the in-memory model; the image art is
-// not here, so every image is empty.
+// (torneTec.SystemDesk.DomainModel): names and paths come from the in-memory model; the image art
+// is not here, so every image is empty.
 using System.Collections;
 using System.Linq;
 using System.Windows.Controls;
@@ -19,11 +19,12 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
   public static class ElementNameHelper
   {
-    /// <summary>The element's short name (or its type name) and its type name.</summary>
-    public static void GetMessageInfos(IBaseElement element, out string displayText, out string typeText)
+    /// <summary>The element's name (or, for an element without one, its element type) and its
+    /// AUTOSAR path (or, for an element without one, its display text).</summary>
+    public static void GetMessageInfos(IBaseElement element, out string displayText, out string pathText)
     {
-      typeText = element?.GetType().Name;
-      displayText = (element as IReferrable)?.ShortName.Value ?? typeText;
+      displayText = ModelCheck.NameOf(element) ?? element?.ElementType;
+      pathText = (element as IReferrable)?.AUTOSARPathName ?? displayText;
     }
 
     /// <summary>Whether no other element of the owner has the element's short name (or the given one).</summary>

@@ -1,18 +1,26 @@
 // Stand-in for the host application's domain model (torneTec.SystemDesk.DomainModel): an in-memory
 // model of a project with its AUTOSAR root, packages and elements, each with a short name, an id
-// and an owner; the project keeps the custom child order of the element tree.
+// and an owner; the project keeps the custom child order of the element tree and its AR files.
+// Packages and elements are copied and moved within the model. The model has no ECU
+// configurations and no references between elements, so those queries answer empty.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Media;
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.Core.Enumerations;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AutosarTopLevelStructure;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition;
+using torneTec.SystemDesk.DomainModel.Diagram;
 using torneTec.SystemDesk.DomainModel.EntityFoundation;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors;
+using torneTec.SystemDesk.DomainModel.Extensions.EntityFoundation.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainModel.Pool;
 
 namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
@@ -21,7 +29,14 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     Guid SdId { get; }
     IBaseElement Owner { get; }
     WpfImage ActualWpfImage { get; }
+    /// <summary>The name of the element's kind, as shown to the user.</summary>
+    string ElementType { get; }
+    /// <summary>The properties of the element that a properties dialog shows.</summary>
+    IEnumerable<PropertyDescriptor> VisibleDescriptors { get; }
     event EventHandler NotifyDeleted;
+
+    /// <summary>Whether the element is still in its owner, and the owner in its own, up to the top.</summary>
+    ElementCheckResult CheckIsAlive();
   }
 
   /// <summary>The image of an element; the art is not here, so it has no source.</summary>
@@ -31,7 +46,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
   }
 
   /// <summary>A property of an element that notifies its owner when set.</summary>
-  public class EntityProperty<T>
+  public class EntityProperty<T> : IPropertyDescriptor<T>
   {
     private readonly Action<string> changed;
     private readonly string name;
@@ -62,7 +77,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
   }
 
   /// <summary>An owned collection of an element.</summary>
-  public class EntityList<T> : ObservableCollection<T>
+  public class EntityList<T> : ObservableCollection<T>, IListDescriptor<T>
   {
     private readonly Func<T> create;
 
@@ -70,10 +85,15 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
     public T AddNew()
     {
+      if (create == null)
+        throw new NotSupportedException("The model creates no " + typeof(T).Name + " here.");
       T item = create();
       Add(item);
       return item;
     }
+
+    /// <summary>Like <see cref="AddNew()"/>; the model creates no default components.</summary>
+    public T AddNew(bool createDefaultComponents) { return AddNew(); }
 
     public ElementCheckResult CheckAddNew() { return ElementCheckResult.Empty; }
 
@@ -98,13 +118,21 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
   }
 
   /// <summary>Base of the elements of the in-memory model.</summary>
-  public abstract class BaseElement : IBaseElement
+  public abstract class BaseElement : IBaseElement, ICloneableEntity
   {
     protected BaseElement(IBaseElement owner) { Owner = owner; }
 
     public Guid SdId { get; } = Guid.NewGuid();
     public IBaseElement Owner { get; internal set; }
     public WpfImage ActualWpfImage { get; } = new WpfImage();
+    public virtual string ElementType => GetType().Name;
+
+    /// <summary>The element's properties of type <see cref="EntityProperty{T}"/>.</summary>
+    public IEnumerable<PropertyDescriptor> VisibleDescriptors =>
+      GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
+        .Where(property => property.PropertyType.IsGenericType && property.PropertyType.GetGenericTypeDefinition() == typeof(EntityProperty<>))
+        .Select(property => new PropertyDescriptor(property.Name))
+        .ToList();
 
     public event PropertyChangedEventHandler PropertyChanged;
     public event EventHandler NotifyDeleted;
@@ -112,9 +140,53 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     /// <summary>The elements this element owns.</summary>
     public virtual IEnumerable<IBaseElement> OwnedElements => Enumerable.Empty<IBaseElement>();
 
+    public ElementCheckResult CheckIsAlive()
+    {
+      if (Owner == null)
+        return ElementCheckResult.Empty;
+      if (Owner is BaseElement owner && !owner.OwnedElements.Contains(this))
+        return ModelCheck.Fail(ElementType + " '" + ModelCheck.NameOf(this) + "' is no longer in its owner.");
+      return Owner.CheckIsAlive();
+    }
+
+    /// <summary>A copy of the element and of what it owns, in no owner.</summary>
+    public T DeepCopy<T>(ref ICloneProtocol cloneProtocol) where T : class, IBaseElement
+    {
+      return (T)(object)ModelCopy.Copy(this, null, ref cloneProtocol);
+    }
+
+    /// <summary>Removes the element from what this element owns; false if this element does not hold it.</summary>
+    protected internal virtual bool RemoveOwned(IBaseElement element) { return false; }
+
+    /// <summary>A new element of the same kind and name in the owner; the default takes a
+    /// constructor (IBaseElement owner, string kind, string shortName) or (IBaseElement owner,
+    /// string shortName).</summary>
+    protected internal virtual BaseElement CreateCopy(IBaseElement owner)
+    {
+      BaseElement copy = ModelActivator.Create(GetType(), owner, ElementType, ModelCheck.NameOf(this)) as BaseElement;
+      if (copy == null)
+        throw new NotSupportedException("The model cannot copy a " + ElementType + ".");
+      return copy;
+    }
+
+    /// <summary>Copies what the element holds into the copy; the protocol records each copy made.</summary>
+    protected internal virtual void CopyContentTo(BaseElement copy, ICloneProtocol cloneProtocol) { }
+
     protected void OnPropertyChanged(string propertyName) { PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName)); }
 
     internal void OnDeleted() { NotifyDeleted?.Invoke(this, EventArgs.Empty); }
+
+    /// <summary>Removes the element from its owner and withdraws it and what it owns from their AR files.</summary>
+    internal void DeleteFromOwner()
+    {
+      (Owner as BaseElement)?.RemoveOwned(this);
+      foreach (PackageableElement element in new IBaseElement[] { this }.Concat(this.GetTypeFromSubtree<IBaseElement>(int.MaxValue)).OfType<PackageableElement>())
+      {
+        if (element.ArFileRef.Value != null)
+          element.ArFileRef.Set(null);
+      }
+      OnDeleted();
+    }
   }
 
   /// <summary>Queries on the in-memory model.</summary>
@@ -140,6 +212,120 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
           yield return below;
       }
     }
+
+    /// <summary>The model has no locks, so an element can be written while it is alive.</summary>
+    public static ElementCheckResult CheckIsWriteable(this IBaseElement element)
+    {
+      return element.CheckIsAlive();
+    }
+
+    /// <summary>The element's display text and its path, as <see cref="ElementNameHelper.GetMessageInfos"/> gives them.</summary>
+    public static void GetMessageInfos(this IBaseElement element, out string displayText, out string pathText)
+    {
+      ElementNameHelper.GetMessageInfos(element, out displayText, out pathText);
+    }
+
+    /// <summary>The host's help pages are not here, so no element has a help context.</summary>
+    public static IHelpContext GetHelpContext(this IBaseElement element)
+    {
+      return null;
+    }
+
+    /// <summary>Deletes the element through its project, as the project's deletion does.</summary>
+    public static void DeleteForComfortableAccess(this IBaseElement element)
+    {
+      IProject project = element.GetProject();
+      if (project != null)
+        project.DeleteElementsForComfortableAccess(new[] { element }, DeletionConfirmationMode.PromptSingle);
+      else
+        (element as BaseElement)?.DeleteFromOwner();
+    }
+
+    /// <summary>The model keeps no references between elements, so there are none.</summary>
+    public static IEnumerable<ElementReference> GetReferencingElements(this IReferrable element, bool showInternals)
+    {
+      return Enumerable.Empty<ElementReference>();
+    }
+
+    /// <summary>The model keeps no references between elements, so there are none.</summary>
+    public static IEnumerable<ElementReference> GetReferencedElements(this IReferrable element, bool showInternals)
+    {
+      return Enumerable.Empty<ElementReference>();
+    }
+
+    /// <summary>The model has no ECU configurations and so no flat view of one.</summary>
+    public static ICompositionSwComponentType GetEcuFlatViewType(this IEcuConfiguration ecuConfiguration)
+    {
+      return null;
+    }
+  }
+
+  /// <summary>The results of the model's checks.</summary>
+  internal static class ModelCheck
+  {
+    public static ElementCheckResult Fail(string text)
+    {
+      var message = new RawMessage(Severity.error);
+      message.AddParameter(text);
+      return new ElementCheckResult(message, new InvalidOperationException(text));
+    }
+
+    public static string NameOf(IBaseElement element)
+    {
+      return (element as IReferrable)?.ShortName.Value ?? (element as IProject)?.Name.Value ?? (element as IGraphicalCompositionDiagram)?.Name.Value;
+    }
+  }
+
+  /// <summary>Makes an element of a class of the model from its owner, kind and short name.</summary>
+  internal static class ModelActivator
+  {
+    public static bool CanCreate(Type type)
+    {
+      return type != null && !type.IsAbstract && (FindConstructor(type, 3) != null || FindConstructor(type, 2) != null);
+    }
+
+    public static object Create(Type type, IBaseElement owner, string kind, string shortName)
+    {
+      if (type == null || type.IsAbstract)
+        return null;
+      ConstructorInfo withKind = FindConstructor(type, 3);
+      if (withKind != null)
+        return withKind.Invoke(new object[] { owner, kind, shortName });
+      ConstructorInfo withName = FindConstructor(type, 2);
+      return withName?.Invoke(new object[] { owner, shortName });
+    }
+
+    private static ConstructorInfo FindConstructor(Type type, int parameterCount)
+    {
+      Type[] parameters = new[] { typeof(IBaseElement) }.Concat(Enumerable.Repeat(typeof(string), parameterCount - 1)).ToArray();
+      return type.GetConstructor(parameters);
+    }
+  }
+
+  /// <summary>Copies elements of the model.</summary>
+  internal static class ModelCopy
+  {
+    public static IBaseElement Copy(IBaseElement element, IBaseElement owner, ref ICloneProtocol cloneProtocol)
+    {
+      if (!(element is BaseElement original))
+        throw new ArgumentException("The model copies only its own elements.", nameof(element));
+      cloneProtocol = cloneProtocol ?? new CloneProtocol();
+      return Copy(original, owner, cloneProtocol);
+    }
+
+    public static BaseElement Copy(BaseElement original, IBaseElement owner, ICloneProtocol cloneProtocol)
+    {
+      BaseElement copy = original.CreateCopy(owner);
+      cloneProtocol.Copies[original] = copy;
+      original.CopyContentTo(copy, cloneProtocol);
+      return copy;
+    }
+  }
+
+  /// <summary>The copies made by one copy operation, by their originals.</summary>
+  public class CloneProtocol : ICloneProtocol
+  {
+    public IDictionary<IBaseElement, IBaseElement> Copies { get; } = new Dictionary<IBaseElement, IBaseElement>();
   }
 }
 
@@ -155,17 +341,27 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation
     public Project(string name) : base(null)
     {
       Name = new EntityProperty<string>("Name", OnPropertyChanged, name);
+      File = new EntityProperty<string>("File", OnPropertyChanged);
       RootAUTOSAR = new EntityProperty<IAutosar>("RootAUTOSAR", OnPropertyChanged, new Autosar(this));
+      ArFiles = new EntityList<IARFile>(() => new ArFile(this));
+      EcuConfigurations = new EntityList<IEcuConfiguration>();
     }
 
     public EntityProperty<string> Name { get; }
+    /// <summary>The project's name is its short name.</summary>
+    public EntityProperty<string> ShortName => Name;
+    public EntityProperty<string> File { get; }
     public EntityProperty<IAutosar> RootAUTOSAR { get; }
+    public EntityList<IARFile> ArFiles { get; }
+    /// <summary>The model has no ECU configurations; the collection stays empty.</summary>
+    public EntityList<IEcuConfiguration> EcuConfigurations { get; }
     public bool IsProjectDirty { get; set; }
 
     /// <summary>The deletions asked of the project, with the confirmation mode of each.</summary>
     public List<KeyValuePair<IBaseElement, DeletionConfirmationMode>> Deletions { get; } = new List<KeyValuePair<IBaseElement, DeletionConfirmationMode>>();
 
-    public override IEnumerable<IBaseElement> OwnedElements => new IBaseElement[] { RootAUTOSAR.Value };
+    public override IEnumerable<IBaseElement> OwnedElements =>
+      new IBaseElement[] { RootAUTOSAR.Value }.Concat(ArFiles).Concat(EcuConfigurations);
 
     public IEnumerable<ICustomSortingElement> GetSortingOfChildren(IBaseElement owner, CustomSortingElementViewIdEnum view)
     {
@@ -188,9 +384,51 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation
       foreach (IBaseElement element in elements.ToList())
       {
         Deletions.Add(new KeyValuePair<IBaseElement, DeletionConfirmationMode>(element, mode));
-        (element.Owner as ArPackage)?.RemoveOwned(element);
-        (element as BaseElement)?.OnDeleted();
+        (element as BaseElement)?.DeleteFromOwner();
       }
+    }
+
+    /// <summary>The model resolves no references, so there is nothing to put off.</summary>
+    public IDisposable DelayTargetResolve() { return new DelayedTargetResolve(); }
+
+    public IBaseElement GetObject(Guid id)
+    {
+      return id == SdId ? this : QueryElements<IBaseElement>().FirstOrDefault(element => element.SdId == id);
+    }
+
+    public IEnumerable<T> QueryElements<T>() { return this.GetTypeFromSubtree<T>(int.MaxValue); }
+
+    public IEnumerable<IBaseElement> GetElementsByArPath(string path)
+    {
+      return QueryElements<IReferrable>().Where(element => element.AUTOSARPathName == path).ToList();
+    }
+
+    /// <summary>The referrable elements whose short name contains the text (or is the text, with
+    /// matchWord) and whose element type is one of the types (any type if none is given).</summary>
+    public IEnumerable<ISearchResultElement> GetElementsByName(IList<string> types, string text, bool caseSensitive, bool matchWord)
+    {
+      StringComparison comparison = caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
+      return QueryElements<IReferrable>()
+        .Where(element => types == null || types.Count == 0 || types.Contains(element.ElementType))
+        .Where(element =>
+        {
+          string name = element.ShortName.Value ?? string.Empty;
+          return matchWord ? string.Equals(name, text ?? string.Empty, comparison) : name.IndexOf(text ?? string.Empty, comparison) >= 0;
+        })
+        .Select(element => new SearchResultElement(element))
+        .ToList();
+    }
+
+    /// <summary>The element types of the project's referrable elements.</summary>
+    public IEnumerable<string> GetSearchableTypes()
+    {
+      return QueryElements<IReferrable>().Select(element => element.ElementType).Distinct().OrderBy(type => type, StringComparer.Ordinal).ToList();
+    }
+
+    protected internal override bool RemoveOwned(IBaseElement element)
+    {
+      return element is IARFile file && ArFiles.Remove(file)
+        || element is IEcuConfiguration ecuConfiguration && EcuConfigurations.Remove(ecuConfiguration);
     }
 
     private class CustomSortingElement : ICustomSortingElement
@@ -198,6 +436,61 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation
       public CustomSortingElement(Guid child) { ChildElement = child; }
 
       public Guid ChildElement { get; }
+    }
+
+    private class DelayedTargetResolve : IDisposable
+    {
+      public void Dispose() { }
+    }
+
+    /// <summary>A found element, described by the model.</summary>
+    private class SearchResultElement : ISearchResultElement
+    {
+      public SearchResultElement(IReferrable element) { Referrable = element; }
+
+      private IReferrable Referrable { get; }
+
+      public string NameOfElement => Referrable.ShortName.Value;
+      public string AutosarTypeName => Referrable.AutosarType;
+      public string ArPath => Referrable.AUTOSARPathName;
+      /// <summary>The model has no ECU configurations, so no element is in one.</summary>
+      public string EcuConfigurationName => null;
+      public string TypeName => Referrable.ElementType;
+      public IBaseElement Element => Referrable;
+    }
+  }
+
+  /// <summary>An AR file of a project of the in-memory model: a name for the elements assigned to
+  /// it; the model reads and writes no files.</summary>
+  public class ArFile : BaseElement, IARFile
+  {
+    public ArFile(IBaseElement owner, bool isDefaultFile = false) : base(owner)
+    {
+      Uri = new EntityProperty<Uri>("Uri", OnPropertyChanged);
+      IsDefaultFile = isDefaultFile;
+    }
+
+    public EntityProperty<Uri> Uri { get; }
+    public bool IsDefaultFile { get; }
+    public ObservableCollection<IPackageableElement> ArElementRef { get; } = new ObservableCollection<IPackageableElement>();
+
+    public void MoveRangeTo(IEnumerable<IPackageableElement> elements, IARFile target)
+    {
+      foreach (IPackageableElement element in elements.Where(element => element.ArFileRef.Value == this).ToList())
+        element.ArFileRef.Set(target);
+    }
+
+    public ElementCheckResult CheckDelete()
+    {
+      return IsDefaultFile ? ModelCheck.Fail("The default file cannot be deleted.") : CheckIsAlive();
+    }
+
+    /// <summary>Removes the file from the project; its elements are then in no file.</summary>
+    public void Delete()
+    {
+      foreach (IPackageableElement element in ArElementRef.ToList())
+        element.ArFileRef.Set(null);
+      DeleteFromOwner();
     }
   }
 }
@@ -215,6 +508,42 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     }
 
     public EntityProperty<string> ShortName { get; }
+    public IAutosar RootAutosar => PackageTree.RootAutosarOf(this);
+    public virtual string AutosarType => ElementType;
+
+    public string AUTOSARPathName
+    {
+      get
+      {
+        var names = new List<string>();
+        for (IBaseElement element = this; element is IReferrable referrable; element = element.Owner)
+          names.Insert(0, referrable.ShortName.Value);
+        return "/" + string.Join("/", names);
+      }
+    }
+
+    protected internal override void CopyContentTo(BaseElement copy, ICloneProtocol cloneProtocol)
+    {
+      base.CopyContentTo(copy, cloneProtocol);
+      ((Referrable)copy).ShortName.Set(ShortName.Value);
+    }
+  }
+
+  /// <summary>A referrable element with a description.</summary>
+  public abstract class Identifiable : Referrable, IIdentifiable
+  {
+    protected Identifiable(IBaseElement owner, string shortName) : base(owner, shortName)
+    {
+      SdDescription = new EntityProperty<string>("SdDescription", OnPropertyChanged);
+    }
+
+    public EntityProperty<string> SdDescription { get; }
+
+    protected internal override void CopyContentTo(BaseElement copy, ICloneProtocol cloneProtocol)
+    {
+      base.CopyContentTo(copy, cloneProtocol);
+      ((Identifiable)copy).SdDescription.Set(SdDescription.Value);
+    }
   }
 
   /// <summary>The AUTOSAR root of a project of the in-memory model.</summary>
@@ -226,12 +555,48 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     }
 
     public EntityList<IARPackage> ArPackages { get; }
+    public override string ElementType => "AUTOSAR";
+    public string AutosarType => ElementType;
+    public IAutosar RootAutosar => this;
+    public bool IsAUTOSAR => true;
 
     public override IEnumerable<IBaseElement> OwnedElements => ArPackages;
+
+    public IARPackage AddPackageCopy(IARPackage package)
+    {
+      ICloneProtocol cloneProtocol = null;
+      return AddPackageCopy(package, ref cloneProtocol);
+    }
+
+    public IARPackage AddPackageCopy(IARPackage package, ref ICloneProtocol cloneProtocol)
+    {
+      return PackageTree.AddPackageCopy(ArPackages, this, package, ref cloneProtocol);
+    }
+
+    public ElementCheckResult TryMovePackageTo(IARPackage package, IARPackage target)
+    {
+      return PackageTree.MovePackage(this, ArPackages, package, target, target?.ArPackages);
+    }
+
+    public ElementCheckResult TryMovePackageTo(IARPackage package, IAutosar target)
+    {
+      return PackageTree.MovePackage(this, ArPackages, package, target, target?.ArPackages);
+    }
+
+    public ElementCheckResult CheckUniqueName(IBaseElement element)
+    {
+      return ElementNameHelper.CheckUniqueName(this, element) ? ElementCheckResult.Empty
+        : ModelCheck.Fail("Another package of the AUTOSAR root is named '" + ModelCheck.NameOf(element) + "'.");
+    }
+
+    protected internal override bool RemoveOwned(IBaseElement element)
+    {
+      return element is IARPackage package && ArPackages.Remove(package);
+    }
   }
 
   /// <summary>A package of the in-memory model.</summary>
-  public class ArPackage : Referrable, IARPackage
+  public class ArPackage : Identifiable, IARPackage
   {
     public ArPackage(IBaseElement owner, string shortName) : base(owner, shortName)
     {
@@ -241,29 +606,113 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
 
     public EntityList<IARPackage> ArPackages { get; }
     public PackageElements Elements { get; }
+    public override string ElementType => "ARPackage";
 
     public override IEnumerable<IBaseElement> OwnedElements => ArPackages.Cast<IBaseElement>().Concat(Elements);
 
-    internal void RemoveOwned(IBaseElement element)
+    public IARPackage AddPackageCopy(IARPackage package)
+    {
+      ICloneProtocol cloneProtocol = null;
+      return AddPackageCopy(package, ref cloneProtocol);
+    }
+
+    public IARPackage AddPackageCopy(IARPackage package, ref ICloneProtocol cloneProtocol)
+    {
+      return PackageTree.AddPackageCopy(ArPackages, this, package, ref cloneProtocol);
+    }
+
+    public IPackageableElement AddElementCopy(IPackageableElement element)
+    {
+      ICloneProtocol cloneProtocol = null;
+      return AddElementCopy(element, ref cloneProtocol);
+    }
+
+    public IPackageableElement AddElementCopy(IPackageableElement element, ref ICloneProtocol cloneProtocol)
+    {
+      var copy = (IPackageableElement)ModelCopy.Copy(element, this, ref cloneProtocol);
+      Elements.Add(copy);
+      return copy;
+    }
+
+    public ElementCheckResult TryMovePackageTo(IARPackage package, IARPackage target)
+    {
+      return PackageTree.MovePackage(this, ArPackages, package, target, target?.ArPackages);
+    }
+
+    public ElementCheckResult TryMovePackageTo(IARPackage package, IAutosar target)
+    {
+      return PackageTree.MovePackage(this, ArPackages, package, target, target?.ArPackages);
+    }
+
+    public ElementCheckResult TryMoveElementTo(IPackageableElement element, IARPackage target)
+    {
+      if (element == null || !Elements.Contains(element))
+        return ModelCheck.Fail("'" + ModelCheck.NameOf(element) + "' is not an element of package '" + ShortName.Value + "'.");
+      if (target == null)
+        return ModelCheck.Fail("There is no package to move '" + ModelCheck.NameOf(element) + "' to.");
+      Elements.Remove(element);
+      target.Elements.Add(element);
+      if (element is BaseElement moved)
+        moved.Owner = target;
+      return ElementCheckResult.Empty;
+    }
+
+    public bool ContainsFileElements(IARFile file)
+    {
+      return Elements.Any(element => element.ArFileRef.Value == file) || ArPackages.Any(package => package.ContainsFileElements(file));
+    }
+
+    protected internal override bool RemoveOwned(IBaseElement element)
     {
       if (element is IARPackage package)
-        ArPackages.Remove(package);
-      else if (element is IPackageableElement packageable)
-        Elements.Remove(packageable);
+        return ArPackages.Remove(package);
+      return element is IPackageableElement packageable && Elements.Remove(packageable);
+    }
+
+    protected internal override BaseElement CreateCopy(IBaseElement owner)
+    {
+      return new ArPackage(owner, ShortName.Value);
+    }
+
+    protected internal override void CopyContentTo(BaseElement copy, ICloneProtocol cloneProtocol)
+    {
+      base.CopyContentTo(copy, cloneProtocol);
+      var package = (ArPackage)copy;
+      foreach (BaseElement child in ArPackages.OfType<BaseElement>().ToList())
+        package.ArPackages.Add((IARPackage)ModelCopy.Copy(child, package, cloneProtocol));
+      foreach (BaseElement element in Elements.OfType<BaseElement>().ToList())
+        package.Elements.Add((IPackageableElement)ModelCopy.Copy(element, package, cloneProtocol));
     }
   }
 
   /// <summary>An element of a package of the in-memory model; its kind names what it stands for.</summary>
-  public class PackageableElement : Referrable, IPackageableElement, ICanBeCleanedUp
+  public class PackageableElement : Identifiable, IPackageableElement, ICanBeCleanedUp
   {
-    public PackageableElement(IBaseElement owner, string kind, string shortName) : base(owner, shortName) { ElementType = kind; }
+    private IARFile assignedFile;
 
-    public string ElementType { get; }
+    public PackageableElement(IBaseElement owner, string kind, string shortName) : base(owner, shortName)
+    {
+      ElementType = kind;
+      ArFileRef = new EntityProperty<IARFile>("ArFileRef", OnArFileRefChanged);
+    }
+
+    public override string ElementType { get; }
+
+    /// <summary>The AR file the element is assigned to; the file's ArElementRef follows it.</summary>
+    public EntityProperty<IARFile> ArFileRef { get; }
 
     /// <summary>Why the element may be cleaned up; <c>null</c> while something uses it.</summary>
     public CleanUpReason CleanUpReason { get; set; }
 
     public CleanUpReason GetCleanUpReason() { return CleanUpReason; }
+
+    private void OnArFileRefChanged(string propertyName)
+    {
+      assignedFile?.ArElementRef.Remove(this);
+      assignedFile = ArFileRef.Value;
+      assignedFile?.ArElementRef.Add(this);
+      OnPropertyChanged(propertyName);
+    }
   }
 
   public class CleanUpReason
@@ -275,18 +724,163 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public string GetMessageText() { return Text; }
   }
 
-  /// <summary>The elements of a package; AddNewXxx creates an element of kind Xxx.</summary>
+  /// <summary>The elements of a package; AddNewXxx creates an element of kind Xxx. An element of a
+  /// kind is of the model's class that implements the kind's interface (IXxx) and has a
+  /// constructor (IBaseElement owner, string shortName) or (IBaseElement owner, string kind,
+  /// string shortName); a kind without such a class gets a <see cref="PackageableElement"/>.</summary>
   public partial class PackageElements : EntityList<IPackageableElement>
   {
+    private static readonly Dictionary<Tuple<Type, string>, Type> classes = new Dictionary<Tuple<Type, string>, Type>();
+    private static readonly Dictionary<string, Type> kindInterfaces = new Dictionary<string, Type>();
     private readonly ArPackage package;
 
     public PackageElements(ArPackage package) { this.package = package; }
 
     public IPackageableElement AddNew(string kind)
     {
-      var element = new PackageableElement(package, kind, kind);
+      Type type = ClassOf(InterfaceOf(kind), kind);
+      var element = (type != null ? ModelActivator.Create(type, package, kind, kind) : null) as IPackageableElement
+        ?? new PackageableElement(package, kind, kind);
       Add(element);
       return element;
+    }
+
+    /// <summary>Creates an element of the kind that is a TElement; the model must have a class for it.</summary>
+    public TElement AddNew<TElement>(string kind) where TElement : class, IPackageableElement
+    {
+      ElementCheckResult result = TryAddNew(kind, out TElement element);
+      if (!result)
+        throw result.Exception;
+      return element;
+    }
+
+    /// <summary>Whether the model has a class for elements of the kind that are TElements.</summary>
+    public ElementCheckResult CheckAddNew<TElement>(string kind) where TElement : class, IPackageableElement
+    {
+      return ClassOf(typeof(TElement), kind) != null ? ElementCheckResult.Empty
+        : ModelCheck.Fail("The model has no class for elements of kind " + kind + ".");
+    }
+
+    public ElementCheckResult TryAddNew<TElement>(string kind, out TElement element) where TElement : class, IPackageableElement
+    {
+      element = null;
+      ElementCheckResult check = CheckAddNew<TElement>(kind);
+      if (!check)
+        return check;
+      element = (TElement)ModelActivator.Create(ClassOf(typeof(TElement), kind), package, kind, kind);
+      Add(element);
+      return ElementCheckResult.Empty;
+    }
+
+    private static Type InterfaceOf(string kind)
+    {
+      lock (kindInterfaces)
+      {
+        if (!kindInterfaces.TryGetValue(kind, out Type type))
+        {
+          type = ModelTypes().FirstOrDefault(candidate => candidate.IsInterface && candidate.Name == "I" + kind);
+          kindInterfaces[kind] = type;
+        }
+        return type;
+      }
+    }
+
+    /// <summary>The class that makes elements of the interface: the one named after the kind, or
+    /// else the only one there is.</summary>
+    private static Type ClassOf(Type kindInterface, string kind)
+    {
+      if (kindInterface == null)
+        return null;
+      lock (classes)
+      {
+        var key = Tuple.Create(kindInterface, kind);
+        if (!classes.TryGetValue(key, out Type type))
+        {
+          List<Type> candidates = ModelTypes()
+            .Where(candidate => candidate.IsClass && kindInterface.IsAssignableFrom(candidate) && typeof(IPackageableElement).IsAssignableFrom(candidate) && ModelActivator.CanCreate(candidate))
+            .ToList();
+          type = candidates.FirstOrDefault(candidate => candidate.Name == kind) ?? (candidates.Count == 1 ? candidates[0] : null);
+          classes[key] = type;
+        }
+        return type;
+      }
+    }
+
+    private static IEnumerable<Type> ModelTypes()
+    {
+      try
+      {
+        return typeof(PackageElements).Assembly.GetTypes();
+      }
+      catch (ReflectionTypeLoadException exception)
+      {
+        return exception.Types.Where(type => type != null);
+      }
+    }
+  }
+
+  /// <summary>Operations shared by the owners of packages.</summary>
+  internal static class PackageTree
+  {
+    public static IAutosar RootAutosarOf(IBaseElement element)
+    {
+      for (IBaseElement owner = element?.Owner; owner != null; owner = owner.Owner)
+      {
+        if (owner is IAutosar autosar)
+          return autosar;
+      }
+      return null;
+    }
+
+    public static IARPackage AddPackageCopy(EntityList<IARPackage> packages, IBaseElement owner, IARPackage package, ref ICloneProtocol cloneProtocol)
+    {
+      var copy = (IARPackage)ModelCopy.Copy(package, owner, ref cloneProtocol);
+      packages.Add(copy);
+      return copy;
+    }
+
+    public static ElementCheckResult MovePackage(IBaseElement source, EntityList<IARPackage> from, IARPackage package, IBaseElement target, EntityList<IARPackage> to)
+    {
+      if (package == null || !from.Contains(package))
+        return ModelCheck.Fail("'" + ModelCheck.NameOf(package) + "' is not a package of '" + ModelCheck.NameOf(source) + "'.");
+      if (target == null || to == null)
+        return ModelCheck.Fail("There is no owner to move '" + ModelCheck.NameOf(package) + "' to.");
+      for (IBaseElement owner = target; owner != null; owner = owner.Owner)
+      {
+        if (owner == package)
+          return ModelCheck.Fail("Package '" + ModelCheck.NameOf(package) + "' cannot be moved into itself.");
+      }
+      from.Remove(package);
+      to.Add(package);
+      if (package is BaseElement moved)
+        moved.Owner = target;
+      return ElementCheckResult.Empty;
+    }
+  }
+}
+
+namespace torneTec.SystemDesk.DomainModel.Diagram
+{
+  using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+
+  /// <summary>A composition diagram of the in-memory model; the composition that owns it holds it.</summary>
+  public class GraphicalCompositionDiagram : BaseElement, IGraphicalCompositionDiagram
+  {
+    public GraphicalCompositionDiagram(IBaseElement owner, string name) : base(owner)
+    {
+      Name = new EntityProperty<string>("Name", OnPropertyChanged, name);
+    }
+
+    public EntityProperty<string> Name { get; }
+    public ICompositionSwComponentType Composition => Owner as ICompositionSwComponentType;
+
+    public ElementCheckResult CheckDelete() { return CheckIsAlive(); }
+
+    public void Delete() { DeleteFromOwner(); }
+
+    protected internal override BaseElement CreateCopy(IBaseElement owner)
+    {
+      return new GraphicalCompositionDiagram(owner, Name.Value);
     }
   }
 }

@@ -1,9 +1,20 @@
 // Stand-in for the host application's domain model: the element factories of a package.
+using torneTec.SystemDesk.Core;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AdaptivePlatform.ApplicationDesign.ApplicationStructure;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcImplementation;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate;
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses
 {
   public partial class PackageElements
   {
+    public ElementCheckResult CheckAddNewExecutable() { return CheckAddNew<IExecutable>("Executable"); }
+    public ElementCheckResult CheckAddNewModeDeclarationGroup() { return CheckAddNew<IModeDeclarationGroup>("ModeDeclarationGroup"); }
+    public ElementCheckResult CheckAddNewSwcImplementation() { return CheckAddNew<ISwcImplementation>("SwcImplementation"); }
+    public IModeDeclarationGroup AddNewModeDeclarationGroup() { return AddNewModeDeclarationGroup(true); }
+    public ISwcImplementation AddNewSwcImplementation() { return AddNewSwcImplementation(true); }
+    public ElementCheckResult TryAddNewSystem(out ISystem system, bool select) { return TryAddNew("System", out system); }
     public IPackageableElement AddNewAclObjectSet(bool select) { return AddNew("AclObjectSet"); }
     public IPackageableElement AddNewAclOperation(bool select) { return AddNew("AclOperation"); }
     public IPackageableElement AddNewAclPermission(bool select) { return AddNew("AclPermission"); }
@@ -345,7 +356,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewEthernetRawDataStreamServerMapping(bool select) { return AddNew("EthernetRawDataStreamServerMapping"); }
     public IPackageableElement AddNewEthernetWakeupSleepOnDatalineConfigSet(bool select) { return AddNew("EthernetWakeupSleepOnDatalineConfigSet"); }
     public IPackageableElement AddNewEvaluatedVariantSet(bool select) { return AddNew("EvaluatedVariantSet"); }
-    public IPackageableElement AddNewExecutable(bool select) { return AddNew("Executable"); }
+    public IExecutable AddNewExecutable(bool select) { return AddNew<IExecutable>("Executable"); }
     public IPackageableElement AddNewExecutableTiming(bool select) { return AddNew("ExecutableTiming"); }
     public IPackageableElement AddNewFMFeature(bool select) { return AddNew("FMFeature"); }
     public IPackageableElement AddNewFMFeatureMap(bool select) { return AddNew("FMFeatureMap"); }
@@ -418,7 +429,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewMachineTiming(bool select) { return AddNew("MachineTiming"); }
     public IPackageableElement AddNewMcFunction(bool select) { return AddNew("McFunction"); }
     public IPackageableElement AddNewMcGroup(bool select) { return AddNew("McGroup"); }
-    public IPackageableElement AddNewModeDeclarationGroup(bool select) { return AddNew("ModeDeclarationGroup"); }
+    public IModeDeclarationGroup AddNewModeDeclarationGroup(bool select) { return AddNew<IModeDeclarationGroup>("ModeDeclarationGroup"); }
     public IPackageableElement AddNewModeDeclarationMappingSet(bool select) { return AddNew("ModeDeclarationMappingSet"); }
     public IPackageableElement AddNewModeSwitchInterface(bool select) { return AddNew("ModeSwitchInterface"); }
     public IPackageableElement AddNewMultiplexedIPdu(bool select) { return AddNew("MultiplexedIPdu"); }
@@ -538,7 +549,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewSwSystemconst(bool select) { return AddNew("SwSystemconst"); }
     public IPackageableElement AddNewSwSystemconstantValueSet(bool select) { return AddNew("SwSystemconstantValueSet"); }
     public IPackageableElement AddNewSwcBswMapping(bool select) { return AddNew("SwcBswMapping"); }
-    public IPackageableElement AddNewSwcImplementation(bool select) { return AddNew("SwcImplementation"); }
+    public ISwcImplementation AddNewSwcImplementation(bool select) { return AddNew<ISwcImplementation>("SwcImplementation"); }
     public IPackageableElement AddNewSwcTiming(bool select) { return AddNew("SwcTiming"); }
     public IPackageableElement AddNewSynchronizedTimeBaseConsumerInterface(bool select) { return AddNew("SynchronizedTimeBaseConsumerInterface"); }
     public IPackageableElement AddNewSynchronizedTimeBaseProviderInterface(bool select) { return AddNew("SynchronizedTimeBaseProviderInterface"); }
