@@ -79,9 +79,9 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
             }
 
             var message = new RemoveArFileMessage();
-            // Nothing is removed unless the user answers Yes in the confirmation.
+            // Nothing is removed unless the user answers OK in the confirmation.
             var result = message.Submit().Display();
-            if (result.DialogResult == DialogResultCode.Yes)
+            if (result.DialogResult == DialogResultCode.OK)
             {
                 using (UserTransactionManager.CreateTransaction(UserTransactionType.Run))
                 {
