@@ -158,15 +158,10 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     /// <summary>Removes the element from what this element owns; false if this element does not hold it.</summary>
     protected internal virtual bool RemoveOwned(IBaseElement element) { return false; }
 
-    /// <summary>A new element of the same kind and name in the owner; the default takes a
-    /// constructor (IBaseElement owner, string kind, string shortName) or (IBaseElement owner,
-    /// string shortName).</summary>
+    /// <summary>A new element of the same kind and name in the owner.</summary>
     protected internal virtual BaseElement CreateCopy(IBaseElement owner)
     {
-      BaseElement copy = ModelActivator.Create(GetType(), owner, ElementType, ModelCheck.NameOf(this)) as BaseElement;
-      if (copy == null)
-        throw new NotSupportedException("The model cannot copy a " + ElementType + ".");
-      return copy;
+      throw new NotSupportedException("The model cannot copy a " + ElementType + ".");
     }
 
     /// <summary>Copies what the element holds into the copy; the protocol records each copy made.</summary>
@@ -273,32 +268,6 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     public static string NameOf(IBaseElement element)
     {
       return (element as IReferrable)?.ShortName.Value ?? (element as IProject)?.Name.Value ?? (element as IGraphicalCompositionDiagram)?.Name.Value;
-    }
-  }
-
-  /// <summary>Makes an element of a class of the model from its owner, kind and short name.</summary>
-  internal static class ModelActivator
-  {
-    public static bool CanCreate(Type type)
-    {
-      return type != null && !type.IsAbstract && (FindConstructor(type, 3) != null || FindConstructor(type, 2) != null);
-    }
-
-    public static object Create(Type type, IBaseElement owner, string kind, string shortName)
-    {
-      if (type == null || type.IsAbstract)
-        return null;
-      ConstructorInfo withKind = FindConstructor(type, 3);
-      if (withKind != null)
-        return withKind.Invoke(new object[] { owner, kind, shortName });
-      ConstructorInfo withName = FindConstructor(type, 2);
-      return withName?.Invoke(new object[] { owner, shortName });
-    }
-
-    private static ConstructorInfo FindConstructor(Type type, int parameterCount)
-    {
-      Type[] parameters = new[] { typeof(IBaseElement) }.Concat(Enumerable.Repeat(typeof(string), parameterCount - 1)).ToArray();
-      return type.GetConstructor(parameters);
     }
   }
 
@@ -706,6 +675,14 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
 
     public CleanUpReason GetCleanUpReason() { return CleanUpReason; }
 
+    /// <summary>An element of a kind of its own class is made by that class' (owner, shortName) constructor.</summary>
+    protected internal override BaseElement CreateCopy(IBaseElement owner)
+    {
+      return GetType() == typeof(PackageableElement)
+        ? new PackageableElement(owner, ElementType, ShortName.Value)
+        : (BaseElement)Activator.CreateInstance(GetType(), owner, ShortName.Value);
+    }
+
     private void OnArFileRefChanged(string propertyName)
     {
       assignedFile?.ArElementRef.Remove(this);
@@ -724,98 +701,19 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public string GetMessageText() { return Text; }
   }
 
-  /// <summary>The elements of a package; AddNewXxx creates an element of kind Xxx. An element of a
-  /// kind is of the model's class that implements the kind's interface (IXxx) and has a
-  /// constructor (IBaseElement owner, string shortName) or (IBaseElement owner, string kind,
-  /// string shortName); a kind without such a class gets a <see cref="PackageableElement"/>.</summary>
+  /// <summary>The elements of a package; AddNewXxx creates an element of kind Xxx.</summary>
   public partial class PackageElements : EntityList<IPackageableElement>
   {
-    private static readonly Dictionary<Tuple<Type, string>, Type> classes = new Dictionary<Tuple<Type, string>, Type>();
-    private static readonly Dictionary<string, Type> kindInterfaces = new Dictionary<string, Type>();
     private readonly ArPackage package;
 
     public PackageElements(ArPackage package) { this.package = package; }
 
-    public IPackageableElement AddNew(string kind)
+    public IPackageableElement AddNew(string kind) { return Add(new PackageableElement(package, kind, kind)); }
+
+    private TElement Add<TElement>(TElement element) where TElement : IPackageableElement
     {
-      Type type = ClassOf(InterfaceOf(kind), kind);
-      var element = (type != null ? ModelActivator.Create(type, package, kind, kind) : null) as IPackageableElement
-        ?? new PackageableElement(package, kind, kind);
-      Add(element);
+      base.Add(element);
       return element;
-    }
-
-    /// <summary>Creates an element of the kind that is a TElement; the model must have a class for it.</summary>
-    public TElement AddNew<TElement>(string kind) where TElement : class, IPackageableElement
-    {
-      ElementCheckResult result = TryAddNew(kind, out TElement element);
-      if (!result)
-        throw result.Exception;
-      return element;
-    }
-
-    /// <summary>Whether the model has a class for elements of the kind that are TElements.</summary>
-    public ElementCheckResult CheckAddNew<TElement>(string kind) where TElement : class, IPackageableElement
-    {
-      return ClassOf(typeof(TElement), kind) != null ? ElementCheckResult.Empty
-        : ModelCheck.Fail("The model has no class for elements of kind " + kind + ".");
-    }
-
-    public ElementCheckResult TryAddNew<TElement>(string kind, out TElement element) where TElement : class, IPackageableElement
-    {
-      element = null;
-      ElementCheckResult check = CheckAddNew<TElement>(kind);
-      if (!check)
-        return check;
-      element = (TElement)ModelActivator.Create(ClassOf(typeof(TElement), kind), package, kind, kind);
-      Add(element);
-      return ElementCheckResult.Empty;
-    }
-
-    private static Type InterfaceOf(string kind)
-    {
-      lock (kindInterfaces)
-      {
-        if (!kindInterfaces.TryGetValue(kind, out Type type))
-        {
-          type = ModelTypes().FirstOrDefault(candidate => candidate.IsInterface && candidate.Name == "I" + kind);
-          kindInterfaces[kind] = type;
-        }
-        return type;
-      }
-    }
-
-    /// <summary>The class that makes elements of the interface: the one named after the kind, or
-    /// else the only one there is.</summary>
-    private static Type ClassOf(Type kindInterface, string kind)
-    {
-      if (kindInterface == null)
-        return null;
-      lock (classes)
-      {
-        var key = Tuple.Create(kindInterface, kind);
-        if (!classes.TryGetValue(key, out Type type))
-        {
-          List<Type> candidates = ModelTypes()
-            .Where(candidate => candidate.IsClass && kindInterface.IsAssignableFrom(candidate) && typeof(IPackageableElement).IsAssignableFrom(candidate) && ModelActivator.CanCreate(candidate))
-            .ToList();
-          type = candidates.FirstOrDefault(candidate => candidate.Name == kind) ?? (candidates.Count == 1 ? candidates[0] : null);
-          classes[key] = type;
-        }
-        return type;
-      }
-    }
-
-    private static IEnumerable<Type> ModelTypes()
-    {
-      try
-      {
-        return typeof(PackageElements).Assembly.GetTypes();
-      }
-      catch (ReflectionTypeLoadException exception)
-      {
-        return exception.Types.Where(type => type != null);
-      }
     }
   }
 

@@ -9,12 +9,16 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
 {
   public partial class PackageElements
   {
-    public ElementCheckResult CheckAddNewExecutable() { return CheckAddNew<IExecutable>("Executable"); }
-    public ElementCheckResult CheckAddNewModeDeclarationGroup() { return CheckAddNew<IModeDeclarationGroup>("ModeDeclarationGroup"); }
-    public ElementCheckResult CheckAddNewSwcImplementation() { return CheckAddNew<ISwcImplementation>("SwcImplementation"); }
+    public ElementCheckResult CheckAddNewExecutable() { return ElementCheckResult.Empty; }
+    public ElementCheckResult CheckAddNewModeDeclarationGroup() { return ElementCheckResult.Empty; }
+    public ElementCheckResult CheckAddNewSwcImplementation() { return ElementCheckResult.Empty; }
     public IModeDeclarationGroup AddNewModeDeclarationGroup() { return AddNewModeDeclarationGroup(true); }
     public ISwcImplementation AddNewSwcImplementation() { return AddNewSwcImplementation(true); }
-    public ElementCheckResult TryAddNewSystem(out ISystem system, bool select) { return TryAddNew("System", out system); }
+    public ElementCheckResult TryAddNewSystem(out ISystem system, bool select)
+    {
+      system = Add(new SystemElement(package, "System"));
+      return ElementCheckResult.Empty;
+    }
     public IPackageableElement AddNewAclObjectSet(bool select) { return AddNew("AclObjectSet"); }
     public IPackageableElement AddNewAclOperation(bool select) { return AddNew("AclOperation"); }
     public IPackageableElement AddNewAclPermission(bool select) { return AddNew("AclPermission"); }
@@ -356,7 +360,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewEthernetRawDataStreamServerMapping(bool select) { return AddNew("EthernetRawDataStreamServerMapping"); }
     public IPackageableElement AddNewEthernetWakeupSleepOnDatalineConfigSet(bool select) { return AddNew("EthernetWakeupSleepOnDatalineConfigSet"); }
     public IPackageableElement AddNewEvaluatedVariantSet(bool select) { return AddNew("EvaluatedVariantSet"); }
-    public IExecutable AddNewExecutable(bool select) { return AddNew<IExecutable>("Executable"); }
+    public IExecutable AddNewExecutable(bool select) { return Add(new Executable(package, "Executable")); }
     public IPackageableElement AddNewExecutableTiming(bool select) { return AddNew("ExecutableTiming"); }
     public IPackageableElement AddNewFMFeature(bool select) { return AddNew("FMFeature"); }
     public IPackageableElement AddNewFMFeatureMap(bool select) { return AddNew("FMFeatureMap"); }
@@ -429,7 +433,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewMachineTiming(bool select) { return AddNew("MachineTiming"); }
     public IPackageableElement AddNewMcFunction(bool select) { return AddNew("McFunction"); }
     public IPackageableElement AddNewMcGroup(bool select) { return AddNew("McGroup"); }
-    public IModeDeclarationGroup AddNewModeDeclarationGroup(bool select) { return AddNew<IModeDeclarationGroup>("ModeDeclarationGroup"); }
+    public IModeDeclarationGroup AddNewModeDeclarationGroup(bool select) { return Add(new ModeDeclarationGroup(package, "ModeDeclarationGroup")); }
     public IPackageableElement AddNewModeDeclarationMappingSet(bool select) { return AddNew("ModeDeclarationMappingSet"); }
     public IPackageableElement AddNewModeSwitchInterface(bool select) { return AddNew("ModeSwitchInterface"); }
     public IPackageableElement AddNewMultiplexedIPdu(bool select) { return AddNew("MultiplexedIPdu"); }
@@ -549,7 +553,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewSwSystemconst(bool select) { return AddNew("SwSystemconst"); }
     public IPackageableElement AddNewSwSystemconstantValueSet(bool select) { return AddNew("SwSystemconstantValueSet"); }
     public IPackageableElement AddNewSwcBswMapping(bool select) { return AddNew("SwcBswMapping"); }
-    public ISwcImplementation AddNewSwcImplementation(bool select) { return AddNew<ISwcImplementation>("SwcImplementation"); }
+    public ISwcImplementation AddNewSwcImplementation(bool select) { return Add(new SwcImplementation(package, "SwcImplementation")); }
     public IPackageableElement AddNewSwcTiming(bool select) { return AddNew("SwcTiming"); }
     public IPackageableElement AddNewSynchronizedTimeBaseConsumerInterface(bool select) { return AddNew("SynchronizedTimeBaseConsumerInterface"); }
     public IPackageableElement AddNewSynchronizedTimeBaseProviderInterface(bool select) { return AddNew("SynchronizedTimeBaseProviderInterface"); }
