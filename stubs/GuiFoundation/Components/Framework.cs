@@ -13,21 +13,15 @@ namespace torneTec.SystemDesk.ComponentFoundation
   /// <summary>A component of the host; the host calls its lifecycle in this order.</summary>
   public abstract class ComponentBase
   {
-    private readonly Dictionary<Type, object> parts = new Dictionary<Type, object>();
-
-    /// <summary>The parts the component published, by the interface they were published under.</summary>
-    public IReadOnlyDictionary<Type, object> PublishedParts => parts;
-
     protected abstract void CreateAndPublishParts();
 
     public virtual void PrepareToStart() { }
 
-    /// <summary>Creates the part, hands it the component and publishes it under the interface.</summary>
+    /// <summary>Creates the part and hands it the component.</summary>
     protected TPart CreateIncludedComponentPart<TPart, TInterface>() where TPart : ComponentPartBase, TInterface, new()
     {
       var part = new TPart();
       part.Component = this;
-      parts[typeof(TInterface)] = part;
       return part;
     }
 
