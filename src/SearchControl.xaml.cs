@@ -30,6 +30,10 @@ namespace torneTec.SystemDesk.Components.ARView
             // item.
             this.InitializeTypes();
 
+            // Restores the stored options before any initial search, because Find reads them.
+            this.checkBoxCaseSensitive.IsChecked = Settings.Default.SearchCaseSensitive;
+            this.checkBoxMatchWord.IsChecked = Settings.Default.SearchMatchWord;
+
             // An initial search term runs the search at once; null or empty opens the panel with
             // no results.
             if (!string.IsNullOrEmpty(searchString))
@@ -100,8 +104,8 @@ namespace torneTec.SystemDesk.Components.ARView
             {
                 StringCollection collection = new StringCollection();
                 // A known term is moved to the front rather than added again, so the list never
-                // holds it twice.
-                if (Settings.Default.SearchTerms.Contains(this.comboBoxSearchText.Text))
+                // holds it twice. GetSearchTerms creates the stored list while it is still null.
+                if (ARViewComponent.ARViewPart.GetSearchTerms().Contains(this.comboBoxSearchText.Text))
                 {
                     collection.AddRange(
                         Settings.Default.SearchTerms.OfType<string>()
@@ -138,9 +142,6 @@ namespace torneTec.SystemDesk.Components.ARView
             // Unhooks itself so that reloading the control does not subscribe to PropertyChanged a
             // second time.
             this.Loaded -= this.UserControl_Loaded;
-
-            this.checkBoxCaseSensitive.IsChecked = Settings.Default.SearchCaseSensitive;
-            this.checkBoxMatchWord.IsChecked = Settings.Default.SearchMatchWord;
 
             this.comboBoxSearchText.ItemsSource = ARViewComponent.ARViewPart.GetSearchTerms();
             // Any settings change, not only to SearchTerms, rebinds the recent-terms list.

@@ -47,9 +47,11 @@ namespace torneTec.SystemDesk.Components.ARView.RefInfo
         /// <summary>
         /// Performs application-defined tasks associated with freeing, releasing, or resetting unmanaged resources.
         /// </summary>
-        public void Dispose()
+        public override void Dispose()
         {
-            // Only drops the navigator reference; the command can still execute afterwards.
+            // Drops the navigator reference, and through the base the delegates that hold the
+            // entity and navigator; the command can no longer execute afterwards.
+            base.Dispose();
             this.EntityNavigator = null;
         }
 

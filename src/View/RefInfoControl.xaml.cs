@@ -23,7 +23,7 @@ namespace torneTec.SystemDesk.Components.ARView.View
         /// </summary>
         public RefInfoControl()
         {
-            // Creates the tab items and labels declared in the XAML.
+            // Creates the navigation bar, the two reference tabs and the status bar of the XAML.
             this.InitializeComponent();
         }
     }

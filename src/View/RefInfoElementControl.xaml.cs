@@ -15,7 +15,8 @@ namespace torneTec.SystemDesk.Components.ARView.View
     public partial class RefInfoElementControl : UserControl
     { 
         /// <summary>
-        /// Loads the XAML for this control, whose root is an empty grid.
+        /// Loads the XAML for this control, which shows one reference row's view model: the element's
+        /// image and link, its role and its child path.
         /// </summary>
         public RefInfoElementControl()
         {
