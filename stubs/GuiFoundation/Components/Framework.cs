@@ -13,15 +13,22 @@ namespace torneTec.SystemDesk.ComponentFoundation
   /// <summary>A component of the host; the host calls its lifecycle in this order.</summary>
   public abstract class ComponentBase
   {
+    private readonly Dictionary<Type, object> parts = new Dictionary<Type, object>();
+
+    /// <summary>The parts the component published, by the interface they were published under;
+    /// the host reaches a part through them.</summary>
+    public IReadOnlyDictionary<Type, object> PublishedParts => parts;
+
     protected abstract void CreateAndPublishParts();
 
     public virtual void PrepareToStart() { }
 
-    /// <summary>Creates the part and hands it the component.</summary>
+    /// <summary>Creates the part, hands it the component and publishes it under the interface.</summary>
     protected TPart CreateIncludedComponentPart<TPart, TInterface>() where TPart : ComponentPartBase, TInterface, new()
     {
       var part = new TPart();
       part.Component = this;
+      parts[typeof(TInterface)] = part;
       return part;
     }
 
@@ -129,7 +136,8 @@ namespace torneTec.SystemDesk.Components.BarKeeper
     void BringToFront();
   }
 
-  /// <summary>A window that the bar keeper stand-in keeps; nothing shows it.</summary>
+  /// <summary>A window that the bar keeper stand-in keeps; the host shows it and tells it when it
+  /// gets or loses the focus and when it is closed.</summary>
   public class PanelWindow : IWindow
   {
     public PanelWindow(string name, string caption) { Name = name; Caption = caption; }
@@ -144,15 +152,35 @@ namespace torneTec.SystemDesk.Components.BarKeeper
     public event EventHandler HelpRequested;
     public event EventHandler MdiWindowClosed;
 
+    /// <summary>Raised when the window is asked to come to the front; the host that shows it brings it there.</summary>
+    public event EventHandler BroughtToFront;
+
     public void BringToFront()
     {
-      IsActive = true;
-      Activate?.Invoke(this, EventArgs.Empty);
+      BroughtToFront?.Invoke(this, EventArgs.Empty);
+      SetActive(true);
+    }
+
+    /// <summary>The window got (true) or lost (false) the focus; raises Activate or Deactivate on a change.</summary>
+    public void SetActive(bool active)
+    {
+      if (IsActive == active)
+        return;
+      IsActive = active;
+      (active ? Activate : Deactivate)?.Invoke(this, EventArgs.Empty);
+    }
+
+    /// <summary>The user closed the window.</summary>
+    public void Close()
+    {
+      SetActive(false);
+      MdiWindowClosed?.Invoke(this, EventArgs.Empty);
     }
   }
 
   /// <summary>The bar keeper: keeps the panels, MDI windows and commands it is given; its ribbon
-  /// holds a check item or edit item for each key that names one.</summary>
+  /// holds a check item or edit item for each key that names one. The newest MDI window is the
+  /// active one, and the host is handed each one to show.</summary>
   public class BarKeeper
   {
     public BarKeeper()
@@ -161,12 +189,15 @@ namespace torneTec.SystemDesk.Components.BarKeeper
       BarItems[BarItemKeys.SearchTextComboBoxItem] = new DevExpress.Xpf.Bars.BarEditItem();
     }
 
-    public List<IWindow> Panels { get; } = new List<IWindow>();
-    public List<IWindow> MdiWindows { get; } = new List<IWindow>();
+    public List<PanelWindow> Panels { get; } = new List<PanelWindow>();
+    public List<PanelWindow> MdiWindows { get; } = new List<PanelWindow>();
     public Dictionary<string, AbstractCommand> Commands { get; } = new Dictionary<string, AbstractCommand>();
     public Dictionary<string, object> BarItems { get; } = new Dictionary<string, object>();
     public bool IsDropAllowed { get; set; }
-    public IWindow ActiveMdiChild => MdiWindows.LastOrDefault(window => window.IsActive);
+    public PanelWindow ActiveMdiChild => MdiWindows.LastOrDefault(window => window.IsActive);
+
+    /// <summary>Raised for each MDI window created, for the host to show it.</summary>
+    public event Action<PanelWindow> MdiWindowCreated;
 
     public IWindow CreatePanel(string name, string caption, RibbonPageContext context)
     {
@@ -178,7 +209,11 @@ namespace torneTec.SystemDesk.Components.BarKeeper
     public IWindow CreateMdiWindow(string name, string caption, object owner)
     {
       var window = new PanelWindow(name, caption);
+      window.MdiWindowClosed += (sender, e) => MdiWindows.Remove(window);
+      ActiveMdiChild?.SetActive(false);
       MdiWindows.Add(window);
+      window.SetActive(true);
+      MdiWindowCreated?.Invoke(window);
       return window;
     }
 

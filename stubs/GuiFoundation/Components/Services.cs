@@ -1,6 +1,7 @@
 // Stand-in for the host application's other components (system configurator, diagram manager,
 // serializer, validation, ECU configuration manager, ...): each one records what it is asked in
-// Calls and answers with the plain default; the components themselves are not here.
+// Calls; their "may I" checks accept and the selection dialog returns what its view model has
+// selected; the components themselves are not here.
 using System;
 using System.Collections.Generic;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
@@ -17,7 +18,7 @@ namespace torneTec.SystemDesk.Components
 
   public class AutosarSerializerService : RecordingService
   {
-    public bool CanExportCatalog() { Record(nameof(CanExportCatalog)); return false; }
+    public bool CanExportCatalog() { Record(nameof(CanExportCatalog)); return true; }
     public void ExportCatalog() { Record(nameof(ExportCatalog)); }
     public void ImportCatalog() { Record(nameof(ImportCatalog)); }
     public void ImportAutosarTemplates() { Record(nameof(ImportAutosarTemplates)); }
@@ -127,9 +128,9 @@ namespace torneTec.SystemDesk.SystemConfigurator.ExportedTypes
 
   public class SystemConfiguratorService : Components.RecordingService, ISystemConfigurator
   {
-    public bool CanCreateVEcu(object element = null) { Record(nameof(CanCreateVEcu), element); return false; }
-    public bool CanCreateAdaptiveVEcu(object element) { Record(nameof(CanCreateAdaptiveVEcu), element); return false; }
-    public bool MayOpenPortConnector(object composition) { Record(nameof(MayOpenPortConnector), composition); return false; }
+    public bool CanCreateVEcu(object element = null) { Record(nameof(CanCreateVEcu), element); return true; }
+    public bool CanCreateAdaptiveVEcu(object element) { Record(nameof(CanCreateAdaptiveVEcu), element); return true; }
+    public bool MayOpenPortConnector(object composition) { Record(nameof(MayOpenPortConnector), composition); return true; }
     public void OpenCreateVEcuWizard(object element) { Record(nameof(OpenCreateVEcuWizard), element); }
     public void OpenCreateAdaptiveVEcuWizard(object element) { Record(nameof(OpenCreateAdaptiveVEcuWizard), element); }
     public void OpenPortConnectorWizard(object element) { Record(nameof(OpenPortConnectorWizard), element); }
@@ -180,6 +181,7 @@ namespace torneTec.SystemDesk.Core.Contracts
 
 namespace torneTec.SystemDesk.GuiFoundation.ViewModels.Dialogs
 {
+  using torneTec.SystemDesk.DomainDialogs.EntityFoundation.Dialogs.SelectionDialog;
   using torneTec.SystemDesk.GuiFoundation.Helper.Dialogs;
 
   public interface IDialogManager : Core.Contracts.IDialogManager
@@ -187,10 +189,16 @@ namespace torneTec.SystemDesk.GuiFoundation.ViewModels.Dialogs
     bool? ShowSelectionDialog(object viewModel, SelectionDialogConfiguration configuration);
   }
 
-  /// <summary>Keeps the dialogs it is asked to show; no user answers them.</summary>
+  /// <summary>Keeps the dialogs it is asked to show; a selection dialog is accepted as its view
+  /// model fills it for the root element.</summary>
   public class DialogManagerService : Components.RecordingService, IDialogManager
   {
     public bool? ShowDialog(object content, IBaseElement root = null, object context = null) { Record(nameof(ShowDialog), content, root, context); return null; }
-    public bool? ShowSelectionDialog(object viewModel, SelectionDialogConfiguration configuration) { Record(nameof(ShowSelectionDialog), viewModel, configuration); return null; }
+
+    public bool? ShowSelectionDialog(object viewModel, SelectionDialogConfiguration configuration)
+    {
+      Record(nameof(ShowSelectionDialog), viewModel, configuration);
+      return (viewModel as CustomSelectionViewModel)?.Accept(configuration.RootElement);
+    }
   }
 }

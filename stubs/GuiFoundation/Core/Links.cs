@@ -63,13 +63,21 @@ namespace torneTec.SystemDesk.Core
 
   public class MessageForwarder : IMessageForwarder
   {
-    public List<IParameterLinkViewer> Viewers { get; } = new List<IParameterLinkViewer>();
+    private readonly List<IParameterLinkViewer> viewers = new List<IParameterLinkViewer>();
 
-    public void AddParameterLinkViewer(IParameterLinkViewer viewer) { Viewers.Add(viewer); }
+    public void AddParameterLinkViewer(IParameterLinkViewer viewer) { viewers.Add(viewer); }
 
+    /// <summary>Opens the menu of a link: an entity link ("guid=...") goes to the registered viewers
+    /// in turn until one takes it, which adds its menu items and gives the tool tip.</summary>
     public void ShowLinkContextMenu(Components.MessageHelper.ParameterLinkItem item, Action<ContextMenu> modifyContextMenu)
     {
       var menu = new ContextMenu();
+      if (item.LinkType == LinkType.Entity && item.LinkObject is IBaseElement entity)
+      {
+        string linkInfo = "guid=" + entity.SdId;
+        IParameterLinkViewer viewer = viewers.FirstOrDefault(candidate => candidate.AddContextMenuItems(null, linkInfo, menu));
+        menu.ToolTip = viewer?.GetToolTipText(linkInfo);
+      }
       modifyContextMenu?.Invoke(menu);
       menu.IsOpen = true;
     }

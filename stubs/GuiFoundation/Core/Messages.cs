@@ -1,5 +1,6 @@
 // Stand-in for the host application's message API (torneTec.SystemDesk.Core): a message keeps
-// its parameters, and Display() writes it to the console instead of showing a dialog.
+// its parameters, and Display() writes it to the console instead of showing a dialog, and answers
+// as a user who accepts.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -54,17 +55,26 @@ namespace torneTec.SystemDesk.Core
 
     public RawMessage Message { get; }
 
-    /// <summary>Writes the message and its children to the console; no user answers it.</summary>
     public bool DetailsShown { get; private set; }
 
     public void ShowDetails() { DetailsShown = true; }
 
+    /// <summary>Writes the message and its children to the console and answers as a user who
+    /// accepts: Yes to an OK/No question, none to a message without buttons, OK to the others.</summary>
     public MessageResult Display()
     {
       Console.WriteLine(Message);
       foreach (RawMessage child in Message.ChildMessages)
         Console.WriteLine("  " + child);
-      return new MessageResult(DialogResultCode.None);
+      switch (Message.DialogFormat)
+      {
+        case DialogFormat.OkNo:
+          return new MessageResult(DialogResultCode.Yes);
+        case DialogFormat.None:
+          return new MessageResult(DialogResultCode.None);
+        default:
+          return new MessageResult(DialogResultCode.OK);
+      }
     }
   }
 

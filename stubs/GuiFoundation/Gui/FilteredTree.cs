@@ -1,5 +1,6 @@
 // Stand-in for the host application's element selection dialog (torneTec.SystemDesk.GuiFoundation.Controls.FilteredTreeControl,
-// DomainDialogs ... SelectionDialog): a tree of element view models that a selection view model fills.
+// DomainDialogs ... SelectionDialog): a tree of element view models that a selection view model fills;
+// the dialog is accepted with what the view model has selected.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -59,10 +60,23 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.FilteredTreeControl.ViewMod
 
   public class FilteredTreeViewModel
   {
+    private ITreeElementViewModel focusedElement;
+
     public SelectionMode SelectionMode { get; set; }
     public ObservableCollection<ITreeElementViewModel> Elements { get; } = new ObservableCollection<ITreeElementViewModel>();
     public bool IsExpanded { get; set; }
-    public ITreeElementViewModel FocusedElement { get; set; }
+
+    /// <summary>The focused element; as in the tree, focusing an element selects it.</summary>
+    public ITreeElementViewModel FocusedElement
+    {
+      get { return focusedElement; }
+      set
+      {
+        focusedElement = value;
+        if (value != null)
+          value.IsSelected = true;
+      }
+    }
 
     public IEnumerable<ITreeElementViewModel> SelectedTreeElements => Flatten(Elements).Where(element => element.IsSelected);
 
@@ -106,6 +120,13 @@ namespace torneTec.SystemDesk.DomainDialogs.EntityFoundation.Dialogs.SelectionDi
     protected abstract void CreateTree(IBaseElement owner);
 
     protected virtual bool CanHitOkButton() { return true; }
+
+    /// <summary>The dialog fills the tree for its root element; the user accepts with OK where OK can be hit.</summary>
+    internal bool Accept(IBaseElement root)
+    {
+      CreateTree(root);
+      return CanHitOkButton();
+    }
 
     public IEnumerable<T> GetSelectedElements<T>()
     {
