@@ -14,6 +14,7 @@ using torneTec.SystemDesk.Components.Pool;
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.DiagramManager.ExportedTypes;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate;
 using torneTec.SystemDesk.DomainModel.EntityFoundation;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.DialogSupport;
 using torneTec.SystemDesk.GuiFoundation.Helper;
@@ -61,7 +62,12 @@ namespace Host
       package.ShortName.Set("Components");
       package.Elements.AddNewApplicationSwComponentType(true).ShortName.Set("Controller");
       package.Elements.AddNewSenderReceiverInterface(true).ShortName.Set("Speed");
-      package.Elements.AddNewApplicationPrimitiveDataType(true).ShortName.Set("SpeedType");
+      var speedType = (PackageableElement)package.Elements.AddNewApplicationPrimitiveDataType(true);
+      speedType.ShortName.Set("SpeedType");
+      // Nothing uses the data type, so the project's clean-up offers it.
+      speedType.CleanUpReason = new CleanUpReason("Not referenced");
+      package.Elements.TryAddNewSystem(out ISystem system, true);
+      system.ShortName.Set("Vehicle");
       ProjectManagerComponentAccess.ProjectManager.ActiveProject = project;
 
       var component = new ARViewComponent();

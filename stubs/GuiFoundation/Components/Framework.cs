@@ -1,6 +1,7 @@
 // Stand-in for the host application's component framework, bar keeper and services
 // (torneTec.SystemDesk.ComponentFoundation, Components.*, Core): the component lifecycle runs as
-// the host runs it; the services keep what they are asked and give back what was put in.
+// the host runs it and keeps the published parts; the bar keeper hands each MDI window to the host
+// to show; the services keep what they are asked and give back what was put in.
 using System;
 using System.Collections.Generic;
 using System.Linq;

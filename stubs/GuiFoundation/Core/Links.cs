@@ -1,5 +1,6 @@
-// Stand-in for the host application's message links, search results, clipboard service and
-// element paths (torneTec.SystemDesk.Core and neighbours).
+// Stand-in for the host application's message links (the forwarder asks the registered link
+// viewers for a link's menu), search results, clipboard service and element paths
+// (torneTec.SystemDesk.Core and neighbours).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -75,8 +76,14 @@ namespace torneTec.SystemDesk.Core
       if (item.LinkType == LinkType.Entity && item.LinkObject is IBaseElement entity)
       {
         string linkInfo = "guid=" + entity.SdId;
-        IParameterLinkViewer viewer = viewers.FirstOrDefault(candidate => candidate.AddContextMenuItems(null, linkInfo, menu));
-        menu.ToolTip = viewer?.GetToolTipText(linkInfo);
+        foreach (IParameterLinkViewer viewer in viewers)
+        {
+          if (viewer.AddContextMenuItems(null, linkInfo, menu))
+          {
+            menu.ToolTip = viewer.GetToolTipText(linkInfo);
+            break;
+          }
+        }
       }
       modifyContextMenu?.Invoke(menu);
       menu.IsOpen = true;
