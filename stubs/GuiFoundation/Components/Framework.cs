@@ -210,8 +210,9 @@ namespace torneTec.SystemDesk.Components.BarKeeper
     public IWindow CreateMdiWindow(string name, string caption, object owner)
     {
       var window = new PanelWindow(name, caption);
+      // One MDI window is active at a time: the one activated last.
+      window.Activate += (sender, e) => MdiWindows.Where(other => other != window).ToList().ForEach(other => other.SetActive(false));
       window.MdiWindowClosed += (sender, e) => MdiWindows.Remove(window);
-      ActiveMdiChild?.SetActive(false);
       MdiWindows.Add(window);
       window.SetActive(true);
       MdiWindowCreated?.Invoke(window);

@@ -189,8 +189,8 @@ namespace torneTec.SystemDesk.GuiFoundation.ViewModels.Dialogs
     bool? ShowSelectionDialog(object viewModel, SelectionDialogConfiguration configuration);
   }
 
-  /// <summary>Keeps the dialogs it is asked to show; a selection dialog is accepted as its view
-  /// model fills it for the root element.</summary>
+  /// <summary>Keeps the dialogs it is asked to show; a selection dialog lets its view model fill the
+  /// tree for the root element and is accepted where OK can be hit.</summary>
   public class DialogManagerService : Components.RecordingService, IDialogManager
   {
     public bool? ShowDialog(object content, IBaseElement root = null, object context = null) { Record(nameof(ShowDialog), content, root, context); return null; }

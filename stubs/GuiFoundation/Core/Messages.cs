@@ -1,6 +1,6 @@
 // Stand-in for the host application's message API (torneTec.SystemDesk.Core): a message keeps
-// its parameters, and Display() writes it to the console instead of showing a dialog, and answers
-// as a user who accepts.
+// its parameters; Display() writes it to the console instead of showing a dialog and answers as a
+// user who accepts.
 using System;
 using System.Collections.Generic;
 using System.Linq;
