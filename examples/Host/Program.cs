@@ -80,7 +80,7 @@ namespace Host
       PanelWindow panel = barKeeper.Panels.Single();
       ToolBar toolBar = CreateToolBar(barKeeper, arView);
       DockPanel.SetDock(toolBar, Dock.Top);
-      var mainWindow = new Window { Title = panel.Caption, Icon = panel.WindowIcon, Width = 600, Height = 700 };
+      var mainWindow = new Window { Title = panel.Caption, Width = 600, Height = 700 };
       mainWindow.Content = new DockPanel { Children = { toolBar, (UIElement)panel.Content } };
       Follow(mainWindow, panel);
       // Shown once the plug-in has filled it, when the dispatcher comes back to it.
@@ -130,7 +130,7 @@ namespace Host
     /// <summary>Shows an MDI window of the plug-in; closing it closes the bar keeper's window.</summary>
     private static void ShowMdiWindow(PanelWindow mdiWindow, Window mainWindow)
     {
-      var window = new Window { Title = mdiWindow.Caption, Icon = mdiWindow.WindowIcon, Content = mdiWindow.Content, Owner = mainWindow, Width = 600, Height = 450 };
+      var window = new Window { Title = mdiWindow.Caption, Content = mdiWindow.Content, Owner = mainWindow, Width = 600, Height = 450 };
       Follow(window, mdiWindow);
       window.Closed += (sender, e) => mdiWindow.Close();
       window.Show();
