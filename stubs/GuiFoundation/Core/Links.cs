@@ -1,5 +1,6 @@
-// Stand-in for the host application's message links, search results, clipboard service and
-// element paths (torneTec.SystemDesk.Core and neighbours).
+// Stand-in for the host application's message links (the forwarder asks the registered link
+// viewers for a link's menu), search results, clipboard service and element paths
+// (torneTec.SystemDesk.Core and neighbours).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -63,13 +64,27 @@ namespace torneTec.SystemDesk.Core
 
   public class MessageForwarder : IMessageForwarder
   {
-    public List<IParameterLinkViewer> Viewers { get; } = new List<IParameterLinkViewer>();
+    private readonly List<IParameterLinkViewer> viewers = new List<IParameterLinkViewer>();
 
-    public void AddParameterLinkViewer(IParameterLinkViewer viewer) { Viewers.Add(viewer); }
+    public void AddParameterLinkViewer(IParameterLinkViewer viewer) { viewers.Add(viewer); }
 
+    /// <summary>Opens the menu of a link: an entity link ("guid=...") goes to the registered viewers
+    /// in turn until one takes it, which adds its menu items and gives the tool tip.</summary>
     public void ShowLinkContextMenu(Components.MessageHelper.ParameterLinkItem item, Action<ContextMenu> modifyContextMenu)
     {
       var menu = new ContextMenu();
+      if (item.LinkType == LinkType.Entity && item.LinkObject is IBaseElement entity)
+      {
+        string linkInfo = "guid=" + entity.SdId;
+        foreach (IParameterLinkViewer viewer in viewers)
+        {
+          if (viewer.AddContextMenuItems(null, linkInfo, menu))
+          {
+            menu.ToolTip = viewer.GetToolTipText(linkInfo);
+            break;
+          }
+        }
+      }
       modifyContextMenu?.Invoke(menu);
       menu.IsOpen = true;
     }
