@@ -11,17 +11,14 @@ namespace torneTec.SystemDesk.Components.DialogManager.ExportedTypes { internal 
 namespace torneTec.SystemDesk.Components.DialogManager.PublicAPI { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Components.DomainEdit { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Components.EcuConfigurationManager.ExportedTypes { internal static class NamespaceMarker { } }
-namespace torneTec.SystemDesk.Components.Pool.ExportedTypes { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Components.ProjectManager { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Components.ProjectManager.ExportedTypes { internal static class NamespaceMarker { } }
-namespace torneTec.SystemDesk.Components.SystemExtract.ExportedTypes { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Components.SystemView.PublicAPI { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Components.VariableDescriptionServices { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Controls { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Core.EntityFoundationHelper.TransactionHelper { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Core.Interfaces { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Core.ServiceLocation { internal static class NamespaceMarker { } }
-namespace torneTec.SystemDesk.Core.Special { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.DialogFoundationWPF.Commands { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.DialogFoundationWPF.DialogBase { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.DialogFoundationWPF.ViewModelBase { internal static class NamespaceMarker { } }

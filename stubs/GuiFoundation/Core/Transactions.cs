@@ -102,9 +102,3 @@ namespace torneTec.SystemDesk.Core
     }
   }
 }
-
-namespace torneTec.SystemDesk.Components.Pool
-{
-  /// <summary>The host's pool component; the plug-in imports its namespace only.</summary>
-  public interface IPool { }
-}
