@@ -25,6 +25,12 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
         private ObservableCollection<ITreeNode> children;
 
         /// <summary>
+        /// The model collections hooked by <see cref="ConnectEvents"/>; <c>null</c> while the node
+        /// is not connected.
+        /// </summary>
+        private List<INotifyCollectionChanged> observedCollections;
+
+        /// <summary>
         /// Constructor used to create node of a view model.
         /// </summary>
         public BaseElementTreeNode(ViewModel viewModel)
@@ -89,7 +95,9 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
 
         private void Children_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            // Moves and resets carry no new nodes; a cleared node was disposed by its owner.
+            // A move keeps the nodes. A reset carries no old nodes, so a cleared node stays
+            // connected: unloading disposes it, which disconnects it, and a sort adds the same node
+            // again, which is not connected a second time.
             if (e.Action == NotifyCollectionChangedAction.Move)
             {
                 return;
@@ -103,7 +111,7 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
             }
             if (e.NewItems != null)
             {
-                foreach (BaseElementTreeNode node in e.NewItems.OfType<BaseElementTreeNode>())
+                foreach (BaseElementTreeNode node in e.NewItems.OfType<BaseElementTreeNode>().Where(node => node.observedCollections == null))
                 {
                     node.ConnectEvents();
                 }
@@ -131,10 +139,25 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
         }
 
         /// <summary>
-        /// Hooks the events of the entity; overrides subscribe to what their node follows.
+        /// Returns the model collections that <see cref="GetChildren"/> reads.
+        /// </summary>
+        protected virtual IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+        {
+            yield break;
+        }
+
+        /// <summary>
+        /// Hooks the events of the entity: changes of the collections that
+        /// <see cref="GetObservedCollections"/> returns reach <see cref="EntityCollectionChanged"/>;
+        /// overrides subscribe to what else their node follows.
         /// </summary>
         public virtual void ConnectEvents()
         {
+            this.observedCollections = this.GetObservedCollections().ToList();
+            foreach (INotifyCollectionChanged collection in this.observedCollections)
+            {
+                collection.CollectionChanged += this.EntityCollectionChanged;
+            }
         }
 
         /// <summary>
@@ -142,6 +165,14 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
         /// </summary>
         public virtual void DisconnectEvents()
         {
+            if (this.observedCollections != null)
+            {
+                foreach (INotifyCollectionChanged collection in this.observedCollections)
+                {
+                    collection.CollectionChanged -= this.EntityCollectionChanged;
+                }
+                this.observedCollections = null;
+            }
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using torneTec.SystemDesk.Components.ARView.Properties;
 using torneTec.SystemDesk.Core;
@@ -69,6 +70,11 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 					base.Entity.AddRecordElementCopy(entity);
 				}
 			}
+		}
+
+		protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+		{
+			yield return base.Entity.Elements;
 		}
 
 		protected override IEnumerable<ITreeNode> GetChildren()

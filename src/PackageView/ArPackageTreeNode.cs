@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -1419,6 +1420,13 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
         #endregion
 
         #region Update
+
+        /// <inheritdoc />
+        protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+        {
+            yield return Entity.ArPackages;
+            yield return Entity.Elements;
+        }
 
         /// <summary>
         /// This gives the initial child order: alive sub-packages by short name, then alive

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
@@ -41,6 +42,11 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 Children.Add(new SwcInternalBehaviorTreeNode(this, internalBehaviourEntity));
             }
             base.AddChildElement(entity);
+        }
+
+        protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+        {
+            return base.GetObservedCollections().Append(Entity.InternalBehaviors);
         }
 
         protected override IEnumerable<ITreeNode> GetChildren()

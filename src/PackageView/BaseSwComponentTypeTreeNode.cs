@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 
@@ -53,6 +54,12 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             {
                 this.Children.Add(new PortPrototypeTreeNode(this, port));
             }
+        }
+
+        /// <inheritdoc />
+        protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+        {
+            yield return this.Entity.Ports;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 
@@ -127,6 +128,12 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 // the tree again.
                 this.Children.Add(new CopyableIdentifiableTreeNode(this, clientServerOperation));
             }
+        }
+
+        /// <inheritdoc />
+        protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+        {
+            yield return this.Entity.Operations;
         }
 
         /// <summary>

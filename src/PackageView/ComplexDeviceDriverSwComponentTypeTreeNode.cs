@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 
@@ -70,6 +71,12 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             {
                 this.Children.Add(new HwDescriptionEntityRefTreeNode(this, hardwareElementRefs));
             }
+        }
+
+        /// <inheritdoc />
+        protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+        {
+            return base.GetObservedCollections().Append(Entity.HardwareElementRefs);
         }
 
         /// <summary>

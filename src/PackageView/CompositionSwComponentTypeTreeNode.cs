@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -381,6 +382,13 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 Children.Insert(numberOfDiagrams, new GraphicalCompositionDiagramTreeNode(this, diagram));
                 return;
             }
+        }
+
+        protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+        {
+            yield return Entity.CompositionDiagrams;
+            yield return Entity.Components;
+            yield return Entity.Ports;
         }
 
         protected override IEnumerable<ITreeNode> GetChildren()

@@ -98,6 +98,11 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             }
         }
 
+        protected override System.Collections.Generic.IEnumerable<System.Collections.Specialized.INotifyCollectionChanged> GetObservedCollections()
+        {
+            yield return Entity.ModeDeclarations;
+        }
+
         protected override System.Collections.Generic.IEnumerable<GuiFoundation.Controls.TreeListControl.ITreeNode> GetChildren()
         {
             foreach (IModeDeclaration entity in Entity.ModeDeclarations)

@@ -8,6 +8,7 @@ using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
 using torneTec.SystemDesk.DomainModel.Services;
 using torneTec.SystemDesk.GuiFoundation.Helper;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 
@@ -92,6 +93,11 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             {
                 Children.Add(new VariableDataPrototypeTreeNode(this, variableDataPrototype));
             }
+        }
+
+        protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+        {
+            yield return Entity.NvDatas;
         }
 
         protected override IEnumerable<GuiFoundation.Controls.TreeListControl.ITreeNode> GetChildren()

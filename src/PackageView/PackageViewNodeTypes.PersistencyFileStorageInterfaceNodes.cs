@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using torneTec.SystemDesk.Components.ARView.Properties;
@@ -70,6 +71,11 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             {
                 Children.Add(new CopyableIdentifiableTreeNode(this, item));
             }
+        }
+
+        protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+        {
+            yield return Entity.FileElements;
         }
 
         protected override IEnumerable<ITreeNode> GetChildren()

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
@@ -302,6 +303,12 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
         {
             base.ExecuteDefault();
             this.Properties_Click(this, null);
+        }
+
+        /// <inheritdoc />
+        protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+        {
+            yield return EcuConfiguration.RootAutosar.ArPackages;
         }
 
         /// <inheritdoc />

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.ComponentModel.Design;
 using System.Windows;
@@ -163,6 +164,12 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 // Renaming the root is allowed only while the project is writeable.
                 return (bool)((IBaseElement)Project).CheckIsWriteable();
             }
+        }
+
+        /// <inheritdoc />
+        protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+        {
+            yield return Project.RootAUTOSAR.Value.ArPackages;
         }
 
         /// <summary>

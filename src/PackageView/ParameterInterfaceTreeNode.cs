@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using torneTec.SystemDesk.Core;
@@ -70,6 +71,12 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             {
                 this.Children.Add(new ParameterDataPrototypeTreeNode(this, parameter));
             }
+        }
+
+        /// <inheritdoc />
+        protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+        {
+            yield return this.Entity.Parameters;
         }
 
         ///<summary>This method gets the children of the node.</summary>

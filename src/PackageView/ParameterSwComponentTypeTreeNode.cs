@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using torneTec.SystemDesk.Core;
@@ -50,6 +51,12 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             {
                 Children.Add(new PortPrototypeTreeNode(this, port));
             }
+        }
+
+        /// <inheritdoc />
+        protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+        {
+            yield return Entity.Ports;
         }
 
         ///<summary>This method gets the children of the node.</summary>

@@ -12,6 +12,7 @@ using torneTec.SystemDesk.GuiFoundation.Helper;
 using DevExpress.Mvvm.Native;
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
@@ -31,6 +32,11 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
       if (!(entity is IDataTypeMappingSet dataTypeMappingSet))
         return;
       this.Children.Add((ITreeNode) new TypeRefTreeNode<IDataTypeMappingSet>(this, dataTypeMappingSet, new Action<IDataTypeMappingSet>(this.RemoveDataTypeMappingSetReference)));
+    }
+
+    protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+    {
+      yield return this.Entity.DataTypeMappingSetRefs;
     }
 
     protected override IEnumerable<ITreeNode> GetChildren()

@@ -10,6 +10,7 @@ using torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl;
 using torneTec.SystemDesk.GuiFoundation.Helper;
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 
@@ -96,6 +97,12 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             {
                 Children.Add(new VariableDataPrototypeTreeNode(this, variableDataPrototype));
             }
+        }
+
+        /// <inheritdoc />
+        protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+        {
+            yield return Entity.DataElements;
         }
 
         /// <inheritdoc/>

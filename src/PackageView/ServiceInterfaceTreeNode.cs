@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using torneTec.SystemDesk.Core;
@@ -88,6 +89,14 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
       {
         Children.Add(new CopyableIdentifiableTreeNode(this, entity3));
       }
+    }
+
+    protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+    {
+      yield return Entity.Events;
+      yield return Entity.Fields;
+      yield return Entity.Methods;
+      yield return Entity.Triggers;
     }
 
     protected override IEnumerable<ITreeNode> GetChildren()

@@ -16,6 +16,7 @@ using DevExpress.Mvvm.Native;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
@@ -86,6 +87,10 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView {
       } else if (entity is ISwcImplementation swcImplementation) {
         this.Children.Add(new MappedSwcImplementationTreeNode(this, swcImplementation));
       }
+    }
+
+    protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections() {
+      yield return this.Entity.Runnables;
     }
 
     protected override IEnumerable<ITreeNode> GetChildren() {

@@ -9,6 +9,7 @@ using torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl;
 using torneTec.SystemDesk.Core;
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Windows;
 using System.Linq;
 namespace torneTec.SystemDesk.Components.ARView.PackageView
@@ -65,6 +66,11 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             {
                 base.Children.Add(new CopyableIdentifiableTreeNode(this, entity2));
             }
+        }
+
+        protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+        {
+            yield return base.Entity.Triggers;
         }
 
         protected override IEnumerable<ITreeNode> GetChildren()
