@@ -4,6 +4,7 @@ using System.Windows.Media;
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.Core.Enumerations;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 
 namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
 {
@@ -53,6 +54,30 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
         /// Gets whether a double click does something of the node's own.
         /// </summary>
         public virtual bool HasDefaultAction => false;
+
+        /// <summary>
+        /// Gets whether the element can be copied: while the node is not disposed.
+        /// </summary>
+        public override bool CanCopy
+        {
+            get { return !this.IsDisposed; }
+        }
+
+        /// <summary>
+        /// Gets whether the element can be renamed: while it can be written.
+        /// </summary>
+        public override bool CanRename
+        {
+            get { return !this.IsDisposed && this.Entity.CheckIsWriteable(); }
+        }
+
+        /// <summary>
+        /// Gets whether the element can be deleted: while it can be written.
+        /// </summary>
+        public override bool CanDelete
+        {
+            get { return !this.IsDisposed && this.Entity.CheckIsWriteable(); }
+        }
 
         /// <summary>
         /// The element's short name; setting it renames the element in one transaction.

@@ -502,10 +502,11 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
     }
 
     /// <summary>
-    /// Executes the default action.
+    /// Executes the default action of an element.
     /// </summary>
     public virtual void ExecuteDefault(ITreeNode element)
     {
+      element.ExecuteDefault();
     }
 
     /// <summary>

@@ -1297,6 +1297,12 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 return;
             }
             base.PreviewKeyDown(e);
+
+            // The selected node gets the key for its own shortcuts, e.g. Alt+Enter.
+            if (SelectedElementsInternal != null && SelectedElementsInternal.Count == 1)
+            {
+                SelectedElementsInternal[0].PreviewKeyDown(e);
+            }
         }
 
         #endregion
