@@ -116,9 +116,9 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
 		void ResumeUpdate();
 
 		/// <summary>
-		/// Requests to resume the update of the UI and refreshes the nodes if asked to.
+		/// Requests to resume the update of the UI and refreshes what the nodes show if asked to.
 		/// </summary>
-		/// <param name="refresh">Whether the nodes are refreshed from the model.</param>
+		/// <param name="refresh">Whether the shown names and images are refreshed from the model; the nodes are kept.</param>
 		void ResumeUpdate(bool refresh);
 
 		/// <summary>

@@ -234,6 +234,23 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
     }
 
     /// <summary>
+    /// Raises the name and image of the node and of its loaded children as changed, so their rows
+    /// show the model as it is; the nodes and their expansion are kept.
+    /// </summary>
+    internal void RefreshShownData()
+    {
+      this.OnPropertyChanged("DisplayName");
+      this.OnPropertyChanged("ImageSource");
+      if (this.IsLoaded)
+      {
+        foreach (TreeNode child in this.Children.OfType<TreeNode>())
+        {
+          child.RefreshShownData();
+        }
+      }
+    }
+
+    /// <summary>
     /// Reloads the feature elements.
     /// </summary>
     protected virtual void ReloadChildren()

@@ -338,15 +338,19 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
     }
 
     /// <summary>
-    /// Requests to resume the update of the UI and refreshes the elements if asked to.
+    /// Requests to resume the update of the UI and refreshes what the elements show if asked to.
     /// </summary>
-    /// <param name="refresh">if set to <c>true</c> the elements are refreshed from the model.</param>
+    /// <param name="refresh">if set to <c>true</c> the shown names and images are refreshed from the model.</param>
     public void ResumeUpdate(bool refresh)
     {
-      // The nodes are refreshed before the update resumes, so the UI catches up once.
+      // The nodes are kept, so expanded nodes stay expanded; what they show is refreshed before
+      // the update resumes, so the UI catches up once.
       if (refresh)
       {
-        this.Refresh();
+        foreach (TreeNode element in this.Elements.OfType<TreeNode>())
+        {
+          element.RefreshShownData();
+        }
       }
       this.ResumeUpdate();
     }
