@@ -129,6 +129,15 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
             }
         }
 
+        /// <summary>
+        /// Reads the short name of the element again before the shown name is raised as changed.
+        /// </summary>
+        internal override void RefreshShownData()
+        {
+            this.displayName = this.Entity.ShortName.Value;
+            base.RefreshShownData();
+        }
+
         /// <inheritdoc />
         protected override void Dispose(bool disposing)
         {

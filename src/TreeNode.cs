@@ -237,7 +237,7 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
     /// Raises the name and image of the node and of its loaded children as changed, so their rows
     /// show the model as it is; the nodes and their expansion are kept.
     /// </summary>
-    internal void RefreshShownData()
+    internal virtual void RefreshShownData()
     {
       this.OnPropertyChanged("DisplayName");
       this.OnPropertyChanged("ImageSource");
