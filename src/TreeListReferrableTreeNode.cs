@@ -4,6 +4,7 @@ using System.Windows.Media;
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.Core.Enumerations;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 
 namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
 {
@@ -55,6 +56,30 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
         public virtual bool HasDefaultAction => false;
 
         /// <summary>
+        /// Gets whether the element can be copied: while the node is not disposed.
+        /// </summary>
+        public override bool CanCopy
+        {
+            get { return !this.IsDisposed; }
+        }
+
+        /// <summary>
+        /// Gets whether the element can be renamed: while it can be written.
+        /// </summary>
+        public override bool CanRename
+        {
+            get { return !this.IsDisposed && this.Entity.CheckIsWriteable(); }
+        }
+
+        /// <summary>
+        /// Gets whether the element can be deleted: while it can be written.
+        /// </summary>
+        public override bool CanDelete
+        {
+            get { return !this.IsDisposed && this.Entity.CheckIsWriteable(); }
+        }
+
+        /// <summary>
         /// The element's short name; setting it renames the element in one transaction.
         /// </summary>
         public override string DisplayName
@@ -102,6 +127,15 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
                 this.displayName = this.Entity.ShortName.Value;
                 this.OnPropertyChanged("DisplayName");
             }
+        }
+
+        /// <summary>
+        /// Reads the short name of the element again before the shown name is raised as changed.
+        /// </summary>
+        internal override void RefreshShownData()
+        {
+            this.displayName = this.Entity.ShortName.Value;
+            base.RefreshShownData();
         }
 
         /// <inheritdoc />

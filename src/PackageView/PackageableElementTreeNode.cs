@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.ComponentModel.Design;
 using System.Windows;
@@ -165,6 +166,12 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             }
         }
 
+        /// <inheritdoc />
+        protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
+        {
+            yield return Project.RootAUTOSAR.Value.ArPackages;
+        }
+
         /// <summary>
         /// Gets the children of the tree node.
         /// </summary>
@@ -287,6 +294,15 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
             MenuHelper.InsertMenuItem(contextMenuItems, 4, Resources.BindVariants, BindVariants_Click, ContextMenuIcons.BindVariants);
             MenuHelper.InsertSeparator(contextMenuItems, 5);
+
+            // Avoids two separators in a row before Properties.
+            if (contextMenuItems.Count > 0 && !(contextMenuItems[contextMenuItems.Count - 1] is Separator))
+            {
+                MenuHelper.AddSeparator(contextMenuItems);
+            }
+
+            // Properties is the default action of the node, so it is shown bold.
+            MenuHelper.AddMenuItem(contextMenuItems, Resources.Properties, Properties_Click, null, Resources.PropertiesGesture).FontWeight = FontWeights.Bold;
         }
 
         /// <summary>
