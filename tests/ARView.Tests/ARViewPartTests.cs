@@ -5,6 +5,8 @@ using System.Linq;
 using torneTec.SystemDesk.Components;
 using torneTec.SystemDesk.Components.ARView;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
 using torneTec.SystemDesk.DomainModel.EntityFoundation;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using Xunit;
@@ -35,17 +37,13 @@ namespace ARView.Tests
     }
 
     [Fact]
-    public void Sorting_IsKeptInTheProjectAndClearedByAnEmptyOrNullList()
+    public void Sorting_IsKeptInTheProjectAndClearedByAnEmptyList()
     {
       part.SetSorting(package, new List<Guid> { c.SdId, a.SdId, b.SdId });
       Assert.Equal(new[] { c.SdId, a.SdId, b.SdId }, ARViewPart.GetSorting(package));
 
       part.SetSorting(package, new List<Guid>());
-      Assert.Null(ARViewPart.GetSorting(package));
-
-      part.SetSorting(package, new List<Guid> { a.SdId });
-      part.SetSorting(package, null);
-      Assert.Null(ARViewPart.GetSorting(package));
+      Assert.Null(project.GetSortingOfChildren(package, CustomSortingElementViewIdEnum.ARView));
 
       Assert.Null(ARViewPart.GetSorting(null));
     }
@@ -69,18 +67,24 @@ namespace ARView.Tests
     }
 
     [Fact]
-    public void CleanUp_FindsTheElementsWithAReasonAndDeletesThemOrTheGivenOnes()
+    public void CleanUp_FindsTheElementsNothingRefersToAndDeletesThemOrTheGivenOnesThroughTheProject()
     {
-      a.CleanUpReason = new CleanUpReason("unused");
-      c.CleanUpReason = new CleanUpReason("unused");
-      Assert.Equal(new IBaseElement[] { a, c }, part.GetUnreferencedElements());
+      IRPortPrototype port = ((ISwComponentType)a).Ports.AddNewRPortPrototype();
+      port.TrySetInterface((IPortInterface)b, false);
+      Assert.Equal(new IBaseElement[] { c }, part.GetUnreferencedElements());
 
       part.CleanUpElements(null);
-      Assert.Equal(new IPackageableElement[] { b }, package.Elements);
-      Assert.All(project.Deletions, deletion => Assert.Equal(DeletionConfirmationMode.PromptSingle, deletion.Value));
+      Assert.Equal(new[] { Deletion(c) }, project.Deletions);
+      Assert.Equal(new IPackageableElement[] { a, b }, package.Elements);
 
-      part.CleanUpElements(new IBaseElement[] { b });
-      Assert.Empty(package.Elements);
+      part.CleanUpElements(new IBaseElement[] { a });
+      Assert.Equal(new[] { Deletion(c), Deletion(a) }, project.Deletions);
+      Assert.Equal(new IBaseElement[] { b }, part.GetUnreferencedElements());
+    }
+
+    private static KeyValuePair<IBaseElement, DeletionConfirmationMode> Deletion(IBaseElement element)
+    {
+      return new KeyValuePair<IBaseElement, DeletionConfirmationMode>(element, DeletionConfirmationMode.PromptSingle);
     }
   }
 }

@@ -157,13 +157,18 @@ namespace torneTec.SystemDesk.DiagramManager.ExportedTypes
   public class DiagramManagerService : Components.RecordingService, IDiagramManager
   {
     public void ClearGraphicalClipboardData() { Record(nameof(ClearGraphicalClipboardData)); }
-    public DomainModel.Diagram.IGraphicalCompositionDiagram CreateCompositionDiagram(object composition, bool empty) { Record(nameof(CreateCompositionDiagram), composition, empty); return null; }
+    /// <summary>Adds a diagram to the composition; unless empty, it shows the composition's components and ports.</summary>
+    public DomainModel.Diagram.IGraphicalCompositionDiagram CreateCompositionDiagram(object composition, bool empty)
+    {
+      Record(nameof(CreateCompositionDiagram), composition, empty);
+      return ((DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses.CompositionSwComponentType)composition).AddDiagram(empty);
+    }
     public void ExportCompositionDiagramAsPng(object diagram) { Record(nameof(ExportCompositionDiagramAsPng), diagram); }
     public void ExportCompositionDiagramAsXps(object diagram) { Record(nameof(ExportCompositionDiagramAsXps), diagram); }
     public void ExportDiagram(object diagram, bool userDriven) { Record(nameof(ExportDiagram), diagram, userDriven); }
     public void ImportDiagram(object target, bool userDriven) { Record(nameof(ImportDiagram), target, userDriven); }
     public List<IBaseElement> GetDiagramElementsForValidation(object diagram, object filter) { Record(nameof(GetDiagramElementsForValidation), diagram, filter); return new List<IBaseElement>(); }
-    public bool IsDiagramEmpty(object diagram) { Record(nameof(IsDiagramEmpty), diagram); return true; }
+    public bool IsDiagramEmpty(object diagram) { Record(nameof(IsDiagramEmpty), diagram); return ((DomainModel.Diagram.GraphicalCompositionDiagram)diagram).IsEmpty; }
     public void OpenGraphicalComponentDiagram(object component, object diagram = null) { Record(nameof(OpenGraphicalComponentDiagram), component, diagram); }
     public void OpenGraphicalCompositionDiagram(object diagram, object element, bool activate) { Record(nameof(OpenGraphicalCompositionDiagram), diagram, element, activate); }
     public void ShowDialogFindDiagrams(object element) { Record(nameof(ShowDialogFindDiagrams), element); }

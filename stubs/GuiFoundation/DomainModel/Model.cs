@@ -1,8 +1,9 @@
 // Stand-in for the host application's domain model (torneTec.SystemDesk.DomainModel): an in-memory
 // model of a project with its AUTOSAR root, packages and elements, each with a short name, an id
 // and an owner; the project keeps the custom child order of the element tree and its AR files.
-// Packages and elements are copied and moved within the model. The model has no ECU
-// configurations and no references between elements, so those queries answer empty.
+// Packages and elements are copied and moved within the model. An element's references are the
+// values of its properties and lists that it does not own; the reference queries and the clean-up
+// reasons are answered from them. The project holds its ECU configurations.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -45,8 +46,17 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     public ImageSource Source => null;
   }
 
+  /// <summary>A property or list of an element, read and filled whatever its item type.</summary>
+  internal interface IElementSlot
+  {
+    IEnumerable<object> Items { get; }
+    void Put(object item);
+    /// <summary>Removes the item; false if the slot does not hold it.</summary>
+    bool Take(object item);
+  }
+
   /// <summary>A property of an element that notifies its owner when set.</summary>
-  public class EntityProperty<T> : IPropertyDescriptor<T>
+  public class EntityProperty<T> : IPropertyDescriptor<T>, IElementSlot
   {
     private readonly Action<string> changed;
     private readonly string name;
@@ -74,10 +84,28 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     public ElementCheckResult TrySet(T value) { Set(value); return ElementCheckResult.Empty; }
 
     public void Clear() { Set(default(T)); }
+
+    IEnumerable<object> IElementSlot.Items => Value == null ? Enumerable.Empty<object>() : new object[] { Value };
+
+    void IElementSlot.Put(object item) { Set((T)item); }
+
+    bool IElementSlot.Take(object item)
+    {
+      if (!Equals(Value, item))
+        return false;
+      Clear();
+      return true;
+    }
+
+    /// <summary>Reports a change of the property of an element, as the static descriptor of that property does.</summary>
+    internal void Report(object element, string propertyName)
+    {
+      PropertyChanged?.Invoke(element, new PropertyChangedEventArgs(propertyName));
+    }
   }
 
   /// <summary>An owned collection of an element.</summary>
-  public class EntityList<T> : ObservableCollection<T>, IListDescriptor<T>
+  public class EntityList<T> : ObservableCollection<T>, IListDescriptor<T>, IElementSlot
   {
     private readonly Func<T> create;
 
@@ -106,6 +134,12 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     public ElementCheckResult TryRemove(T item) { return Remove(item) ? ElementCheckResult.Empty : new ElementCheckResult(null, new ArgumentException(nameof(item))); }
 
     public ElementCheckResult TryMove(int oldIndex, int newIndex) { Move(oldIndex, newIndex); return ElementCheckResult.Empty; }
+
+    IEnumerable<object> IElementSlot.Items => this.Cast<object>();
+
+    void IElementSlot.Put(object item) { Add((T)item); }
+
+    bool IElementSlot.Take(object item) { return item is T element && Remove(element); }
   }
 
   public enum DeletionConfirmationMode { PromptSingle, RemoveReferences }
@@ -137,8 +171,20 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     public event PropertyChangedEventHandler PropertyChanged;
     public event EventHandler NotifyDeleted;
 
-    /// <summary>The elements this element owns.</summary>
-    public virtual IEnumerable<IBaseElement> OwnedElements => Enumerable.Empty<IBaseElement>();
+    /// <summary>The elements this element owns: those of its properties and lists whose owner it is.</summary>
+    public virtual IEnumerable<IBaseElement> OwnedElements =>
+      Slots.SelectMany(slot => slot.Value.Items).OfType<IBaseElement>().Where(item => item.Owner == this).Distinct();
+
+    /// <summary>The element's properties and lists, by name.</summary>
+    internal IEnumerable<KeyValuePair<string, IElementSlot>> Slots =>
+      GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
+        .Where(property => typeof(IElementSlot).IsAssignableFrom(property.PropertyType))
+        .Select(property => new KeyValuePair<string, IElementSlot>(property.Name, (IElementSlot)property.GetValue(this)));
+
+    /// <summary>The elements the element refers to, each with the name of the property that refers to it.</summary>
+    internal IEnumerable<KeyValuePair<string, IReferrable>> References =>
+      Slots.SelectMany(slot => slot.Value.Items.OfType<IReferrable>().Where(item => item.Owner != this)
+        .Select(item => new KeyValuePair<string, IReferrable>(slot.Key, item)));
 
     public ElementCheckResult CheckIsAlive()
     {
@@ -156,7 +202,10 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     }
 
     /// <summary>Removes the element from what this element owns; false if this element does not hold it.</summary>
-    protected internal virtual bool RemoveOwned(IBaseElement element) { return false; }
+    protected internal virtual bool RemoveOwned(IBaseElement element)
+    {
+      return Slots.Count(slot => slot.Value.Take(element)) > 0;
+    }
 
     /// <summary>A new element of the same kind and name in the owner.</summary>
     protected internal virtual BaseElement CreateCopy(IBaseElement owner)
@@ -164,10 +213,34 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
       throw new NotSupportedException("The model cannot copy a " + ElementType + ".");
     }
 
-    /// <summary>Copies what the element holds into the copy; the protocol records each copy made.</summary>
-    protected internal virtual void CopyContentTo(BaseElement copy, ICloneProtocol cloneProtocol) { }
+    /// <summary>Copies what the element holds into the copy: a copy of what it owns and the elements
+    /// it refers to (their copies where the protocol has them).</summary>
+    protected internal virtual void CopyContentTo(BaseElement copy, ICloneProtocol cloneProtocol)
+    {
+      var targets = copy.Slots.ToDictionary(slot => slot.Key, slot => slot.Value);
+      foreach (KeyValuePair<string, IElementSlot> slot in Slots)
+      {
+        foreach (BaseElement item in slot.Value.Items.OfType<BaseElement>().Where(item => item.Owner == this || item is IReferrable).ToList())
+        {
+          if (cloneProtocol.Copies.TryGetValue(item, out IBaseElement made))
+            targets[slot.Key].Put(made);
+          else
+            targets[slot.Key].Put(item.Owner == this ? ModelCopy.Copy(item, copy, cloneProtocol) : item);
+        }
+      }
+    }
 
     protected void OnPropertyChanged(string propertyName) { PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName)); }
+
+    /// <summary>Notifies a change of a property of the element, also through the static descriptor of that property.</summary>
+    protected Action<string> ReportingTo<T>(EntityProperty<T> descriptor)
+    {
+      return propertyName =>
+      {
+        OnPropertyChanged(propertyName);
+        descriptor.Report(this, propertyName);
+      };
+    }
 
     internal void OnDeleted() { NotifyDeleted?.Invoke(this, EventArgs.Empty); }
 
@@ -236,22 +309,103 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         (element as BaseElement)?.DeleteFromOwner();
     }
 
-    /// <summary>The model keeps no references between elements, so there are none.</summary>
+    /// <summary>The elements that refer to the element, each with the part of it that refers (its
+    /// child) and the property that refers (its role); references within one element only with showInternals.</summary>
     public static IEnumerable<ElementReference> GetReferencingElements(this IReferrable element, bool showInternals)
     {
-      return Enumerable.Empty<ElementReference>();
+      return ModelReferences.To(element).Where(reference => showInternals || !reference.IsInternal)
+        .Select(reference => reference.Describe(ModelReferences.Outer(reference.Holder), ModelReferences.Outer(reference.Holder)))
+        .ToList();
     }
 
-    /// <summary>The model keeps no references between elements, so there are none.</summary>
+    /// <summary>The elements that the element or its parts refer to, each with the part that refers (its
+    /// child) and the property that refers (its role); references within one element only with showInternals.</summary>
     public static IEnumerable<ElementReference> GetReferencedElements(this IReferrable element, bool showInternals)
     {
-      return Enumerable.Empty<ElementReference>();
+      return ModelReferences.From(element).Where(reference => showInternals || !reference.IsInternal)
+        .Select(reference => reference.Describe(element, reference.Target))
+        .ToList();
     }
 
-    /// <summary>The model has no ECU configurations and so no flat view of one.</summary>
+    /// <summary>The model builds no flat view of an ECU configuration.</summary>
     public static ICompositionSwComponentType GetEcuFlatViewType(this IEcuConfiguration ecuConfiguration)
     {
       return null;
+    }
+  }
+
+  /// <summary>A reference of the model: a property of an element (its role) that refers to a target.</summary>
+  internal class ModelReference
+  {
+    public ModelReference(BaseElement holder, string role, IReferrable target)
+    {
+      Holder = holder;
+      Role = role;
+      Target = target;
+    }
+
+    public BaseElement Holder { get; }
+    public string Role { get; }
+    public IReferrable Target { get; }
+
+    /// <summary>Whether the reference stays within one element of a package.</summary>
+    public bool IsInternal => ModelReferences.Outer(Holder) == ModelReferences.Outer(Target);
+
+    /// <summary>Whether the element or a part of it holds the reference.</summary>
+    public bool IsWithin(IBaseElement element)
+    {
+      IBaseElement owner = Holder;
+      while (owner != null && owner != element)
+        owner = owner.Owner;
+      return owner != null;
+    }
+
+    /// <summary>The reference as a row of the element shown: the element at the other end, and the
+    /// part of the element that holds the reference as its child, if it is not the element itself.</summary>
+    public ElementReference Describe(IReferrable anchor, IReferrable shown)
+    {
+      var path = new ElementPath();
+      for (IBaseElement owner = Holder; owner != null && owner != anchor; owner = owner.Owner)
+      {
+        if (owner is IReferrable part)
+          path.Insert(0, new ElementPathEntity(part.ShortName.Value, part));
+      }
+      return new ElementReference
+      {
+        Element = shown,
+        PropertyName = Role,
+        Path = path.Count == 0 ? null : string.Join("/", path.Select(entry => entry.Text)),
+        LinkedPath = path.Count == 0 ? null : path,
+      };
+    }
+  }
+
+  /// <summary>The references of the model, read from the elements' properties.</summary>
+  internal static class ModelReferences
+  {
+    public static IEnumerable<ModelReference> To(IBaseElement target)
+    {
+      IProject project = target.GetProject();
+      return project == null ? Enumerable.Empty<ModelReference>() : Held(project.QueryElements<BaseElement>()).Where(reference => reference.Target == target);
+    }
+
+    public static IEnumerable<ModelReference> From(IBaseElement element)
+    {
+      return Held(new[] { element }.Concat(element.GetTypeFromSubtree<IBaseElement>(int.MaxValue)).OfType<BaseElement>());
+    }
+
+    /// <summary>The outermost referrable element above the element (or itself) that is still below its package.</summary>
+    public static IReferrable Outer(IBaseElement element)
+    {
+      IReferrable outer = null;
+      for (; element != null && !(element is IARPackage) && !(element is IAutosar); element = element.Owner)
+        outer = element as IReferrable ?? outer;
+      return outer;
+    }
+
+    private static IEnumerable<ModelReference> Held(IEnumerable<BaseElement> holders)
+    {
+      return holders.SelectMany(holder => holder.References.Select(reference => new ModelReference(holder, reference.Key, reference.Value)));
     }
   }
 
@@ -267,7 +421,8 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
     public static string NameOf(IBaseElement element)
     {
-      return (element as IReferrable)?.ShortName.Value ?? (element as IProject)?.Name.Value ?? (element as IGraphicalCompositionDiagram)?.Name.Value;
+      return (element as IReferrable)?.ShortName.Value ?? (element as IProject)?.Name.Value ?? (element as IGraphicalCompositionDiagram)?.Name.Value
+        ?? (element as IEcuConfiguration)?.Name.Value;
     }
   }
 
@@ -287,6 +442,20 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
       BaseElement copy = original.CreateCopy(owner);
       cloneProtocol.Copies[original] = copy;
       original.CopyContentTo(copy, cloneProtocol);
+      return copy;
+    }
+
+    public static ElementCheckResult CheckCopy(object item)
+    {
+      return item is BaseElement ? ElementCheckResult.Empty : ModelCheck.Fail("The model copies only its own elements.");
+    }
+
+    /// <summary>Adds a copy of the item, and of what it owns, to the owner's list.</summary>
+    public static T AddCopy<T>(EntityList<T> list, IBaseElement owner, T item)
+    {
+      ICloneProtocol cloneProtocol = null;
+      var copy = (T)(object)Copy((IBaseElement)item, owner, ref cloneProtocol);
+      list.Add(copy);
       return copy;
     }
   }
@@ -313,7 +482,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation
       File = new EntityProperty<string>("File", OnPropertyChanged);
       RootAUTOSAR = new EntityProperty<IAutosar>("RootAUTOSAR", OnPropertyChanged, new Autosar(this));
       ArFiles = new EntityList<IARFile>(() => new ArFile(this));
-      EcuConfigurations = new EntityList<IEcuConfiguration>();
+      EcuConfigurations = new EntityList<IEcuConfiguration>(() => new EcuConfiguration(this, "EcuConfiguration"));
     }
 
     public EntityProperty<string> Name { get; }
@@ -322,7 +491,6 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation
     public EntityProperty<string> File { get; }
     public EntityProperty<IAutosar> RootAUTOSAR { get; }
     public EntityList<IARFile> ArFiles { get; }
-    /// <summary>The model has no ECU configurations; the collection stays empty.</summary>
     public EntityList<IEcuConfiguration> EcuConfigurations { get; }
     public bool IsProjectDirty { get; set; }
 
@@ -422,8 +590,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation
       public string NameOfElement => Referrable.ShortName.Value;
       public string AutosarTypeName => Referrable.AutosarType;
       public string ArPath => Referrable.AUTOSARPathName;
-      /// <summary>The model has no ECU configurations, so no element is in one.</summary>
-      public string EcuConfigurationName => null;
+      public string EcuConfigurationName => (Referrable.RootAutosar as IEcuConfiguration)?.Name.Value;
       public string TypeName => Referrable.ElementType;
       public IBaseElement Element => Referrable;
     }
@@ -480,6 +647,12 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IAutosar RootAutosar => PackageTree.RootAutosarOf(this);
     public virtual string AutosarType => ElementType;
 
+    /// <summary>An element of a kind of its own class is made by that class' (owner, shortName) constructor.</summary>
+    protected internal override BaseElement CreateCopy(IBaseElement owner)
+    {
+      return (BaseElement)Activator.CreateInstance(GetType(), owner, ShortName.Value);
+    }
+
     public string AUTOSARPathName
     {
       get
@@ -527,7 +700,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public override string ElementType => "AUTOSAR";
     public string AutosarType => ElementType;
     public IAutosar RootAutosar => this;
-    public bool IsAUTOSAR => true;
+    public virtual bool IsAUTOSAR => true;
 
     public override IEnumerable<IBaseElement> OwnedElements => ArPackages;
 
@@ -564,8 +737,21 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     }
   }
 
-  /// <summary>A package of the in-memory model.</summary>
-  public class ArPackage : Identifiable, IARPackage
+  /// <summary>An ECU configuration of a project of the in-memory model: an AUTOSAR root of its own, with a name.</summary>
+  public class EcuConfiguration : Autosar, IEcuConfiguration
+  {
+    public EcuConfiguration(IBaseElement owner, string name) : base(owner)
+    {
+      Name = new EntityProperty<string>("Name", OnPropertyChanged, name);
+    }
+
+    public EntityProperty<string> Name { get; }
+    public override string ElementType => "EcuConfiguration";
+    public override bool IsAUTOSAR => false;
+  }
+
+  /// <summary>A package of the in-memory model; its content can be split over the project's AR files.</summary>
+  public class ArPackage : Identifiable, IARPackage, ISplittable
   {
     public ArPackage(IBaseElement owner, string shortName) : base(owner, shortName)
     {
@@ -576,6 +762,8 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public EntityList<IARPackage> ArPackages { get; }
     public PackageElements Elements { get; }
     public override string ElementType => "ARPackage";
+    /// <summary>Whether an AR file of the project holds elements of the package, so that it can be found among the files.</summary>
+    public bool IsSplitable => this.GetProject()?.ArFiles.Any(ContainsFileElements) == true;
 
     public override IEnumerable<IBaseElement> OwnedElements => ArPackages.Cast<IBaseElement>().Concat(Elements);
 
@@ -643,44 +831,38 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
       return new ArPackage(owner, ShortName.Value);
     }
 
-    protected internal override void CopyContentTo(BaseElement copy, ICloneProtocol cloneProtocol)
-    {
-      base.CopyContentTo(copy, cloneProtocol);
-      var package = (ArPackage)copy;
-      foreach (BaseElement child in ArPackages.OfType<BaseElement>().ToList())
-        package.ArPackages.Add((IARPackage)ModelCopy.Copy(child, package, cloneProtocol));
-      foreach (BaseElement element in Elements.OfType<BaseElement>().ToList())
-        package.Elements.Add((IPackageableElement)ModelCopy.Copy(element, package, cloneProtocol));
-    }
   }
 
-  /// <summary>An element of a package of the in-memory model; its kind names what it stands for.</summary>
-  public class PackageableElement : Identifiable, IPackageableElement, ICanBeCleanedUp
+  /// <summary>An element of a package of the in-memory model; its kind names what it stands for
+  /// (by default the name of its class). The kinds that can be cleaned up say so by
+  /// <see cref="ICanBeCleanedUp"/>.</summary>
+  public class PackageableElement : Identifiable, IPackageableElement
   {
     private IARFile assignedFile;
 
     public PackageableElement(IBaseElement owner, string kind, string shortName) : base(owner, shortName)
     {
-      ElementType = kind;
+      ElementType = kind ?? GetType().Name;
       ArFileRef = new EntityProperty<IARFile>("ArFileRef", OnArFileRefChanged);
     }
+
+    protected PackageableElement(IBaseElement owner, string shortName) : this(owner, null, shortName) { }
 
     public override string ElementType { get; }
 
     /// <summary>The AR file the element is assigned to; the file's ArElementRef follows it.</summary>
     public EntityProperty<IARFile> ArFileRef { get; }
 
-    /// <summary>Why the element may be cleaned up; <c>null</c> while something uses it.</summary>
-    public CleanUpReason CleanUpReason { get; set; }
+    /// <summary>Why the element may be cleaned up: nothing outside it refers to it; <c>null</c> while something does.</summary>
+    public CleanUpReason GetCleanUpReason()
+    {
+      return ModelReferences.To(this).Any(reference => !reference.IsWithin(this)) ? null
+        : new CleanUpReason(ElementType + " '" + ShortName.Value + "' is referenced by no element.");
+    }
 
-    public CleanUpReason GetCleanUpReason() { return CleanUpReason; }
-
-    /// <summary>An element of a kind of its own class is made by that class' (owner, shortName) constructor.</summary>
     protected internal override BaseElement CreateCopy(IBaseElement owner)
     {
-      return GetType() == typeof(PackageableElement)
-        ? new PackageableElement(owner, ElementType, ShortName.Value)
-        : (BaseElement)Activator.CreateInstance(GetType(), owner, ShortName.Value);
+      return GetType() == typeof(PackageableElement) ? new PackageableElement(owner, ElementType, ShortName.Value) : base.CreateCopy(owner);
     }
 
     private void OnArFileRefChanged(string propertyName)
@@ -761,7 +943,8 @@ namespace torneTec.SystemDesk.DomainModel.Diagram
 {
   using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 
-  /// <summary>A composition diagram of the in-memory model; the composition that owns it holds it.</summary>
+  /// <summary>A composition diagram of the in-memory model; the composition that owns it holds it,
+  /// and it shows the elements of the composition that were put on it.</summary>
   public class GraphicalCompositionDiagram : BaseElement, IGraphicalCompositionDiagram
   {
     public GraphicalCompositionDiagram(IBaseElement owner, string name) : base(owner)
@@ -771,6 +954,10 @@ namespace torneTec.SystemDesk.DomainModel.Diagram
 
     public EntityProperty<string> Name { get; }
     public ICompositionSwComponentType Composition => Owner as ICompositionSwComponentType;
+    /// <summary>The elements that the diagram shows.</summary>
+    public List<IBaseElement> Shapes { get; } = new List<IBaseElement>();
+    /// <summary>Whether the diagram shows no element that is still in the model.</summary>
+    public bool IsEmpty => !Shapes.Any(shape => shape.CheckIsAlive());
 
     public ElementCheckResult CheckDelete() { return CheckIsAlive(); }
 
@@ -779,6 +966,12 @@ namespace torneTec.SystemDesk.DomainModel.Diagram
     protected internal override BaseElement CreateCopy(IBaseElement owner)
     {
       return new GraphicalCompositionDiagram(owner, Name.Value);
+    }
+
+    protected internal override void CopyContentTo(BaseElement copy, ICloneProtocol cloneProtocol)
+    {
+      base.CopyContentTo(copy, cloneProtocol);
+      ((GraphicalCompositionDiagram)copy).Shapes.AddRange(Shapes.Select(shape => cloneProtocol.Copies.TryGetValue(shape, out IBaseElement made) ? made : shape));
     }
   }
 }

@@ -1,9 +1,39 @@
 // Stand-in for the host application's domain model: the element factories of a package.
+using System.Collections.Generic;
+using System.Linq;
+using System;
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AdaptivePlatform.ApplicationDesign.ApplicationStructure;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AdaptivePlatform.ApplicationDesign.PortInterface.PortInterfaceToDataTypeMappingSubtypes;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AdaptivePlatform.ApplicationDesign.PortInterface;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AdaptivePlatform.Deployment.Machine;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Units;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AutosarTopLevelStructure;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.TriggerDeclaration;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.ComplexDeviceDriverSwComponentTypeSubtypes;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.PPortPrototypeSubtypes;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.PRPortPrototypeSubtypes;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.RPortPrototypeSubtypes;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.ApplicationCompositeElementDataPrototypeSubtypes;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.AutosarDataPrototypeSubtypes;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcImplementation;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.Fibex.FibexCore;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate;
+using torneTec.SystemDesk.DomainModel.Diagram;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses
 {
@@ -23,7 +53,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewAclOperation(bool select) { return AddNew("AclOperation"); }
     public IPackageableElement AddNewAclPermission(bool select) { return AddNew("AclPermission"); }
     public IPackageableElement AddNewAclRole(bool select) { return AddNew("AclRole"); }
-    public IPackageableElement AddNewAdaptiveApplicationSwComponentType(bool select) { return AddNew("AdaptiveApplicationSwComponentType"); }
+    public IAdaptiveApplicationSwComponentType AddNewAdaptiveApplicationSwComponentType(bool select) { return Add(new AdaptiveApplicationSwComponentType(package, "AdaptiveApplicationSwComponentType")); }
     public IPackageableElement AddNewAdaptiveFirewallToPortPrototypeMapping(bool select) { return AddNew("AdaptiveFirewallToPortPrototypeMapping"); }
     public IPackageableElement AddNewAliasNameSet(bool select) { return AddNew("AliasNameSet"); }
     public IPackageableElement AddNewAllocator(bool select) { return AddNew("Allocator"); }
@@ -31,14 +61,14 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewApApplicationErrorDomain(bool select) { return AddNew("ApApplicationErrorDomain"); }
     public IPackageableElement AddNewApApplicationErrorSet(bool select) { return AddNew("ApApplicationErrorSet"); }
     public IPackageableElement AddNewApplicabilityInfoSet(bool select) { return AddNew("ApplicabilityInfoSet"); }
-    public IPackageableElement AddNewApplicationArrayDataType(bool select) { return AddNew("ApplicationArrayDataType"); }
+    public IApplicationArrayDataType AddNewApplicationArrayDataType(bool select) { return Add(new ApplicationArrayDataType(package, "ApplicationArrayDataType")); }
     public IPackageableElement AddNewApplicationAssocMapDataType(bool select) { return AddNew("ApplicationAssocMapDataType"); }
     public IPackageableElement AddNewApplicationDeferredDataType(bool select) { return AddNew("ApplicationDeferredDataType"); }
     public IPackageableElement AddNewApplicationInterface(bool select) { return AddNew("ApplicationInterface"); }
     public IPackageableElement AddNewApplicationPartition(bool select) { return AddNew("ApplicationPartition"); }
-    public IPackageableElement AddNewApplicationPrimitiveDataType(bool select) { return AddNew("ApplicationPrimitiveDataType"); }
-    public IPackageableElement AddNewApplicationRecordDataType(bool select) { return AddNew("ApplicationRecordDataType"); }
-    public IPackageableElement AddNewApplicationSwComponentType(bool select) { return AddNew("ApplicationSwComponentType"); }
+    public IApplicationPrimitiveDataType AddNewApplicationPrimitiveDataType(bool select) { return Add(new ApplicationPrimitiveDataType(package, "ApplicationPrimitiveDataType")); }
+    public IApplicationRecordDataType AddNewApplicationRecordDataType(bool select) { return Add(new ApplicationRecordDataType(package, "ApplicationRecordDataType")); }
+    public IApplicationSwComponentType AddNewApplicationSwComponentType(bool select) { return Add(new ApplicationSwComponentType(package, "ApplicationSwComponentType")); }
     public IPackageableElement AddNewArtifactChecksumToCryptoProviderMapping(bool select) { return AddNew("ArtifactChecksumToCryptoProviderMapping"); }
     public IPackageableElement AddNewBlueprintMappingSet(bool select) { return AddNew("BlueprintMappingSet"); }
     public IPackageableElement AddNewBswCompositionTiming(bool select) { return AddNew("BswCompositionTiming"); }
@@ -58,7 +88,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewCanTpConfig(bool select) { return AddNew("CanTpConfig"); }
     public IPackageableElement AddNewCanXlProps(bool select) { return AddNew("CanXlProps"); }
     public IPackageableElement AddNewClientIdDefinitionSet(bool select) { return AddNew("ClientIdDefinitionSet"); }
-    public IPackageableElement AddNewClientServerInterface(bool select) { return AddNew("ClientServerInterface"); }
+    public IClientServerInterface AddNewClientServerInterface(bool select) { return Add(new ClientServerInterface(package, "ClientServerInterface")); }
     public IPackageableElement AddNewClientServerInterfaceToBswModuleEntryBlueprintMapping(bool select) { return AddNew("ClientServerInterfaceToBswModuleEntryBlueprintMapping"); }
     public IPackageableElement AddNewCollection(bool select) { return AddNew("Collection"); }
     public IPackageableElement AddNewComCertificateToCryptoCertificateMapping(bool select) { return AddNew("ComCertificateToCryptoCertificateMapping"); }
@@ -74,11 +104,11 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewComSecOcToCryptoKeySlotMapping(bool select) { return AddNew("ComSecOcToCryptoKeySlotMapping"); }
     public IPackageableElement AddNewComTriggerGrant(bool select) { return AddNew("ComTriggerGrant"); }
     public IPackageableElement AddNewComTriggerGrantDesign(bool select) { return AddNew("ComTriggerGrantDesign"); }
-    public IPackageableElement AddNewComplexDeviceDriverSwComponentType(bool select) { return AddNew("ComplexDeviceDriverSwComponentType"); }
+    public IComplexDeviceDriverSwComponentType AddNewComplexDeviceDriverSwComponentType(bool select) { return Add(new ComplexDeviceDriverSwComponentType(package, "ComplexDeviceDriverSwComponentType")); }
     public IPackageableElement AddNewCompositionPPortToExecutablePPortMapping(bool select) { return AddNew("CompositionPPortToExecutablePPortMapping"); }
     public IPackageableElement AddNewCompositionRPortToExecutableRPortMapping(bool select) { return AddNew("CompositionRPortToExecutableRPortMapping"); }
-    public IPackageableElement AddNewCompositionSwComponentType(bool select) { return AddNew("CompositionSwComponentType"); }
-    public IPackageableElement AddNewCompuMethod(bool select) { return AddNew("CompuMethod"); }
+    public ICompositionSwComponentType AddNewCompositionSwComponentType(bool select) { return Add(new CompositionSwComponentType(package, "CompositionSwComponentType")); }
+    public ICompuMethod AddNewCompuMethod(bool select) { return Add(new CompuMethod(package, "CompuMethod")); }
     public IPackageableElement AddNewConsistencyNeedsBlueprintSet(bool select) { return AddNew("ConsistencyNeedsBlueprintSet"); }
     public IPackageableElement AddNewConstantSpecification(bool select) { return AddNew("ConstantSpecification"); }
     public IPackageableElement AddNewConstantSpecificationMappingSet(bool select) { return AddNew("ConstantSpecificationMappingSet"); }
@@ -107,10 +137,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewCryptoSignatureScheme(bool select) { return AddNew("CryptoSignatureScheme"); }
     public IPackageableElement AddNewCryptoTrustMasterInterface(bool select) { return AddNew("CryptoTrustMasterInterface"); }
     public IPackageableElement AddNewCustomCppImplementationDataType(bool select) { return AddNew("CustomCppImplementationDataType"); }
-    public IPackageableElement AddNewDataConstr(bool select) { return AddNew("DataConstr"); }
+    public IDataConstr AddNewDataConstr(bool select) { return Add(new DataConstr(package, "DataConstr")); }
     public IPackageableElement AddNewDataExchangePoint(bool select) { return AddNew("DataExchangePoint"); }
     public IPackageableElement AddNewDataTransformationSet(bool select) { return AddNew("DataTransformationSet"); }
-    public IPackageableElement AddNewDataTypeMappingSet(bool select) { return AddNew("DataTypeMappingSet"); }
+    public IDataTypeMappingSet AddNewDataTypeMappingSet(bool select) { return Add(new DataTypeMappingSet(package, "DataTypeMappingSet")); }
     public IPackageableElement AddNewDcmIPdu(bool select) { return AddNew("DcmIPdu"); }
     public IPackageableElement AddNewDdsCpConfig(bool select) { return AddNew("DdsCpConfig"); }
     public IPackageableElement AddNewDdsProvidedServiceInstance(bool select) { return AddNew("DdsProvidedServiceInstance"); }
@@ -340,8 +370,8 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewDocumentation(bool select) { return AddNew("Documentation"); }
     public IPackageableElement AddNewE2EProfileCompatibilityProps(bool select) { return AddNew("E2EProfileCompatibilityProps"); }
     public IPackageableElement AddNewE2EProfileConfigurationSet(bool select) { return AddNew("E2EProfileConfigurationSet"); }
-    public IPackageableElement AddNewEcuAbstractionSwComponentType(bool select) { return AddNew("EcuAbstractionSwComponentType"); }
-    public IPackageableElement AddNewEcuInstance(bool select) { return AddNew("EcuInstance"); }
+    public IEcuAbstractionSwComponentType AddNewEcuAbstractionSwComponentType(bool select) { return Add(new EcuAbstractionSwComponentType(package, "EcuAbstractionSwComponentType")); }
+    public IEcuInstance AddNewEcuInstance(bool select) { return Add(new EcuInstance(package, "EcuInstance")); }
     public IPackageableElement AddNewEcuTiming(bool select) { return AddNew("EcuTiming"); }
     public IPackageableElement AddNewEcucDefinitionCollection(bool select) { return AddNew("EcucDefinitionCollection"); }
     public IPackageableElement AddNewEcucDestinationUriDefSet(bool select) { return AddNew("EcucDestinationUriDefSet"); }
@@ -383,7 +413,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewGenericEthernetFrame(bool select) { return AddNew("GenericEthernetFrame"); }
     public IPackageableElement AddNewGlobalTimeDomain(bool select) { return AddNew("GlobalTimeDomain"); }
     public IPackageableElement AddNewHwCategory(bool select) { return AddNew("HwCategory"); }
-    public IPackageableElement AddNewHwElement(bool select) { return AddNew("HwElement"); }
+    public IHardwareElementRefs AddNewHwElement(bool select) { return Add(new HwElement(package, "HwElement")); }
     public IPackageableElement AddNewHwType(bool select) { return AddNew("HwType"); }
     public IPackageableElement AddNewIEEE1722TpAafConnection(bool select) { return AddNew("IEEE1722TpAafConnection"); }
     public IPackageableElement AddNewIEEE1722TpAcfConnection(bool select) { return AddNew("IEEE1722TpAcfConnection"); }
@@ -406,7 +436,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewIdsmTimestampProviderInterface(bool select) { return AddNew("IdsmTimestampProviderInterface"); }
     public IPackageableElement AddNewIdsmTimestampProviderMapping(bool select) { return AddNew("IdsmTimestampProviderMapping"); }
     public IPackageableElement AddNewIeee1722TpEthernetFrame(bool select) { return AddNew("Ieee1722TpEthernetFrame"); }
-    public IPackageableElement AddNewImplementationDataType(bool select) { return AddNew("ImplementationDataType"); }
+    public IImplementationDataType AddNewImplementationDataType(bool select) { return Add(new ImplementationDataType(package, "ImplementationDataType")); }
     public IPackageableElement AddNewImpositionTimeDefinitionGroup(bool select) { return AddNew("ImpositionTimeDefinitionGroup"); }
     public IPackageableElement AddNewInterfaceMapping(bool select) { return AddNew("InterfaceMapping"); }
     public IPackageableElement AddNewInterpolationRoutineMappingSet(bool select) { return AddNew("InterpolationRoutineMappingSet"); }
@@ -428,14 +458,14 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewLogAndTraceMessageCollectionSet(bool select) { return AddNew("LogAndTraceMessageCollectionSet"); }
     public IPackageableElement AddNewMacSecGlobalKayProps(bool select) { return AddNew("MacSecGlobalKayProps"); }
     public IPackageableElement AddNewMacSecParticipantSet(bool select) { return AddNew("MacSecParticipantSet"); }
-    public IPackageableElement AddNewMachine(bool select) { return AddNew("Machine"); }
+    public IMachine AddNewMachine(bool select) { return Add(new Machine(package, "Machine")); }
     public IPackageableElement AddNewMachineDesign(bool select) { return AddNew("MachineDesign"); }
     public IPackageableElement AddNewMachineTiming(bool select) { return AddNew("MachineTiming"); }
     public IPackageableElement AddNewMcFunction(bool select) { return AddNew("McFunction"); }
     public IPackageableElement AddNewMcGroup(bool select) { return AddNew("McGroup"); }
     public IModeDeclarationGroup AddNewModeDeclarationGroup(bool select) { return Add(new ModeDeclarationGroup(package, "ModeDeclarationGroup")); }
     public IPackageableElement AddNewModeDeclarationMappingSet(bool select) { return AddNew("ModeDeclarationMappingSet"); }
-    public IPackageableElement AddNewModeSwitchInterface(bool select) { return AddNew("ModeSwitchInterface"); }
+    public IModeSwitchInterface AddNewModeSwitchInterface(bool select) { return Add(new ModeSwitchInterface(package, "ModeSwitchInterface")); }
     public IPackageableElement AddNewMultiplexedIPdu(bool select) { return AddNew("MultiplexedIPdu"); }
     public IPackageableElement AddNewNPdu(bool select) { return AddNew("NPdu"); }
     public IPackageableElement AddNewNetworkHandlePortMapping(bool select) { return AddNew("NetworkHandlePortMapping"); }
@@ -444,19 +474,19 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewNmHandleToFunctionGroupStateMapping(bool select) { return AddNew("NmHandleToFunctionGroupStateMapping"); }
     public IPackageableElement AddNewNmInteractsWithSmMapping(bool select) { return AddNew("NmInteractsWithSmMapping"); }
     public IPackageableElement AddNewNmPdu(bool select) { return AddNew("NmPdu"); }
-    public IPackageableElement AddNewNvBlockSwComponentType(bool select) { return AddNew("NvBlockSwComponentType"); }
-    public IPackageableElement AddNewNvDataInterface(bool select) { return AddNew("NvDataInterface"); }
+    public INvBlockSwComponentType AddNewNvBlockSwComponentType(bool select) { return Add(new NvBlockSwComponentType(package, "NvBlockSwComponentType")); }
+    public INvDataInterface AddNewNvDataInterface(bool select) { return Add(new NvDataInterface(package, "NvDataInterface")); }
     public IPackageableElement AddNewOsTaskProxy(bool select) { return AddNew("OsTaskProxy"); }
-    public IPackageableElement AddNewParameterInterface(bool select) { return AddNew("ParameterInterface"); }
-    public IPackageableElement AddNewParameterSwComponentType(bool select) { return AddNew("ParameterSwComponentType"); }
+    public IParameterInterface AddNewParameterInterface(bool select) { return Add(new ParameterInterface(package, "ParameterInterface")); }
+    public IParameterSwComponentType AddNewParameterSwComponentType(bool select) { return Add(new ParameterSwComponentType(package, "ParameterSwComponentType")); }
     public IPackageableElement AddNewPdurIPduGroup(bool select) { return AddNew("PdurIPduGroup"); }
     public IPackageableElement AddNewPersistencyDeploymentElementToCryptoKeySlotMapping(bool select) { return AddNew("PersistencyDeploymentElementToCryptoKeySlotMapping"); }
     public IPackageableElement AddNewPersistencyDeploymentToCryptoKeySlotMapping(bool select) { return AddNew("PersistencyDeploymentToCryptoKeySlotMapping"); }
     public IPackageableElement AddNewPersistencyDeploymentToDltLogSinkMapping(bool select) { return AddNew("PersistencyDeploymentToDltLogSinkMapping"); }
     public IPackageableElement AddNewPersistencyFileStorage(bool select) { return AddNew("PersistencyFileStorage"); }
-    public IPackageableElement AddNewPersistencyFileStorageInterface(bool select) { return AddNew("PersistencyFileStorageInterface"); }
+    public IPersistencyFileStorageInterface AddNewPersistencyFileStorageInterface(bool select) { return Add(new PersistencyFileStorageInterface(package, "PersistencyFileStorageInterface")); }
     public IPackageableElement AddNewPersistencyKeyValueStorage(bool select) { return AddNew("PersistencyKeyValueStorage"); }
-    public IPackageableElement AddNewPersistencyKeyValueStorageInterface(bool select) { return AddNew("PersistencyKeyValueStorageInterface"); }
+    public IPersistencyKeyValueStorageInterface AddNewPersistencyKeyValueStorageInterface(bool select) { return Add(new PersistencyKeyValueStorageInterface(package, "PersistencyKeyValueStorageInterface")); }
     public IPackageableElement AddNewPersistencyPortPrototypeToFileStorageMapping(bool select) { return AddNew("PersistencyPortPrototypeToFileStorageMapping"); }
     public IPackageableElement AddNewPersistencyPortPrototypeToKeyValueStorageMapping(bool select) { return AddNew("PersistencyPortPrototypeToKeyValueStorageMapping"); }
     public IPackageableElement AddNewPhmContributionToMachineMapping(bool select) { return AddNew("PhmContributionToMachineMapping"); }
@@ -465,12 +495,12 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewPhmRecoveryActionInterface(bool select) { return AddNew("PhmRecoveryActionInterface"); }
     public IPackageableElement AddNewPhmSupervisedEntityInterface(bool select) { return AddNew("PhmSupervisedEntityInterface"); }
     public IPackageableElement AddNewPhmSupervisionRecoveryNotificationInterface(bool select) { return AddNew("PhmSupervisionRecoveryNotificationInterface"); }
-    public IPackageableElement AddNewPhysicalDimension(bool select) { return AddNew("PhysicalDimension"); }
+    public IPhysicalDimension AddNewPhysicalDimension(bool select) { return Add(new PhysicalDimension(package, "PhysicalDimension")); }
     public IPackageableElement AddNewPhysicalDimensionMappingSet(bool select) { return AddNew("PhysicalDimensionMappingSet"); }
     public IPackageableElement AddNewPlatformHealthManagementContribution(bool select) { return AddNew("PlatformHealthManagementContribution"); }
     public IPackageableElement AddNewPlatformModuleEthernetEndpointConfiguration(bool select) { return AddNew("PlatformModuleEthernetEndpointConfiguration"); }
     public IPackageableElement AddNewPortInterfaceMappingSet(bool select) { return AddNew("PortInterfaceMappingSet"); }
-    public IPackageableElement AddNewPortInterfaceToDataTypeMapping(bool select) { return AddNew("PortInterfaceToDataTypeMapping"); }
+    public IPortInterfaceToDataTypeMapping AddNewPortInterfaceToDataTypeMapping(bool select) { return Add(new PortInterfaceToDataTypeMapping(package, "PortInterfaceToDataTypeMapping")); }
     public IPackageableElement AddNewPortPrototypeBlueprint(bool select) { return AddNew("PortPrototypeBlueprint"); }
     public IPackageableElement AddNewPostBuildVariantCriterion(bool select) { return AddNew("PostBuildVariantCriterion"); }
     public IPackageableElement AddNewPostBuildVariantCriterionValueSet(bool select) { return AddNew("PostBuildVariantCriterionValueSet"); }
@@ -506,19 +536,19 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewSecurityEventMapping(bool select) { return AddNew("SecurityEventMapping"); }
     public IPackageableElement AddNewSecurityEventReportInterface(bool select) { return AddNew("SecurityEventReportInterface"); }
     public IPackageableElement AddNewSecurityEventReportToSecurityEventDefinitionMapping(bool select) { return AddNew("SecurityEventReportToSecurityEventDefinitionMapping"); }
-    public IPackageableElement AddNewSenderReceiverInterface(bool select) { return AddNew("SenderReceiverInterface"); }
-    public IPackageableElement AddNewSensorActuatorSwComponentType(bool select) { return AddNew("SensorActuatorSwComponentType"); }
+    public ISenderReceiverInterface AddNewSenderReceiverInterface(bool select) { return Add(new SenderReceiverInterface(package, "SenderReceiverInterface")); }
+    public ISensorActuatorSwComponentType AddNewSensorActuatorSwComponentType(bool select) { return Add(new SensorActuatorSwComponentType(package, "SensorActuatorSwComponentType")); }
     public IPackageableElement AddNewServiceInstanceCollectionSet(bool select) { return AddNew("ServiceInstanceCollectionSet"); }
     public IPackageableElement AddNewServiceInstanceToPortPrototypeMapping(bool select) { return AddNew("ServiceInstanceToPortPrototypeMapping"); }
     public IPackageableElement AddNewServiceInstanceToSignalMapping(bool select) { return AddNew("ServiceInstanceToSignalMapping"); }
-    public IPackageableElement AddNewServiceInterface(bool select) { return AddNew("ServiceInterface"); }
+    public IServiceInterface AddNewServiceInterface(bool select) { return Add(new ServiceInterface(package, "ServiceInterface")); }
     public IPackageableElement AddNewServiceInterfaceEventMapping(bool select) { return AddNew("ServiceInterfaceEventMapping"); }
     public IPackageableElement AddNewServiceInterfaceFieldMapping(bool select) { return AddNew("ServiceInterfaceFieldMapping"); }
     public IPackageableElement AddNewServiceInterfaceMethodMapping(bool select) { return AddNew("ServiceInterfaceMethodMapping"); }
     public IPackageableElement AddNewServiceInterfacePedigree(bool select) { return AddNew("ServiceInterfacePedigree"); }
     public IPackageableElement AddNewServiceInterfaceTriggerMapping(bool select) { return AddNew("ServiceInterfaceTriggerMapping"); }
-    public IPackageableElement AddNewServiceProxySwComponentType(bool select) { return AddNew("ServiceProxySwComponentType"); }
-    public IPackageableElement AddNewServiceSwComponentType(bool select) { return AddNew("ServiceSwComponentType"); }
+    public IServiceProxySwComponentType AddNewServiceProxySwComponentType(bool select) { return Add(new ServiceProxySwComponentType(package, "ServiceProxySwComponentType")); }
+    public IServiceSwComponentType AddNewServiceSwComponentType(bool select) { return Add(new ServiceSwComponentType(package, "ServiceSwComponentType")); }
     public IPackageableElement AddNewServiceTiming(bool select) { return AddNew("ServiceTiming"); }
     public IPackageableElement AddNewSignalServiceTranslationPropsSet(bool select) { return AddNew("SignalServiceTranslationPropsSet"); }
     public IPackageableElement AddNewSmInteractsWithNmMapping(bool select) { return AddNew("SmInteractsWithNmMapping"); }
@@ -545,9 +575,9 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewStateManagementEmErrorInterface(bool select) { return AddNew("StateManagementEmErrorInterface"); }
     public IPackageableElement AddNewStateManagementFunctionGroupSwitchNotificationInterface(bool select) { return AddNew("StateManagementFunctionGroupSwitchNotificationInterface"); }
     public IPackageableElement AddNewStdCppImplementationDataType(bool select) { return AddNew("StdCppImplementationDataType"); }
-    public IPackageableElement AddNewSwAddrMethod(bool select) { return AddNew("SwAddrMethod"); }
+    public ISwAddrMethod AddNewSwAddrMethod(bool select) { return Add(new SwAddrMethod(package, "SwAddrMethod")); }
     public IPackageableElement AddNewSwAxisType(bool select) { return AddNew("SwAxisType"); }
-    public IPackageableElement AddNewSwBaseType(bool select) { return AddNew("SwBaseType"); }
+    public ISwBaseType AddNewSwBaseType(bool select) { return Add(new SwBaseType(package, "SwBaseType")); }
     public IPackageableElement AddNewSwComponentMappingConstraints(bool select) { return AddNew("SwComponentMappingConstraints"); }
     public IPackageableElement AddNewSwRecordLayout(bool select) { return AddNew("SwRecordLayout"); }
     public IPackageableElement AddNewSwSystemconst(bool select) { return AddNew("SwSystemconst"); }
@@ -570,10 +600,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public IPackageableElement AddNewTlvDataIdDefinitionSet(bool select) { return AddNew("TlvDataIdDefinitionSet"); }
     public IPackageableElement AddNewTransformationPropsSet(bool select) { return AddNew("TransformationPropsSet"); }
     public IPackageableElement AddNewTransformationPropsToServiceInterfaceElementMapping(bool select) { return AddNew("TransformationPropsToServiceInterfaceElementMapping"); }
-    public IPackageableElement AddNewTriggerInterface(bool select) { return AddNew("TriggerInterface"); }
+    public ITriggerInterface AddNewTriggerInterface(bool select) { return Add(new TriggerInterface(package, "TriggerInterface")); }
     public IPackageableElement AddNewTtcanCluster(bool select) { return AddNew("TtcanCluster"); }
     public IPackageableElement AddNewUcmToTimeBaseResourceMapping(bool select) { return AddNew("UcmToTimeBaseResourceMapping"); }
-    public IPackageableElement AddNewUnit(bool select) { return AddNew("Unit"); }
+    public IUnit AddNewUnit(bool select) { return Add(new Unit(package, "Unit")); }
     public IPackageableElement AddNewUnitGroup(bool select) { return AddNew("UnitGroup"); }
     public IPackageableElement AddNewUserDefinedCluster(bool select) { return AddNew("UserDefinedCluster"); }
     public IPackageableElement AddNewUserDefinedEthernetFrame(bool select) { return AddNew("UserDefinedEthernetFrame"); }
