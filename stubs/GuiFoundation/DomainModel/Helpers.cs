@@ -41,11 +41,11 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
       return !elements.Cast<object>().Any(other => other != excluded && (other as IReferrable)?.ShortName.Value == name);
     }
 
-    /// <summary>The property through which the element is owned; the model keeps no ranks.</summary>
+    /// <summary>The property of its owner through which the element is owned; the model keeps no ranks.</summary>
     public static PropertyDescriptor GetDescriptor(IBaseElement element, out int rank)
     {
       rank = 0;
-      return new PropertyDescriptor(element is IARPackage ? "ArPackages" : "Elements");
+      return new PropertyDescriptor((element.Owner as BaseElement)?.Slots.FirstOrDefault(slot => slot.Value.Items.Contains(element)).Key);
     }
   }
 }
