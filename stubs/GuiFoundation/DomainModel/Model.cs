@@ -244,9 +244,13 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
     internal void OnDeleted() { NotifyDeleted?.Invoke(this, EventArgs.Empty); }
 
-    /// <summary>Removes the element from its owner and withdraws it and what it owns from their AR files.</summary>
+    /// <summary>Removes the element from its owner, withdraws it and what it owns from their AR files
+    /// and removes the references of other elements to them.</summary>
     internal void DeleteFromOwner()
     {
+      var deleted = new HashSet<IBaseElement>(new IBaseElement[] { this }.Concat(this.GetTypeFromSubtree<IBaseElement>(int.MaxValue)));
+      foreach (ModelReference reference in ModelReferences.In(this.GetProject()).Where(reference => deleted.Contains(reference.Target) && !reference.IsWithin(this)).ToList())
+        reference.Remove();
       (Owner as BaseElement)?.RemoveOwned(this);
       foreach (PackageableElement element in new IBaseElement[] { this }.Concat(this.GetTypeFromSubtree<IBaseElement>(int.MaxValue)).OfType<PackageableElement>())
       {
@@ -351,6 +355,11 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     /// <summary>Whether the reference stays within one element of a package.</summary>
     public bool IsInternal => ModelReferences.Outer(Holder) == ModelReferences.Outer(Target);
 
+    public void Remove()
+    {
+      Holder.Slots.First(slot => slot.Key == Role).Value.Take(Target);
+    }
+
     /// <summary>Whether the element or a part of it holds the reference.</summary>
     public bool IsWithin(IBaseElement element)
     {
@@ -360,8 +369,8 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
       return owner != null;
     }
 
-    /// <summary>The reference as a row of the element shown: the element at the other end, and the
-    /// part of the element that holds the reference as its child, if it is not the element itself.</summary>
+    /// <summary>The reference as a row that shows the given element; its child is the part of the
+    /// anchor (the element asked about or the one shown) that holds the reference, if not the anchor itself.</summary>
     public ElementReference Describe(IReferrable anchor, IReferrable shown)
     {
       var path = new ElementPath();
@@ -383,10 +392,14 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
   /// <summary>The references of the model, read from the elements' properties.</summary>
   internal static class ModelReferences
   {
+    public static IEnumerable<ModelReference> In(IProject project)
+    {
+      return project == null ? Enumerable.Empty<ModelReference>() : Held(project.QueryElements<BaseElement>());
+    }
+
     public static IEnumerable<ModelReference> To(IBaseElement target)
     {
-      IProject project = target.GetProject();
-      return project == null ? Enumerable.Empty<ModelReference>() : Held(project.QueryElements<BaseElement>()).Where(reference => reference.Target == target);
+      return In(target.GetProject()).Where(reference => reference.Target == target);
     }
 
     public static IEnumerable<ModelReference> From(IBaseElement element)
