@@ -554,12 +554,12 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation
     }
 
     /// <summary>The referrable elements whose short name contains the text (or is the text, with
-    /// matchWord) and whose element type is one of the types (any type if none is given).</summary>
+    /// matchWord) and whose element type is one of the types (any type if none or an empty one is given).</summary>
     public IEnumerable<ISearchResultElement> GetElementsByName(IList<string> types, string text, bool caseSensitive, bool matchWord)
     {
       StringComparison comparison = caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
       return QueryElements<IReferrable>()
-        .Where(element => types == null || types.Count == 0 || types.Contains(element.ElementType))
+        .Where(element => types == null || types.Count == 0 || types.Any(type => string.IsNullOrEmpty(type) || type == element.ElementType))
         .Where(element =>
         {
           string name = element.ShortName.Value ?? string.Empty;
@@ -569,10 +569,10 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation
         .ToList();
     }
 
-    /// <summary>The element types of the project's referrable elements.</summary>
+    /// <summary>An empty entry, which stands for any type, then the element types of the project's referrable elements.</summary>
     public IEnumerable<string> GetSearchableTypes()
     {
-      return QueryElements<IReferrable>().Select(element => element.ElementType).Distinct().OrderBy(type => type, StringComparer.Ordinal).ToList();
+      return new[] { string.Empty }.Concat(QueryElements<IReferrable>().Select(element => element.ElementType).Distinct().OrderBy(type => type, StringComparer.Ordinal)).ToList();
     }
 
     protected internal override bool RemoveOwned(IBaseElement element)
