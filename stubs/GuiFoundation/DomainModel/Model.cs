@@ -55,7 +55,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     bool Take(object item);
   }
 
-  /// <summary>A property of an element that notifies its owner when set.</summary>
+  /// <summary>A property of an element that notifies its owner when set; its own change event names the property.</summary>
   public class EntityProperty<T> : IPropertyDescriptor<T>, IElementSlot
   {
     private readonly Action<string> changed;
@@ -75,7 +75,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     public void Set(T value)
     {
       Value = value;
-      PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Value"));
+      PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name ?? "Value"));
       changed?.Invoke(name);
     }
 
