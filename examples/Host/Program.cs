@@ -60,12 +60,22 @@ namespace Host
       var project = new Project("Example");
       IARPackage package = project.RootAUTOSAR.Value.ArPackages.AddNew();
       package.ShortName.Set("Components");
-      package.Elements.AddNewApplicationSwComponentType(true).ShortName.Set("Controller");
-      package.Elements.AddNewSenderReceiverInterface(true).ShortName.Set("Speed");
-      var speedType = (PackageableElement)package.Elements.AddNewApplicationPrimitiveDataType(true);
+      var controller = package.Elements.AddNewApplicationSwComponentType(true);
+      controller.ShortName.Set("Controller");
+      var speed = package.Elements.AddNewSenderReceiverInterface(true);
+      speed.ShortName.Set("Speed");
+      var speedType = package.Elements.AddNewApplicationPrimitiveDataType(true);
       speedType.ShortName.Set("SpeedType");
-      // Nothing uses the data type, so the project's clean-up offers it.
-      speedType.CleanUpReason = new CleanUpReason("Not referenced");
+      var speedPort = controller.Ports.AddNewRPortPrototype();
+      speedPort.ShortName.Set("SpeedIn");
+      speedPort.TrySetInterface(speed, false);
+      speed.DataElements.AddNew().TypeTref.Set((ITypeTref)speedType);
+      controller.InternalBehaviors.AddNew();
+      var composition = package.Elements.AddNewCompositionSwComponentType(true);
+      composition.ShortName.Set("Drive");
+      composition.TryAddNewComponentPrototype(controller);
+      // Nothing refers to the compu method, so the project's clean-up offers it.
+      package.Elements.AddNewCompuMethod(true).ShortName.Set("Unused");
       package.Elements.TryAddNewSystem(out ISystem system, true);
       system.ShortName.Set("Vehicle");
       ProjectManagerComponentAccess.ProjectManager.ActiveProject = project;
