@@ -1,12 +1,15 @@
 // Stand-in for the DevExpress WPF controls (DevExpress.Xpf.Grid): the grid and tree-list
-// controls, their columns and the enums they use. Nothing is drawn; the controls keep what is set.
+// controls, their columns and the enums they use. A control shows its view inside a border and
+// hands it the bound items; the grid keeps its selection, the tree list's selection is its view's.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
+using System.Windows.Media;
 using DevExpress.Data.Filtering;
 
 [assembly: XmlnsDefinition("http://schemas.devexpress.com/winfx/2008/xaml/grid", "DevExpress.Xpf.Grid")]
@@ -22,19 +25,31 @@ namespace DevExpress.Xpf.Grid
     public const int InvalidRowHandle = int.MinValue;
 
     public static readonly DependencyProperty ShowBorderProperty =
-      DependencyProperty.Register("ShowBorder", typeof(bool), typeof(DataControlBase), new PropertyMetadata(true));
+      DependencyProperty.Register("ShowBorder", typeof(bool), typeof(DataControlBase), new PropertyMetadata(true,
+        (d, e) => ((DataControlBase)d).border.BorderThickness = new Thickness((bool)e.NewValue ? 1 : 0)));
 
     public static readonly DependencyProperty ItemsSourceProperty =
-      DependencyProperty.Register("ItemsSource", typeof(object), typeof(DataControlBase));
+      DependencyProperty.Register("ItemsSource", typeof(object), typeof(DataControlBase), new PropertyMetadata(
+        (d, e) => ((DataControlBase)d).View?.OnItemsSourceChanged()));
 
     public static readonly DependencyProperty ViewProperty =
-      DependencyProperty.Register("View", typeof(DataViewBase), typeof(DataControlBase));
+      DependencyProperty.Register("View", typeof(DataViewBase), typeof(DataControlBase), new PropertyMetadata(
+        (d, e) => ((DataControlBase)d).OnViewChanged((DataViewBase)e.OldValue, (DataViewBase)e.NewValue)));
 
     public static readonly DependencyProperty CurrentItemProperty =
-      DependencyProperty.Register("CurrentItem", typeof(object), typeof(DataControlBase));
+      DependencyProperty.Register("CurrentItem", typeof(object), typeof(DataControlBase), new PropertyMetadata(
+        (d, e) => ((DataControlBase)d).View?.UpdateRows()));
 
     public static readonly DependencyProperty FilterCriteriaProperty =
       DependencyProperty.Register("FilterCriteria", typeof(CriteriaOperator), typeof(DataControlBase));
+
+    private readonly Border border = new Border { BorderBrush = SystemColors.ControlDarkBrush, BorderThickness = new Thickness(1) };
+    private int updateLock;
+
+    protected DataControlBase()
+    {
+      AddVisualChild(border);
+    }
 
     public object ItemsSource
     {
@@ -60,42 +75,183 @@ namespace DevExpress.Xpf.Grid
       set { SetValue(FilterCriteriaProperty, value); }
     }
 
-    public object SelectedItem { get; set; }
+    public abstract IList SelectedItems { get; }
 
-    public IList SelectedItems { get; } = new List<object>();
+    /// <summary>The columns that each row draws, in order.</summary>
+    internal abstract IEnumerable<ColumnBase> DrawnColumns { get; }
 
-    public void BeginDataUpdate() { }
-
-    public void EndDataUpdate() { }
-
-    public void RefreshData() { }
-
-    public void BeginSelection() { }
-
-    public void EndSelection() { }
-
-    public void UnselectAll()
+    /// <summary>Whether the drawing of the rows is held back until the last EndDataUpdate.</summary>
+    internal bool IsUpdateLocked
     {
-      SelectedItems.Clear();
-      SelectedItem = null;
+      get { return updateLock > 0; }
+    }
+
+    protected override int VisualChildrenCount
+    {
+      get { return 1; }
+    }
+
+    protected override Visual GetVisualChild(int index)
+    {
+      return border;
+    }
+
+    public void BeginDataUpdate()
+    {
+      updateLock++;
+    }
+
+    /// <summary>Ends one BeginDataUpdate; when none is left open, the rows are drawn again.</summary>
+    public void EndDataUpdate()
+    {
+      if (updateLock > 0)
+      {
+        updateLock--;
+      }
+      if (updateLock == 0)
+      {
+        View?.Redraw();
+      }
+    }
+
+    /// <summary>Builds the rows again, so every cell reads its value anew.</summary>
+    public void RefreshData()
+    {
+      View?.Redraw(true);
+    }
+
+    /// <summary>Redraws the rows when a column is added or removed.</summary>
+    private protected void OnColumnsChanged()
+    {
+      View?.Redraw(true);
+    }
+
+    private void OnViewChanged(DataViewBase oldView, DataViewBase newView)
+    {
+      if (oldView != null)
+      {
+        oldView.DataControl = null;
+      }
+      border.Child = newView;
+      if (newView != null)
+      {
+        newView.DataControl = this;
+      }
     }
   }
 
   public class GridControl : DataControlBase
   {
+    private readonly List<object> selectedItems = new List<object>();
+
+    public GridControl()
+    {
+      Columns.CollectionChanged += (sender, e) => OnColumnsChanged();
+    }
+
     public ObservableCollection<GridColumn> Columns { get; } = new ObservableCollection<GridColumn>();
 
+    /// <summary>The first of the selected rows, or null.</summary>
+    public object SelectedItem
+    {
+      get { return selectedItems.Count > 0 ? selectedItems[0] : null; }
+    }
+
+    public override IList SelectedItems
+    {
+      get { return selectedItems; }
+    }
+
+    internal override IEnumerable<ColumnBase> DrawnColumns
+    {
+      get { return Columns; }
+    }
+
     public event EventHandler<GridSelectionChangedEventArgs> SelectionChanged;
+
+    /// <summary>Selects the row alone, or with <paramref name="add"/> adds it to the selection or takes it out.</summary>
+    internal void SelectRow(object item, bool add)
+    {
+      if (add)
+      {
+        if (!selectedItems.Remove(item))
+        {
+          selectedItems.Add(item);
+        }
+      }
+      else if (selectedItems.Count == 1 && Equals(selectedItems[0], item))
+      {
+        return;
+      }
+      else
+      {
+        selectedItems.Clear();
+        selectedItems.Add(item);
+      }
+      OnSelectionChanged();
+    }
+
+    /// <summary>Drops the selected rows that are no longer among the items.</summary>
+    internal void KeepSelection(IEnumerable items)
+    {
+      List<object> present = items?.Cast<object>().ToList() ?? new List<object>();
+      if (selectedItems.RemoveAll(item => !present.Contains(item)) > 0)
+      {
+        OnSelectionChanged();
+      }
+    }
+
+    private void OnSelectionChanged()
+    {
+      View?.UpdateRows();
+      SelectionChanged?.Invoke(this, new GridSelectionChangedEventArgs());
+    }
   }
 
   public class TreeListControl : DataControlBase
   {
+    public TreeListControl()
+    {
+      Columns.CollectionChanged += (sender, e) => OnColumnsChanged();
+    }
+
     public ObservableCollection<TreeListColumn> Columns { get; } = new ObservableCollection<TreeListColumn>();
+
+    /// <summary>The contents of the nodes that the view has selected.</summary>
+    public override IList SelectedItems
+    {
+      get { return TreeView?.SelectedRows ?? new List<object>(); }
+    }
+
+    internal override IEnumerable<ColumnBase> DrawnColumns
+    {
+      get { return Columns; }
+    }
+
+    private TreeListView TreeView
+    {
+      get { return View as TreeListView; }
+    }
 
     public void SelectItem(TreeListNode node)
     {
-      SelectedItems.Add(node.Content);
-      SelectedItem = node.Content;
+      TreeView?.SelectNode(node);
+    }
+
+    public void UnselectAll()
+    {
+      TreeView?.ClearSelection();
+    }
+
+    /// <summary>Holds back the view's SelectionChanged until EndSelection, which raises it once.</summary>
+    public void BeginSelection()
+    {
+      TreeView?.BeginSelection();
+    }
+
+    public void EndSelection()
+    {
+      TreeView?.EndSelection();
     }
   }
 

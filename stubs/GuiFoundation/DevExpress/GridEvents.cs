@@ -30,6 +30,15 @@ namespace DevExpress.Xpf.Grid
     public TreeListViewHitTest HitTest { get; }
   }
 
+  /// <summary>Hit information of a table view: the row handle is the row's index among the items.</summary>
+  internal sealed class TableViewHitInfo : GridViewHitInfoBase
+  {
+    internal TableViewHitInfo(int rowHandle)
+      : base(rowHandle, true)
+    {
+    }
+  }
+
   public class RowDoubleClickEventArgs : EventArgs
   {
     public RowDoubleClickEventArgs(GridViewHitInfoBase hitInfo) { HitInfo = hitInfo; }
