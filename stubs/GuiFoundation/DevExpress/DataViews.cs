@@ -73,11 +73,6 @@ namespace DevExpress.Xpf.Grid
       return scrollViewer;
     }
 
-    private void Items_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
-    {
-      OnItemsChanged();
-    }
-
     /// <summary>The items of the control.</summary>
     internal IEnumerable Items { get; private set; }
 
@@ -98,6 +93,11 @@ namespace DevExpress.Xpf.Grid
 
     /// <summary>Brings the rows in line with the items.</summary>
     internal abstract void OnItemsChanged();
+
+    private void Items_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+    {
+      OnItemsChanged();
+    }
 
     /// <summary>The rows to draw, in order.</summary>
     internal abstract IEnumerable<RowPresenter> GetRows();
@@ -680,7 +680,7 @@ namespace DevExpress.Xpf.Grid
 
     internal override void OnRowMouseUp(RowPresenter row, MouseButtonEventArgs e)
     {
-      if (pressedNode != null && pressedNode == row.Node)
+      if (pressedNode == row.Node && selectedNodes.Count > 1)
       {
         SelectOnly(row.Node);
       }
