@@ -100,6 +100,14 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
             }
         }
 
+        /// <summary>
+        /// Checks with the model whether the element may take the name as its short name.
+        /// </summary>
+        protected override bool CheckSetElementName(string value)
+        {
+            return this.Entity.ShortName.CheckSet(value);
+        }
+
         /// <inheritdoc />
         public override void ConnectEvents()
         {

@@ -110,14 +110,25 @@ namespace torneTec.SystemDesk.Components.Pool
     IEnumerable<IReferrable> GetElementsForARFileView(IARPackage package, IARFile file, bool recursive);
   }
 
-  /// <summary>The pool of the in-memory model; its projects keep no AUTOSAR files, so no element is stored in one.</summary>
+  /// <summary>The pool of the in-memory model: answers from the active project and from the AR
+  /// files that its elements are assigned to.</summary>
   public class PoolProjectService : IPoolProject, IPoolSearch
   {
-    public IEnumerable GetSearchableTypes() { return Enumerable.Empty<string>(); }
+    public IEnumerable GetSearchableTypes() { return ProjectManagerComponentAccess.ProjectManager.ActiveProject.GetSearchableTypes(); }
 
-    public IEnumerable<IARPackage> GetElementsForARFileView(IARFile file, bool recursive) { return Enumerable.Empty<IARPackage>(); }
+    /// <summary>The top-level packages that hold an element of the file anywhere below them; the
+    /// plug-in asks for the recursive view only.</summary>
+    public IEnumerable<IARPackage> GetElementsForARFileView(IARFile file, bool recursive)
+    {
+      return file.GetProject().RootAUTOSAR.Value.ArPackages.Where(package => package.ContainsFileElements(file)).ToList();
+    }
 
-    public IEnumerable<IReferrable> GetElementsForARFileView(IARPackage package, IARFile file, bool recursive) { return Enumerable.Empty<IReferrable>(); }
+    /// <summary>The sub-packages of the package that hold an element of the file, then its elements in the file.</summary>
+    public IEnumerable<IReferrable> GetElementsForARFileView(IARPackage package, IARFile file, bool recursive)
+    {
+      return package.ArPackages.Where(child => child.ContainsFileElements(file)).Cast<IReferrable>()
+        .Concat(package.Elements.Where(element => element.ArFileRef.Value == file)).ToList();
+    }
   }
 }
 

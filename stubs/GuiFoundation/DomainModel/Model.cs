@@ -1,5 +1,5 @@
 // Stand-in for the host application's domain model (torneTec.SystemDesk.DomainModel): an in-memory
-// model of a project with its AUTOSAR root, packages and elements, each with a short name, an id
+// model of a project with its AUTOSAR root, packages and elements, each with a short name (never empty), an id
 // and an owner; the project keeps the custom child order of the element tree and its AR files.
 // Packages and elements are copied and moved within the model. An element's references are the
 // values of its properties and lists that it does not own; the reference queries and the clean-up
@@ -59,12 +59,14 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
   public class EntityProperty<T> : IPropertyDescriptor<T>, IElementSlot
   {
     private readonly Action<string> changed;
+    private readonly Func<T, ElementCheckResult> check;
     private readonly string name;
 
-    public EntityProperty(string name = null, Action<string> changed = null, T value = default(T))
+    public EntityProperty(string name = null, Action<string> changed = null, T value = default(T), Func<T, ElementCheckResult> check = null)
     {
       this.name = name;
       this.changed = changed;
+      this.check = check;
       Value = value;
     }
 
@@ -79,9 +81,16 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
       changed?.Invoke(name);
     }
 
-    public ElementCheckResult CheckSet(T value) { return ElementCheckResult.Empty; }
+    /// <summary>Whether the property may take the value: the check the element gave it, if any.</summary>
+    public ElementCheckResult CheckSet(T value) { return check?.Invoke(value) ?? ElementCheckResult.Empty; }
 
-    public ElementCheckResult TrySet(T value) { Set(value); return ElementCheckResult.Empty; }
+    public ElementCheckResult TrySet(T value)
+    {
+      ElementCheckResult result = CheckSet(value);
+      if (result)
+        Set(value);
+      return result;
+    }
 
     public void Clear() { Set(default(T)); }
 
@@ -653,7 +662,8 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
   {
     protected Referrable(IBaseElement owner, string shortName) : base(owner)
     {
-      ShortName = new EntityProperty<string>("ShortName", OnPropertyChanged, shortName);
+      ShortName = new EntityProperty<string>("ShortName", OnPropertyChanged, shortName,
+        name => string.IsNullOrEmpty(name) ? ModelCheck.Fail("A short name cannot be empty.") : ElementCheckResult.Empty);
     }
 
     public EntityProperty<string> ShortName { get; }
