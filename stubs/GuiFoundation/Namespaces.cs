@@ -1,17 +1,16 @@
-// Stand-in for the host application's API: namespaces that the plug-in imports; each holds
-// at least one type so that the import compiles. Types the plug-in uses stand in the other files.
+// Stand-in for the host application's API: namespaces that the plug-in imports and that no other
+// stand-in fills; each holds one type so that the import compiles. Types the plug-in uses stand
+// in the other files.
 
 namespace torneTec.LibModelDesk.Services { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Components.AutosarSerializer.ExportedTypes { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Components.BusImporter.PublicAPI { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Components.DataMappingEditor.PublicAPI { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Components.DiagramManager.PublicAPI { internal static class NamespaceMarker { } }
-namespace torneTec.SystemDesk.Components.DialogManager { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Components.DialogManager.ExportedTypes { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Components.DialogManager.PublicAPI { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Components.DomainEdit { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Components.EcuConfigurationManager.ExportedTypes { internal static class NamespaceMarker { } }
-namespace torneTec.SystemDesk.Components.ProjectManager { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Components.ProjectManager.ExportedTypes { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Components.SystemView.PublicAPI { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Components.VariableDescriptionServices { internal static class NamespaceMarker { } }
@@ -19,10 +18,6 @@ namespace torneTec.SystemDesk.Controls { internal static class NamespaceMarker {
 namespace torneTec.SystemDesk.Core.EntityFoundationHelper.TransactionHelper { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Core.Interfaces { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Core.ServiceLocation { internal static class NamespaceMarker { } }
-namespace torneTec.SystemDesk.DialogFoundationWPF.Commands { internal static class NamespaceMarker { } }
-namespace torneTec.SystemDesk.DialogFoundationWPF.DialogBase { internal static class NamespaceMarker { } }
-namespace torneTec.SystemDesk.DialogFoundationWPF.ViewModelBase { internal static class NamespaceMarker { } }
-namespace torneTec.SystemDesk.DomainDialogs.EntityFoundation { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.DomainDialogs.EntityFoundation.Gui.DevEx.GridControl.ContextMenuServices { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.DomainDialogs.EntityFoundation.Gui.DevEx.GridControl.CopyPaste.Batch { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AUTOSARTemplates.SystemTemplate.SystemMapping.SoftwareMapping { internal static class NamespaceMarker { } }
@@ -33,18 +28,14 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.Implementation { internal stat
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.MultilanguageReferrable { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition.SwComponentPrototypeSubtypes { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.DomainModel.EntityFoundation.View { internal static class NamespaceMarker { } }
-namespace torneTec.SystemDesk.DomainModel.Services { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.DomainModel.Services.ProjectResources { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.DomainModel.ServicesAccessLayer.BaseOperations { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.DomainModel.ServicesAccessLayer.Commands.DomainServicesCommands { internal static class NamespaceMarker { } }
-namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.DomainModel.Utility { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.DomainModel.View { internal static class NamespaceMarker { } }
-namespace torneTec.SystemDesk.Entities.EntityFoundation { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Entities.EntityFoundation.Core { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.General.Enumerations.Helper { internal static class NamespaceMarker { } }
-namespace torneTec.SystemDesk.GuiFoundation { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.GuiFoundation.Commands { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.GuiFoundation.Controls.Data.Helper { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.GuiFoundation.Controls.PropertyGrid { internal static class NamespaceMarker { } }
@@ -53,9 +44,6 @@ namespace torneTec.SystemDesk.GuiFoundation.Dialogs { internal static class Name
 namespace torneTec.SystemDesk.GuiFoundation.Gui { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.GuiFoundation.Icons { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.GuiFoundation.ViewModels.ContextMenus { internal static class NamespaceMarker { } }
-namespace torneTec.SystemDesk.SystemAnalysis { internal static class NamespaceMarker { } }
-namespace torneTec.SystemDesk.SystemConfigurator { internal static class NamespaceMarker { } }
-namespace torneTec.SystemDesk.Viewing { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Viewing.Contracts { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.Windows { internal static class NamespaceMarker { } }
 namespace torneTec.SystemDesk.DomainModel.Extensions.DiagramEditorExtension.DiagramEditorExtension { internal static class NamespaceMarker { } }

@@ -1,7 +1,7 @@
 // Stand-in for the host application's component framework, bar keeper and services
 // (torneTec.SystemDesk.ComponentFoundation, Components.*, Core): the component lifecycle runs as
 // the host runs it and keeps the published parts; the bar keeper hands each MDI window to the host
-// to show; the services keep what they are asked and give back what was put in.
+// to show; the services give back what was put in, and a call that gives nothing back does nothing.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -246,11 +246,9 @@ namespace torneTec.SystemDesk.Components
   {
     public DomainModel.EntityFoundation.IProject ActiveProject { get; set; }
     public object[] GloballySelectedObjects { get; set; }
-    public int DragDataClearCount { get; private set; }
-    public int VariantBindingDialogCount { get; private set; }
 
-    public void ClearDragData() { DragDataClearCount++; }
+    public void ClearDragData() { }
 
-    public void ShowVariantBindingDialog() { VariantBindingDialogCount++; }
+    public void ShowVariantBindingDialog() { }
   }
 }

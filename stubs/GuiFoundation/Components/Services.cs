@@ -1,76 +1,68 @@
 // Stand-in for the host application's other components (system configurator, diagram manager,
-// serializer, validation, ECU configuration manager, ...): each one records what it is asked in
-// Calls; their "may I" checks accept and the selection dialog returns what its view model has
-// selected; the components themselves are not here.
+// serializer, validation, ECU configuration manager, ...): a call that gives nothing back does
+// nothing here; their "may I" checks accept and the selection dialog returns what its view model
+// has selected; the components themselves are not here.
 using System;
 using System.Collections.Generic;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 
 namespace torneTec.SystemDesk.Components
 {
-  /// <summary>Keeps the calls a stand-in service was asked.</summary>
-  public abstract class RecordingService
+  public class AutosarSerializerService
   {
-    public List<KeyValuePair<string, object[]>> Calls { get; } = new List<KeyValuePair<string, object[]>>();
-
-    protected void Record(string call, params object[] arguments) { Calls.Add(new KeyValuePair<string, object[]>(call, arguments)); }
+    public bool CanExportCatalog() { return true; }
+    public void ExportCatalog() { }
+    public void ImportCatalog() { }
+    public void ImportAutosarTemplates() { }
+    public void ExportElementsUserDriven(object packages, object elements, object root) { }
+    public void ImportElementsUserDriven(object target = null) { }
+    public void LoadMasterFiles(object files) { }
+    public void SaveMasterFiles(object files) { }
+    public void LocateInAutosarProjectFiles(object element, bool activate) { }
   }
 
-  public class AutosarSerializerService : RecordingService
-  {
-    public bool CanExportCatalog() { Record(nameof(CanExportCatalog)); return true; }
-    public void ExportCatalog() { Record(nameof(ExportCatalog)); }
-    public void ImportCatalog() { Record(nameof(ImportCatalog)); }
-    public void ImportAutosarTemplates() { Record(nameof(ImportAutosarTemplates)); }
-    public void ExportElementsUserDriven(object packages, object elements, object root) { Record(nameof(ExportElementsUserDriven), packages, elements, root); }
-    public void ImportElementsUserDriven(object target = null) { Record(nameof(ImportElementsUserDriven), target); }
-    public void LoadMasterFiles(object files) { Record(nameof(LoadMasterFiles), files); }
-    public void SaveMasterFiles(object files) { Record(nameof(SaveMasterFiles), files); }
-    public void LocateInAutosarProjectFiles(object element, bool activate) { Record(nameof(LocateInAutosarProjectFiles), element, activate); }
-  }
-
-  public class EcuConfigurationManagerService : RecordingService
+  public class EcuConfigurationManagerService
   {
     public bool ShowEcuConfigurationsInProjectManager { get; set; }
-    public void OpenWithConfiguration(object ecuConfiguration) { Record(nameof(OpenWithConfiguration), ecuConfiguration); }
-    public void LocateForMessageLink(object element) { Record(nameof(LocateForMessageLink), element); }
+    public void OpenWithConfiguration(object ecuConfiguration) { }
+    public void LocateForMessageLink(object element) { }
   }
 
-  public class ValidationManagerService : RecordingService
+  public class ValidationManagerService
   {
-    public void ValidateUserDriven(object elements, object focused) { Record(nameof(ValidateUserDriven), elements, focused); }
+    public void ValidateUserDriven(object elements, object focused) { }
   }
 
-  public class BusImporterService : RecordingService
+  public class BusImporterService
   {
     public string GetContextMenueTextBusImporter { get; set; }
-    public void StartBusImport(object system, object file) { Record(nameof(StartBusImport), system, file); }
+    public void StartBusImport(object system, object file) { }
   }
 
-  public class DataMappingEditorService : RecordingService
+  public class DataMappingEditorService
   {
-    public void ShowDataMappingEditor(object system) { Record(nameof(ShowDataMappingEditor), system); }
+    public void ShowDataMappingEditor(object system) { }
   }
 
-  public class MachineConfigurationManagerService : RecordingService
+  public class MachineConfigurationManagerService
   {
-    public void Locate(object element) { Record(nameof(Locate), element); }
-    public void LocateForMessageLink(object element) { Record(nameof(LocateForMessageLink), element); }
+    public void Locate(object element) { }
+    public void LocateForMessageLink(object element) { }
   }
 
-  public class SystemExtractService : RecordingService
+  public class SystemExtractService
   {
-    public void CreateSystemExtract(object system) { Record(nameof(CreateSystemExtract), system); }
+    public void CreateSystemExtract(object system) { }
   }
 
-  public class SystemViewService : RecordingService
+  public class SystemViewService
   {
-    public void SelectSystem(object system) { Record(nameof(SelectSystem), system); }
+    public void SelectSystem(object system) { }
   }
 
-  public class VariableDescriptionService : RecordingService
+  public class VariableDescriptionService
   {
-    public void ImportA2LFileInteractive(object behavior) { Record(nameof(ImportA2LFileInteractive), behavior); }
+    public void ImportA2LFileInteractive(object behavior) { }
   }
 
   public static class AutosarSerializerComponentAccess { public static AutosarSerializerService AutosarSerializer { get; set; } }
@@ -126,15 +118,15 @@ namespace torneTec.SystemDesk.SystemConfigurator.ExportedTypes
     void OpenExecutablesDialog(IBaseElement element);
   }
 
-  public class SystemConfiguratorService : Components.RecordingService, ISystemConfigurator
+  public class SystemConfiguratorService : ISystemConfigurator
   {
-    public bool CanCreateVEcu(object element = null) { Record(nameof(CanCreateVEcu), element); return true; }
-    public bool CanCreateAdaptiveVEcu(object element) { Record(nameof(CanCreateAdaptiveVEcu), element); return true; }
-    public bool MayOpenPortConnector(object composition) { Record(nameof(MayOpenPortConnector), composition); return true; }
-    public void OpenCreateVEcuWizard(object element) { Record(nameof(OpenCreateVEcuWizard), element); }
-    public void OpenCreateAdaptiveVEcuWizard(object element) { Record(nameof(OpenCreateAdaptiveVEcuWizard), element); }
-    public void OpenPortConnectorWizard(object element) { Record(nameof(OpenPortConnectorWizard), element); }
-    public void OpenExecutablesDialog(IBaseElement element) { Record(nameof(OpenExecutablesDialog), element); }
+    public bool CanCreateVEcu(object element = null) { return true; }
+    public bool CanCreateAdaptiveVEcu(object element) { return true; }
+    public bool MayOpenPortConnector(object composition) { return true; }
+    public void OpenCreateVEcuWizard(object element) { }
+    public void OpenCreateAdaptiveVEcuWizard(object element) { }
+    public void OpenPortConnectorWizard(object element) { }
+    public void OpenExecutablesDialog(IBaseElement element) { }
   }
 }
 
@@ -155,24 +147,23 @@ namespace torneTec.SystemDesk.DiagramManager.ExportedTypes
     void ShowDialogFindDiagrams(object element);
   }
 
-  public class DiagramManagerService : Components.RecordingService, IDiagramManager
+  public class DiagramManagerService : IDiagramManager
   {
-    public void ClearGraphicalClipboardData() { Record(nameof(ClearGraphicalClipboardData)); }
+    public void ClearGraphicalClipboardData() { }
     /// <summary>Adds a diagram to the composition; unless empty, it shows the composition's components and ports.</summary>
     public DomainModel.Diagram.IGraphicalCompositionDiagram CreateCompositionDiagram(object composition, bool empty)
     {
-      Record(nameof(CreateCompositionDiagram), composition, empty);
       return ((DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses.CompositionSwComponentType)composition).AddDiagram(empty);
     }
-    public void ExportCompositionDiagramAsPng(object diagram) { Record(nameof(ExportCompositionDiagramAsPng), diagram); }
-    public void ExportCompositionDiagramAsXps(object diagram) { Record(nameof(ExportCompositionDiagramAsXps), diagram); }
-    public void ExportDiagram(object diagram, bool userDriven) { Record(nameof(ExportDiagram), diagram, userDriven); }
-    public void ImportDiagram(object target, bool userDriven) { Record(nameof(ImportDiagram), target, userDriven); }
-    public List<IBaseElement> GetDiagramElementsForValidation(object diagram, object filter) { Record(nameof(GetDiagramElementsForValidation), diagram, filter); return new List<IBaseElement>(); }
-    public bool IsDiagramEmpty(object diagram) { Record(nameof(IsDiagramEmpty), diagram); return ((DomainModel.Diagram.GraphicalCompositionDiagram)diagram).IsEmpty; }
-    public void OpenGraphicalComponentDiagram(object component, object diagram = null) { Record(nameof(OpenGraphicalComponentDiagram), component, diagram); }
-    public void OpenGraphicalCompositionDiagram(object diagram, object element, bool activate) { Record(nameof(OpenGraphicalCompositionDiagram), diagram, element, activate); }
-    public void ShowDialogFindDiagrams(object element) { Record(nameof(ShowDialogFindDiagrams), element); }
+    public void ExportCompositionDiagramAsPng(object diagram) { }
+    public void ExportCompositionDiagramAsXps(object diagram) { }
+    public void ExportDiagram(object diagram, bool userDriven) { }
+    public void ImportDiagram(object target, bool userDriven) { }
+    public List<IBaseElement> GetDiagramElementsForValidation(object diagram, object filter) { return new List<IBaseElement>(); }
+    public bool IsDiagramEmpty(object diagram) { return ((DomainModel.Diagram.GraphicalCompositionDiagram)diagram).IsEmpty; }
+    public void OpenGraphicalComponentDiagram(object component, object diagram = null) { }
+    public void OpenGraphicalCompositionDiagram(object diagram, object element, bool activate) { }
+    public void ShowDialogFindDiagrams(object element) { }
   }
 }
 
@@ -194,15 +185,14 @@ namespace torneTec.SystemDesk.GuiFoundation.ViewModels.Dialogs
     bool? ShowSelectionDialog(object viewModel, SelectionDialogConfiguration configuration);
   }
 
-  /// <summary>Keeps the dialogs it is asked to show; a selection dialog lets its view model fill the
-  /// tree for the root element and is accepted where OK can be hit.</summary>
-  public class DialogManagerService : Components.RecordingService, IDialogManager
+  /// <summary>A selection dialog lets its view model fill the tree for the root element and is
+  /// accepted where OK can be hit.</summary>
+  public class DialogManagerService : IDialogManager
   {
-    public bool? ShowDialog(object content, IBaseElement root = null, object context = null) { Record(nameof(ShowDialog), content, root, context); return null; }
+    public bool? ShowDialog(object content, IBaseElement root = null, object context = null) { return null; }
 
     public bool? ShowSelectionDialog(object viewModel, SelectionDialogConfiguration configuration)
     {
-      Record(nameof(ShowSelectionDialog), viewModel, configuration);
       return (viewModel as CustomSelectionViewModel)?.Accept(configuration.RootElement);
     }
   }

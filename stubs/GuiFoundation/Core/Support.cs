@@ -124,9 +124,9 @@ namespace torneTec.SystemDesk.Components.Pool
 namespace torneTec.SystemDesk.Components
 {
   /// <summary>A component that adds entries to the menu of an element.</summary>
-  public class ContextMenuExtensionService : RecordingService
+  public class ContextMenuExtensionService
   {
-    public void ModifyContextMenu(object element, ItemCollection contextMenuItems) { Record(nameof(ModifyContextMenu), element); }
+    public void ModifyContextMenu(object element, ItemCollection contextMenuItems) { }
   }
 
   public static class ExtraManagerComponentAccess { public static ContextMenuExtensionService ExtraManager { get; set; } }

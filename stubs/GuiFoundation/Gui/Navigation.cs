@@ -1,7 +1,6 @@
 // Stand-in for the host application's navigation history (torneTec.SystemDesk.GuiFoundation.Navigation):
-// the manager keeps the entries handed to it.
+// there is no back and forward here, so the manager is handed the entries and keeps none.
 using System;
-using System.Collections.Generic;
 
 namespace torneTec.SystemDesk.GuiFoundation.Navigation
 {
@@ -9,16 +8,10 @@ namespace torneTec.SystemDesk.GuiFoundation.Navigation
 
   public class NavigationManager
   {
-    public List<object> TrackingObjects { get; } = new List<object>();
-    public List<KeyValuePair<NavigationElement, Func<object, bool>>> History { get; } = new List<KeyValuePair<NavigationElement, Func<object, bool>>>();
+    public void ActivateUndoRedoNavigationTracking(object trackingObject) { }
 
-    public void ActivateUndoRedoNavigationTracking(object trackingObject) { TrackingObjects.Add(trackingObject); }
+    public void DeactivateUndoRedoNavigationTracking(object trackingObject) { }
 
-    public void DeactivateUndoRedoNavigationTracking(object trackingObject) { TrackingObjects.Remove(trackingObject); }
-
-    public void AddToNavigationHistory(NavigationElement element, Func<object, bool> navigate)
-    {
-      History.Add(new KeyValuePair<NavigationElement, Func<object, bool>>(element, navigate));
-    }
+    public void AddToNavigationHistory(NavigationElement element, Func<object, bool> navigate) { }
   }
 }
