@@ -10,25 +10,21 @@ namespace torneTec.SystemDesk.DialogFoundationWPF.DialogBase
 {
   public class BaseView : UserControl { }
 
+  /// <summary>The title and range of a progress dialog; no dialog is drawn here, so none is kept.</summary>
   public class ProgressDialogSettings
   {
-    public string Title { get; private set; }
-    public int Maximum { get; private set; }
+    public static ProgressDialogSettings Create(string title, double minimum, int maximum) { return new ProgressDialogSettings(); }
 
-    public static ProgressDialogSettings Create(string title, double minimum, int maximum) { return new ProgressDialogSettings { Title = title, Maximum = maximum }; }
-
-    public static ProgressDialogSettings CreateIndeterminate(string title) { return new ProgressDialogSettings { Title = title }; }
+    public static ProgressDialogSettings CreateIndeterminate(string title) { return new ProgressDialogSettings(); }
   }
 
   public class ProgressDialog
   {
     public static ProgressDialog Current { get; private set; }
 
-    public ProgressDialogSettings Settings { get; private set; }
     public int ProgressValue { get; set; }
-    public string ProgressText { get; private set; }
 
-    public static void OpenDialog(ProgressDialogSettings settings) { Current = new ProgressDialog { Settings = settings }; }
+    public static void OpenDialog(ProgressDialogSettings settings) { Current = new ProgressDialog(); }
 
     public static void PerformAction(Action action, string text = null)
     {
@@ -37,7 +33,7 @@ namespace torneTec.SystemDesk.DialogFoundationWPF.DialogBase
       finally { Current = null; }
     }
 
-    public static void ReportProgress(string text) { if (Current != null) Current.ProgressText = text; }
+    public static void ReportProgress(string text) { }
   }
 }
 

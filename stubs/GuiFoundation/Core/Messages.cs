@@ -13,7 +13,7 @@ namespace torneTec.SystemDesk.Core
 
   public enum DialogFormat { None, Ok, OK, OkCancel, OKCancel, OkNo, DefaultConfigurable }
 
-  public enum DialogResultCode { None, OK, Cancel, Yes, No }
+  public enum DialogResultCode { None, OK, Yes }
 
   public class RawMessage
   {
@@ -55,9 +55,8 @@ namespace torneTec.SystemDesk.Core
 
     public RawMessage Message { get; }
 
-    public bool DetailsShown { get; private set; }
-
-    public void ShowDetails() { DetailsShown = true; }
+    /// <summary>The details are the children, which Display writes anyway.</summary>
+    public void ShowDetails() { }
 
     /// <summary>Writes the message and its children to the console and answers as a user who
     /// accepts: Yes to an OK/No question, none to a message without buttons, OK to the others.</summary>

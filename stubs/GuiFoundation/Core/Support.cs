@@ -65,19 +65,14 @@ namespace torneTec.SystemDesk.Core
 
 namespace torneTec.SystemDesk.Core.UndoRedo
 {
+  /// <summary>The host's undo history; there is none here, so a scope that keeps changes out of it does nothing.</summary>
   public static class UndoRedoManager
   {
-    public static bool IsTrackingIgnored { get; private set; }
-
     public static IDisposable IgnoreUndoRedoTracking() { return new IgnoreScope(); }
 
     private sealed class IgnoreScope : IDisposable
     {
-      private readonly bool previous = IsTrackingIgnored;
-
-      public IgnoreScope() { IsTrackingIgnored = true; }
-
-      public void Dispose() { IsTrackingIgnored = previous; }
+      public void Dispose() { }
     }
   }
 }

@@ -27,16 +27,7 @@ namespace torneTec.SystemDesk.Core
 
   public sealed class UserTransaction : IDisposable
   {
-    internal UserTransaction(string name, string description, UserTransactionType type)
-    {
-      Name = name;
-      Description = description;
-      Type = type;
-    }
-
-    public string Name { get; }
-    public string Description { get; }
-    public UserTransactionType Type { get; }
+    internal UserTransaction() { }
 
     public void Dispose() { UserTransactionManager.Close(this); }
   }
@@ -61,7 +52,7 @@ namespace torneTec.SystemDesk.Core
     public static UserTransaction CreateTransaction(string name, string description, UserTransactionType type = UserTransactionType.Default,
       bool automaticRefresh = true, bool silent = false, bool addDelegate = false, bool copyChildrenEnabled = false, bool addToHistory = true)
     {
-      var transaction = new UserTransaction(name, description, type);
+      var transaction = new UserTransaction();
       Open.Add(transaction);
       return transaction;
     }

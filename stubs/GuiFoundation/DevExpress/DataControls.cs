@@ -16,7 +16,7 @@ using DevExpress.Data.Filtering;
 
 namespace DevExpress.Xpf.Grid
 {
-  public enum AutoFilterCondition { Default, Contains }
+  public enum AutoFilterCondition { Contains }
 
   public enum UseLightweightTemplates { None }
 

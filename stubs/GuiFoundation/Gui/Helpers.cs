@@ -111,9 +111,7 @@ namespace torneTec.SystemDesk.GuiFoundation.Services
   [AttributeUsage(AttributeTargets.Method)]
   public sealed class NewElementActionAttribute : Attribute
   {
-    public NewElementActionAttribute(Type elementType) { ElementType = elementType; }
-
-    public Type ElementType { get; }
+    public NewElementActionAttribute(Type elementType) { }
   }
 }
 
@@ -124,21 +122,15 @@ namespace torneTec.SystemDesk.Core
     void Show();
   }
 
-  /// <summary>The host's help; the help files are not here, so a context only remembers its ids.</summary>
+  /// <summary>The host's help; the help files are not here, so a context shows nothing.</summary>
   public static class HelpManager
   {
-    public static IHelpContext CreateHelpContext(int mainModuleNumber, int subModuleNumber, int contextId) { return new HelpContext(mainModuleNumber, subModuleNumber, contextId); }
+    public static IHelpContext CreateHelpContext(int mainModuleNumber, int subModuleNumber, int contextId) { return new HelpContext(); }
 
     public static void ShowIndexPage() { }
 
     private class HelpContext : IHelpContext
     {
-      public HelpContext(int main, int sub, int context) { Main = main; Sub = sub; Context = context; }
-
-      public int Main { get; }
-      public int Sub { get; }
-      public int Context { get; }
-
       public void Show() { }
     }
   }
