@@ -69,6 +69,21 @@ namespace torneTec.SystemDesk.Components.ARView
     }
 
     /// <summary>
+    /// Adds the Properties entry at the end of a context menu, after a separator unless one ends
+    /// the menu already.
+    /// </summary>
+    /// <param name="contextMenuItems">The context menu items.</param>
+    /// <param name="clickHandler">Opens the properties.</param>
+    internal static MenuItem AddPropertiesMenuItem(ItemCollection contextMenuItems, RoutedEventHandler clickHandler)
+    {
+      if (contextMenuItems.Count > 0 && !(contextMenuItems[contextMenuItems.Count - 1] is Separator))
+      {
+        AddSeparator(contextMenuItems);
+      }
+      return AddMenuItem(contextMenuItems, ARView.Properties.Resources.Properties, clickHandler, null, ARView.Properties.Resources.PropertiesGesture);
+    }
+
+    /// <summary>
     /// Adds a menu item to a context menu.
     /// </summary>
     /// <param name="contextMenuItems">The context menu items.</param>

@@ -78,13 +78,7 @@ namespace torneTec.SystemDesk.Components.ARView
 
             base.ModifyContextMenu(contextMenuItems);
 
-            // Avoids two separators in a row before Properties.
-            if (contextMenuItems.Count > 0 && !(contextMenuItems[contextMenuItems.Count - 1] is Separator))
-            {
-                MenuHelper.AddSeparator(contextMenuItems);
-            }
-
-            MenuItem propertiesMenuItem = MenuHelper.AddMenuItem(contextMenuItems, Resources.Properties, this.Properties_Click, null, Resources.PropertiesGesture);
+            MenuItem propertiesMenuItem = MenuHelper.AddPropertiesMenuItem(contextMenuItems, this.Properties_Click);
 
             // Properties is shown bold as the default action when the node has none of its own.
             if (!this.HasDefaultAction)

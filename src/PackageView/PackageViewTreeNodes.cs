@@ -229,14 +229,8 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             MenuHelper.AddMenuItem(MenuHelper.InsertMenuItem(contextMenuItems, 3, Resources.Export).Items, Resources.ExportAutosar, ExportAutosar_Click, ContextMenuIcons.ExportAutosar);
             MenuHelper.InsertSeparator(contextMenuItems, 4);
 
-            // Avoids two separators in a row before Properties.
-            if (contextMenuItems.Count > 0 && !(contextMenuItems[contextMenuItems.Count - 1] is System.Windows.Controls.Separator))
-            {
-                MenuHelper.AddSeparator(contextMenuItems);
-            }
-
             // Properties is the default action of the node, so it is shown bold.
-            MenuHelper.AddMenuItem(contextMenuItems, Resources.Properties, Properties_Click, null, Resources.PropertiesGesture).FontWeight = FontWeights.Bold;
+            MenuHelper.AddPropertiesMenuItem(contextMenuItems, Properties_Click).FontWeight = FontWeights.Bold;
         }
 
         /// <summary>

@@ -295,14 +295,8 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             MenuHelper.InsertMenuItem(contextMenuItems, 4, Resources.BindVariants, BindVariants_Click, ContextMenuIcons.BindVariants);
             MenuHelper.InsertSeparator(contextMenuItems, 5);
 
-            // Avoids two separators in a row before Properties.
-            if (contextMenuItems.Count > 0 && !(contextMenuItems[contextMenuItems.Count - 1] is Separator))
-            {
-                MenuHelper.AddSeparator(contextMenuItems);
-            }
-
             // Properties is the default action of the node, so it is shown bold.
-            MenuHelper.AddMenuItem(contextMenuItems, Resources.Properties, Properties_Click, null, Resources.PropertiesGesture).FontWeight = FontWeights.Bold;
+            MenuHelper.AddPropertiesMenuItem(contextMenuItems, Properties_Click).FontWeight = FontWeights.Bold;
         }
 
         /// <summary>

@@ -261,7 +261,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
       foreach (ModelReference reference in ModelReferences.In(this.GetProject()).Where(reference => deleted.Contains(reference.Target) && !reference.IsWithin(this)).ToList())
         reference.Remove();
       (Owner as BaseElement)?.RemoveOwned(this);
-      foreach (PackageableElement element in new IBaseElement[] { this }.Concat(this.GetTypeFromSubtree<IBaseElement>(int.MaxValue)).OfType<PackageableElement>())
+      foreach (PackageableElement element in deleted.OfType<PackageableElement>())
       {
         if (element.ArFileRef.Value != null)
           element.ArFileRef.Set(null);
@@ -853,7 +853,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     {
       return new ArPackage(owner, ShortName.Value);
     }
-
   }
 
   /// <summary>An element of a package of the in-memory model; its kind names what it stands for
