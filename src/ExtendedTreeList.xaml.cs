@@ -164,11 +164,11 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
                 TreeListNode node = this.treeListView.GetNodeByContent(sender);
                 if (node != null) {
                     node.IsExpanded = false;
-                    // Hides the expand button of a collapsed node whose children are not loaded,
-                    // so the tree does not offer an expander it cannot fill in yet.
+                    // Keeps the expand button of a collapsed node whose children are not loaded,
+                    // so the tree offers the expander that loads them again.
                     if (!((ITreeNode)sender).IsLoaded)
                     {
-                        node.IsExpandButtonVisible = DevExpress.Utils.DefaultBoolean.False;
+                        node.IsExpandButtonVisible = DevExpress.Utils.DefaultBoolean.True;
                     }
                     
                 }
@@ -408,9 +408,9 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
                 {
                     processingIsExpandedChanged = true;
                     ((ITreeNode)e.Node.Content).IsExpanded = false;
-                    // After a user collapse the expand button is hidden, in the same way as for a
-                    // collapse requested by the view model.
-                    e.Node.IsExpandButtonVisible = DevExpress.Utils.DefaultBoolean.False;
+                    // After a user collapse the expand button stays offered, in the same way as for
+                    // a collapse requested by the view model.
+                    e.Node.IsExpandButtonVisible = DevExpress.Utils.DefaultBoolean.True;
 
                     processingIsExpandedChanged = false;
                 }

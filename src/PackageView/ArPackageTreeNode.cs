@@ -1380,7 +1380,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 return true;
             }
 
-            // With an empty text box, every item is filtered out.
+            // With an empty text box, only the text box stays visible.
             if (_filterTextBox.Text.Length >= 1)
             {
                 var menuItem = item as MenuItem;
@@ -1403,7 +1403,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 // visible.
                 return true;
             }
-            return false;
+            return !(item is MenuItem);
         }
         #endregion
         #region ICanBeBatchDeleted
