@@ -7,6 +7,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
 using DevExpress.Xpf.Bars;
+using torneTec.SystemDesk.ComponentFoundation;
 using torneTec.SystemDesk.Components;
 using torneTec.SystemDesk.Components.ARView.ExportedTypes;
 using torneTec.SystemDesk.Components.BarKeeper;
@@ -86,9 +87,11 @@ namespace Host
       ((IProjectOpenAdmin)component).ProjectOpening("Example");
       ((IProjectOpenAdmin)component).ProjectOpened("Example");
       var arView = (IARView)component.PublishedParts[typeof(IARView)];
+      // The host tells each component that takes import notifications when an import starts and ends.
+      AutosarSerializerComponentAccess.AutosarSerializer.ImportAdmins.Add(component);
 
       PanelWindow panel = barKeeper.Panels.Single();
-      ToolBar toolBar = CreateToolBar(barKeeper, arView);
+      ToolBar toolBar = CreateToolBar(barKeeper, arView, component);
       DockPanel.SetDock(toolBar, Dock.Top);
       var mainWindow = new Window { Title = panel.Caption, Width = 600, Height = 700 };
       mainWindow.Content = new DockPanel { Children = { toolBar, (UIElement)panel.Content } };
@@ -100,11 +103,17 @@ namespace Host
       ((IProjectCloseAdmin)component).ProjectClosed("Example");
     }
 
-    /// <summary>The ribbon: a button for each command that the plug-in registered, a toggle for its
-    /// check item and the quick-search box for its edit item.</summary>
-    private static ToolBar CreateToolBar(BarKeeper barKeeper, IARView arView)
+    /// <summary>The ribbon: the host's Undo, Redo and Back, a button for each command that the
+    /// plug-in registered, a toggle for its check item and the quick-search box for its edit item.</summary>
+    private static ToolBar CreateToolBar(BarKeeper barKeeper, IARView arView, IUndoRedo undoRedo)
     {
       var toolBar = new ToolBar();
+      // The host's undo and redo are not here and change nothing in the model, so they name no
+      // step; around them the host tells the component that they start and that they finished.
+      toolBar.Items.Add(new Button { Content = "Undo", Command = new RelayCommand(parameter => { undoRedo.UndoStarted(); undoRedo.UndoFinished(string.Empty); }) });
+      toolBar.Items.Add(new Button { Content = "Redo", Command = new RelayCommand(parameter => { undoRedo.RedoStarted(); undoRedo.RedoFinished(string.Empty); }) });
+      NavigationManager navigationManager = ProjectManagerComponentAccess.NavigationManager;
+      toolBar.Items.Add(new Button { Content = "Back", Command = new RelayCommand(parameter => navigationManager.GoBack(), parameter => navigationManager.CanGoBack) });
       foreach (KeyValuePair<string, AbstractCommand> entry in barKeeper.Commands)
       {
         AbstractCommand command = entry.Value;
@@ -137,21 +146,32 @@ namespace Host
       return toolBar;
     }
 
-    /// <summary>Shows an MDI window of the plug-in; closing it closes the bar keeper's window.</summary>
+    /// <summary>Shows an MDI window of the plug-in with the caption and content that the plug-in
+    /// sets, also later; closing it closes the bar keeper's window.</summary>
     private static void ShowMdiWindow(PanelWindow mdiWindow, Window mainWindow)
     {
       var window = new Window { Title = mdiWindow.Caption, Content = mdiWindow.Content, Owner = mainWindow, Width = 600, Height = 450 };
+      mdiWindow.PropertyChanged += (sender, e) =>
+      {
+        window.Title = mdiWindow.Caption;
+        window.Content = mdiWindow.Content;
+      };
       Follow(window, mdiWindow);
       window.Closed += (sender, e) => mdiWindow.Close();
       window.Show();
     }
 
-    /// <summary>Passes the focus of a WPF window to the bar keeper's window it shows, and brings the
-    /// WPF window to the front when the plug-in asks for that window.</summary>
+    /// <summary>Passes the focus of a WPF window and F1 in it to the bar keeper's window it shows,
+    /// and brings the WPF window to the front when the plug-in asks for that window.</summary>
     private static void Follow(Window window, PanelWindow barWindow)
     {
       window.Activated += (sender, e) => barWindow.SetActive(true);
       window.Deactivated += (sender, e) => barWindow.SetActive(false);
+      window.KeyDown += (sender, e) =>
+      {
+        if (e.Key == Key.F1)
+          barWindow.RequestHelp();
+      };
       barWindow.BroughtToFront += (sender, e) => window.Activate();
     }
   }

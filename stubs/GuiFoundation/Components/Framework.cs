@@ -1,7 +1,8 @@
 // Stand-in for the host application's component framework, bar keeper and services
 // (torneTec.SystemDesk.ComponentFoundation, Components.*, Core): the component lifecycle runs as
 // the host runs it and keeps the published parts; the bar keeper hands each MDI window to the host
-// to show; the services give back what was put in, and a call that gives nothing back does nothing.
+// to show, and a window tells the host of its new caption or content and raises the host's help
+// requests; the services give back what was put in, and a call that gives nothing back does nothing.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -137,15 +138,19 @@ namespace torneTec.SystemDesk.Components.BarKeeper
     void BringToFront();
   }
 
-  /// <summary>A window that the bar keeper stand-in keeps; the host shows it and tells it when it
-  /// gets or loses the focus and when it is closed.</summary>
-  public class PanelWindow : IWindow
+  /// <summary>A window that the bar keeper stand-in keeps; the host shows it, follows its caption
+  /// and content, and tells it when it gets or loses the focus, when help is asked for and when it
+  /// is closed.</summary>
+  public class PanelWindow : IWindow, System.ComponentModel.INotifyPropertyChanged
   {
+    private string caption;
+    private object content;
+
     public PanelWindow(string name, string caption) { Name = name; Caption = caption; }
 
     public string Name { get; }
-    public string Caption { get; set; }
-    public object Content { get; set; }
+    public string Caption { get => caption; set { caption = value; PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Caption))); } }
+    public object Content { get => content; set { content = value; PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Content))); } }
     public ImageSource WindowIcon { get; set; }
     public bool IsActive { get; private set; }
     public event EventHandler Activate;
@@ -155,6 +160,9 @@ namespace torneTec.SystemDesk.Components.BarKeeper
 
     /// <summary>Raised when the window is asked to come to the front; the host that shows it brings it there.</summary>
     public event EventHandler BroughtToFront;
+
+    /// <summary>Raised when the plug-in sets the caption or the content; the host that shows the window follows it.</summary>
+    public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
     public void BringToFront()
     {
@@ -169,6 +177,12 @@ namespace torneTec.SystemDesk.Components.BarKeeper
         return;
       IsActive = active;
       (active ? Activate : Deactivate)?.Invoke(this, EventArgs.Empty);
+    }
+
+    /// <summary>The user asked for help (F1) in the window.</summary>
+    public void RequestHelp()
+    {
+      HelpRequested?.Invoke(this, EventArgs.Empty);
     }
 
     /// <summary>The user closed the window.</summary>

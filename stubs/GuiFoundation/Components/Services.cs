@@ -1,7 +1,8 @@
 // Stand-in for the host application's other components (system configurator, diagram manager,
 // serializer, validation, ECU configuration manager, ...): a call that gives nothing back does
 // nothing here; their "may I" checks accept and the selection dialog returns what its view model
-// has selected; the components themselves are not here.
+// has selected; the serializer's import tells the components it is handed that an import starts and
+// ends; the components themselves are not here.
 using System;
 using System.Collections.Generic;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
@@ -15,7 +16,18 @@ namespace torneTec.SystemDesk.Components
     public void ImportCatalog() { }
     public void ImportAutosarTemplates() { }
     public void ExportElementsUserDriven(object packages, object elements, object root) { }
-    public void ImportElementsUserDriven(object target = null) { }
+
+    /// <summary>The components that the host tells when an import starts and when it ends.</summary>
+    public List<AutosarSerializer.IImportAdmin> ImportAdmins { get; } = new List<AutosarSerializer.IImportAdmin>();
+
+    /// <summary>The importer is not here, so nothing is imported; the components are told that an
+    /// import starts and that it ended, as around the host's import.</summary>
+    public void ImportElementsUserDriven(object target = null)
+    {
+      ImportAdmins.ForEach(admin => admin.ImportStarted());
+      ImportAdmins.ForEach(admin => admin.ImportEnded());
+    }
+
     public void LoadMasterFiles(object files) { }
     public void SaveMasterFiles(object files) { }
     public void LocateInAutosarProjectFiles(object element, bool activate) { }
