@@ -44,7 +44,6 @@ namespace torneTec.SystemDesk.ComponentFoundation
 
   public abstract class ComponentPartBase<TComponent> : ComponentPartBase where TComponent : ComponentBase
   {
-    public new TComponent Component => (TComponent)base.Component;
   }
 
   public interface IUndoRedo

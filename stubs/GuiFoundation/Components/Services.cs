@@ -96,12 +96,10 @@ namespace torneTec.SystemDesk.Components
 
 namespace torneTec.SystemDesk.ComponentFoundation
 {
-  /// <summary>Reaches a host service by its interface; the same services as the non-generic accessors.</summary>
+  /// <summary>What the plug-in's accessor aliases name; inside torneTec.SystemDesk.Components the
+  /// non-generic accessors of the same names are found first, so the plug-in reaches the services through them.</summary>
   public static class ComponentAccess<T>
   {
-    public static T DialogManager => (T)Components.DialogManagerComponentAccess.DialogManager;
-    public static T SystemConfigurator => (T)Components.SystemConfiguratorComponentAccess.SystemConfigurator;
-    public static T DiagramManager => (T)Components.DiagramManagerComponentAccess.DiagramManager;
   }
 }
 

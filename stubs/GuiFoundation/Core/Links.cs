@@ -31,9 +31,6 @@ namespace torneTec.SystemDesk.Core.Adaptors
   /// <summary>A submitted message as a link viewer sees it.</summary>
   public class SubmittedMessageAdapter
   {
-    public SubmittedMessageAdapter(RawMessage message) { Message = message; }
-
-    public RawMessage Message { get; }
   }
 }
 

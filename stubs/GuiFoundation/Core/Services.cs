@@ -16,7 +16,7 @@ namespace torneTec.SystemDesk.Core
 
   public enum LicenseType
   {
-    ARVIEW, AUTOSAR, AUTOSAR_Classic, Adaptive, AdaptiveAutosar, ArAdvanced, Basic, Component, Developer, DragOperation,
+    ARVIEW, AUTOSAR, AUTOSAR_Classic, Adaptive, AdaptiveAutosar, ArAdvanced, Basic, Developer, DragOperation,
     ModelEditing, PackageViewEditing, Standard, SystemAnalysisFeatureSet, SystemConfigurator, SystemDesk, SystemDeskSdk,
   }
 }

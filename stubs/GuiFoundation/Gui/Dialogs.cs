@@ -22,7 +22,5 @@ namespace torneTec.SystemDesk.GuiFoundation.ViewModels.Dialogs
     public abstract string DialogTitle { get; }
 
     public virtual void BeforeOpeningDialog() { }
-
-    protected void OnPropertyChanged(string propertyName) { PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName)); }
   }
 }
