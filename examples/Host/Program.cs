@@ -74,6 +74,11 @@ namespace Host
       var composition = package.Elements.AddNewCompositionSwComponentType(true);
       composition.ShortName.Set("Drive");
       composition.TryAddNewComponentPrototype(controller);
+      // The composition's own port holds a ComSpec for the data element, so its ComSpecs can be propagated.
+      var driveSpeedPort = composition.Ports.AddNewRPortPrototype();
+      driveSpeedPort.ShortName.Set("SpeedIn");
+      driveSpeedPort.TrySetInterface(speed, false);
+      driveSpeedPort.GetRequiredComSpecs().Add(new RPortComSpec(driveSpeedPort, speed.DataElements.Single()));
       // Nothing refers to the compu method, so the project's clean-up offers it.
       package.Elements.AddNewCompuMethod(true).ShortName.Set("Unused");
       package.Elements.TryAddNewSystem(out ISystem system, true);

@@ -1,9 +1,11 @@
 // Stand-in for the host application's other components (system configurator, diagram manager,
 // serializer, validation, ECU configuration manager, ...): a call that gives nothing back does
-// nothing here; their "may I" checks accept and the selection dialog returns what its view model
-// has selected; the components themselves are not here.
+// nothing here; their "may I" checks accept, a dialog is accepted and the selection dialog returns
+// what its view model has selected; the diagram manager creates composition diagrams and gives the
+// shapes of one that are still in the model for validation; the components themselves are not here.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 
 namespace torneTec.SystemDesk.Components
@@ -157,7 +159,11 @@ namespace torneTec.SystemDesk.DiagramManager.ExportedTypes
     public void ExportCompositionDiagramAsXps(object diagram) { }
     public void ExportDiagram(object diagram, bool userDriven) { }
     public void ImportDiagram(object target, bool userDriven) { }
-    public List<IBaseElement> GetDiagramElementsForValidation(object diagram, object filter) { return new List<IBaseElement>(); }
+    /// <summary>The elements that the diagram shows and that are still in the model.</summary>
+    public List<IBaseElement> GetDiagramElementsForValidation(object diagram, object filter)
+    {
+      return ((DomainModel.Diagram.GraphicalCompositionDiagram)diagram).Shapes.Where(shape => shape.CheckIsAlive()).ToList();
+    }
     public bool IsDiagramEmpty(object diagram) { return ((DomainModel.Diagram.GraphicalCompositionDiagram)diagram).IsEmpty; }
     public void OpenGraphicalComponentDiagram(object component, object diagram = null) { }
     public void OpenGraphicalCompositionDiagram(object diagram, object element, bool activate) { }
@@ -184,10 +190,10 @@ namespace torneTec.SystemDesk.GuiFoundation.ViewModels.Dialogs
   }
 
   /// <summary>A selection dialog lets its view model fill the tree for the root element and is
-  /// accepted where OK can be hit.</summary>
+  /// accepted where OK can be hit; any other dialog is accepted, as by a user who agrees.</summary>
   public class DialogManagerService : IDialogManager
   {
-    public bool? ShowDialog(object content, IBaseElement root = null, object context = null) { return null; }
+    public bool? ShowDialog(object content, IBaseElement root = null, object context = null) { return true; }
 
     public bool? ShowSelectionDialog(object viewModel, SelectionDialogConfiguration configuration)
     {

@@ -2,7 +2,8 @@
 // model that the plug-in shows with nodes of their own, created through a typed factory of a
 // package or through the lists of their owners. Each kind has the properties and lists that its
 // node, its children and its menus use; a value of a property that the element does not own is a
-// reference. The kinds that exist to be referred to can be cleaned up.
+// reference. The kinds that exist to be referred to can be cleaned up. A port owns its provided and
+// required communication specifications, each referring to an element of the port's interface.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -278,18 +279,18 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public EntityProperty<IApplicationTypeTref> ApplicationTypeTref { get; }
   }
 
-  /// <summary>A port, which refers to its interface through the property its kind names.</summary>
+  /// <summary>A port, which refers to its interface through the property its kind names and owns
+  /// its communication specifications.</summary>
   public abstract class PortPrototype<TInterfaceTref> : Identifiable, IPortPrototype where TInterfaceTref : class, IReferrable
   {
-    private readonly EntityList<IPPortComSpec> providedComSpecs = new EntityList<IPPortComSpec>();
-    private readonly EntityList<IRPortComSpec> requiredComSpecs = new EntityList<IRPortComSpec>();
-
     protected PortPrototype(IBaseElement owner, string shortName, string interfaceTref) : base(owner, shortName)
     {
       InterfaceTref = new EntityProperty<TInterfaceTref>(interfaceTref, OnPropertyChanged);
     }
 
     protected EntityProperty<TInterfaceTref> InterfaceTref { get; }
+    public EntityList<IPPortComSpec> ProvidedComSpecs { get; } = new EntityList<IPPortComSpec>();
+    public EntityList<IRPortComSpec> RequiredComSpecs { get; } = new EntityList<IRPortComSpec>();
 
     public IPortInterface GetInterface() { return InterfaceTref.Value as IPortInterface; }
 
@@ -303,10 +304,39 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
       return ElementCheckResult.Empty;
     }
 
-    /// <summary>The model keeps no communication specifications; the lists stay empty.</summary>
-    public EntityList<IPPortComSpec> GetProvidedComSpecs() { return providedComSpecs; }
+    public EntityList<IPPortComSpec> GetProvidedComSpecs() { return ProvidedComSpecs; }
 
-    public EntityList<IRPortComSpec> GetRequiredComSpecs() { return requiredComSpecs; }
+    public EntityList<IRPortComSpec> GetRequiredComSpecs() { return RequiredComSpecs; }
+  }
+
+  /// <summary>A communication specification of a port, for an element of the port's interface (a
+  /// data element, an operation, ...), which it refers to.</summary>
+  public abstract class PortComSpec : BaseElement
+  {
+    protected PortComSpec(IBaseElement owner, IReferrable interfaceElement) : base(owner)
+    {
+      InterfaceElementRef = new EntityProperty<IReferrable>("InterfaceElementRef", OnPropertyChanged, interfaceElement);
+    }
+
+    public EntityProperty<IReferrable> InterfaceElementRef { get; }
+    public IAutosar RootAutosar => (Owner as IARObject)?.RootAutosar;
+    public string AutosarType => ElementType;
+
+    public IReferrable RelatedInterfaceElement() { return InterfaceElementRef.Value; }
+  }
+
+  public class PPortComSpec : PortComSpec, IPPortComSpec
+  {
+    public PPortComSpec(IBaseElement owner, IReferrable interfaceElement) : base(owner, interfaceElement) { }
+
+    protected internal override BaseElement CreateCopy(IBaseElement owner) { return new PPortComSpec(owner, null); }
+  }
+
+  public class RPortComSpec : PortComSpec, IRPortComSpec
+  {
+    public RPortComSpec(IBaseElement owner, IReferrable interfaceElement) : base(owner, interfaceElement) { }
+
+    protected internal override BaseElement CreateCopy(IBaseElement owner) { return new RPortComSpec(owner, null); }
   }
 
   public class PPortPrototype : PortPrototype<IProvidedInterfaceTref>, IPPortPrototype
