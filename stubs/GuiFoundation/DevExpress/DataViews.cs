@@ -3,7 +3,8 @@
 // way (one line per row, a cell per column, a scroll bar when needed); a click selects, Ctrl+click
 // adds or takes out, a double click raises RowDoubleClick. The tree-list view builds its nodes from
 // the bound items and their child collections and keeps them in step, expands, collapses,
-// selects, focuses and edits them, and raises the events that go with each.
+// selects, focuses and edits them, and raises the events that go with each. When its first rows
+// are built, it focuses and selects the first one as a click does.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -610,6 +611,11 @@ namespace DevExpress.Xpf.Grid
       {
         Redraw();
       }
+      // The first rows built, with none focused, get the first one focused and selected.
+      if (parent == null && focusedNode == null && nodes.Count > 0)
+      {
+        FocusFirstRow();
+      }
     }
 
     internal override IEnumerable<RowPresenter> GetRows()
@@ -693,6 +699,31 @@ namespace DevExpress.Xpf.Grid
       ClearSelection();
       SelectNode(node);
       EndSelection();
+    }
+
+    /// <summary>
+    /// As a click on the first row: the view takes the keyboard focus (once it is loaded, if it is
+    /// not yet), and the row is selected alone and focused, raising SelectionChanged and FocusedRowChanged.
+    /// </summary>
+    private void FocusFirstRow()
+    {
+      if (IsLoaded)
+      {
+        Focus();
+      }
+      else
+      {
+        Loaded -= View_Loaded;
+        Loaded += View_Loaded;
+      }
+      SelectOnly(Nodes[0]);
+      FocusedNode = Nodes[0];
+    }
+
+    private void View_Loaded(object sender, RoutedEventArgs e)
+    {
+      Loaded -= View_Loaded;
+      Focus();
     }
 
     private void OnSelectionChanged()
