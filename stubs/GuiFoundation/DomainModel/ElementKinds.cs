@@ -311,7 +311,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
 
   /// <summary>A communication specification of a port, for an element of the port's interface (a
   /// data element, an operation, ...), which it refers to.</summary>
-  public abstract class PortComSpec : BaseElement
+  public abstract class PortComSpec : ARObject
   {
     protected PortComSpec(IBaseElement owner, IReferrable interfaceElement) : base(owner)
     {
@@ -319,8 +319,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     }
 
     public EntityProperty<IReferrable> InterfaceElementRef { get; }
-    public IAutosar RootAutosar => (Owner as IARObject)?.RootAutosar;
-    public string AutosarType => ElementType;
 
     public IReferrable RelatedInterfaceElement() { return InterfaceElementRef.Value; }
   }
@@ -620,7 +618,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
   }
 
   /// <summary>The data definition properties of a data type; they own the content with its references.</summary>
-  public class SwDataDefProps : BaseElement, ISwDataDefProps
+  public class SwDataDefProps : ARObject, ISwDataDefProps
   {
     public SwDataDefProps(IBaseElement owner) : base(owner)
     {
@@ -628,15 +626,13 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     }
 
     public EntityProperty<SwDataDefPropsContent> Content { get; }
-    public IAutosar RootAutosar => (Owner as IARObject)?.RootAutosar;
-    public string AutosarType => ElementType;
 
     protected internal override BaseElement CreateCopy(IBaseElement owner) { return new SwDataDefProps(owner); }
   }
 
   /// <summary>The references of a data type's definition properties; each change is also reported
   /// through the static descriptor of its property.</summary>
-  public class SwDataDefPropsContent : BaseElement, ISwDataDefPropsContent
+  public class SwDataDefPropsContent : ARObject, ISwDataDefPropsContent
   {
     public SwDataDefPropsContent(IBaseElement owner) : base(owner)
     {
@@ -652,8 +648,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     public EntityProperty<IDataConstr> DataConstrRef { get; }
     public EntityProperty<IAbstractImplementationDataType> ImplementationDataTypeRef { get; }
     public EntityProperty<IUnit> UnitRef { get; }
-    public IAutosar RootAutosar => (Owner as IARObject)?.RootAutosar;
-    public string AutosarType => ElementType;
 
     protected internal override BaseElement CreateCopy(IBaseElement owner) { return new SwDataDefPropsContent(owner); }
   }

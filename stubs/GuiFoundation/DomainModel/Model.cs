@@ -657,8 +657,17 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
 {
   using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 
+  /// <summary>An element of the in-memory model within an AUTOSAR root.</summary>
+  public abstract class ARObject : BaseElement, IARObject
+  {
+    protected ARObject(IBaseElement owner) : base(owner) { }
+
+    public IAutosar RootAutosar => PackageTree.RootAutosarOf(this);
+    public virtual string AutosarType => ElementType;
+  }
+
   /// <summary>An element with a short name of the in-memory model.</summary>
-  public abstract class Referrable : BaseElement, IReferrable
+  public abstract class Referrable : ARObject, IReferrable
   {
     protected Referrable(IBaseElement owner, string shortName) : base(owner)
     {
@@ -667,8 +676,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     }
 
     public EntityProperty<string> ShortName { get; }
-    public IAutosar RootAutosar => PackageTree.RootAutosarOf(this);
-    public virtual string AutosarType => ElementType;
 
     /// <summary>An element of a kind of its own class is made by that class' (owner, shortName) constructor.</summary>
     protected internal override BaseElement CreateCopy(IBaseElement owner)
