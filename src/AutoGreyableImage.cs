@@ -31,10 +31,10 @@ namespace torneTec.SystemDesk.Components.ARView
 
 			if (autoGreyableImage != null)
 			{
-				if (!isEnabled)
+				if (!isEnabled && autoGreyableImage.Source != null)
 				{
 					// Reloading from the URI string needs a Source that can be rebuilt from its
-					// URI.
+					// URI; an image without a Source yet has nothing to grey.
 					BitmapImage bitmapImage = new BitmapImage(new Uri(autoGreyableImage.Source.ToString()));
 					// Gray32Float drops colour; the original bitmap stays reachable through the
 					// converter's Source.
@@ -44,11 +44,10 @@ namespace torneTec.SystemDesk.Components.ARView
 					// keep transparent areas clear.
 					autoGreyableImage.OpacityMask = new ImageBrush(bitmapImage);
 				}
-				else
+				else if (autoGreyableImage.Source is FormatConvertedBitmap greyedBitmap)
 				{
-					// Assumes a greyed state first; enabling an image that was never greyed makes
-					// this cast fail.
-					autoGreyableImage.Source = ((FormatConvertedBitmap)autoGreyableImage.Source).Source;
+					// Only a greyed image is restored; one that was never greyed keeps its Source.
+					autoGreyableImage.Source = greyedBitmap.Source;
 					autoGreyableImage.Opacity = 1;
 					autoGreyableImage.OpacityMask = null;
 				}

@@ -599,9 +599,8 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
       }
 
       var index = this.Children.IndexOf(child);
-      // A child that is not found has index -1, which passes this check, and Move(-1, 0) then
-      // throws ArgumentOutOfRangeException.
-      if (index < (this.Children.Count - 1))
+      // IndexOf gives -1 for a non-child and Count - 1 for the last child; both are ignored.
+      if (index >= 0 && index < (this.Children.Count - 1))
       {
         this.Children.Move(index, index + 1);
         // Each single-step move saves the whole order at once.

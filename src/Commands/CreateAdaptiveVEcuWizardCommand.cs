@@ -36,9 +36,10 @@ namespace torneTec.SystemDesk.Components.ARView.Commands
         /// </summary>
         public override void Execute()
         {
-            // Takes the first selected ISwComponentType. This relies on CanExecute having
-            // confirmed a suitable single selection; with nothing selected, First throws.
-            var selectedComponent = ARViewComponent.ARViewPart.PackageViewModel.GetSelectedElements<ISwComponentType>().First();
+            // Takes the component that CanExecute checked: a single selected composition first,
+            // else the first selected ISwComponentType; with nothing selected, First throws.
+            var selectedCompositions = ARViewComponent.ARViewPart.PackageViewModel.GetSelectedElements<ICompositionSwComponentType>().ToList();
+            var selectedComponent = selectedCompositions.Count == 1 ? selectedCompositions.First() : ARViewComponent.ARViewPart.PackageViewModel.GetSelectedElements<ISwComponentType>().First();
             SystemConfiguratorComponentAccess.SystemConfigurator.OpenCreateAdaptiveVEcuWizard(selectedComponent);
         }
     }

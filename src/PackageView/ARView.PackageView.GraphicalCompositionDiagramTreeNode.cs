@@ -53,8 +53,11 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             // Keep the owner captured here, because DisconnectEvents must unhook from the same
             // composition even if the diagram's owner changes later.
             composition = Entity.Owner as ICompositionSwComponentType;
-            // Assumes the owner is a composition; with any other owner this line throws.
-            composition.DefaultDiagram.PropertyChanged += EntityPropertyChanged;
+            // A diagram whose owner is no composition has no default diagram to follow.
+            if (composition != null)
+            {
+                composition.DefaultDiagram.PropertyChanged += EntityPropertyChanged;
+            }
         }
 
         public override void DisconnectEvents()
@@ -99,6 +102,13 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             }
             set
             {
+                // A name that a sibling of the owner already has is refused before the model is
+                // changed.
+                if (!CheckSetElementName(value))
+                {
+                    return;
+                }
+
                 // The transaction text uses the cached old name, so it must be read before
                 // Entity.Name.Set changes it.
                 using (UserTransactionManager.CreateTransaction(@"SetDisplayName(ARView)", string.Format(Properties.Resources.RenameTransaction, this.displayName, value), UserTransactionType.AdditionalInformation, false, false))
@@ -112,7 +122,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
         protected override bool CheckSetElementName(string value)
         {
             // A diagram without an owner has no siblings, so any name is accepted.
-            return Entity.Owner == null || ElementNameHelper.CheckUniqueName(Entity.Owner, Entity, null);
+            return Entity.Owner == null || ElementNameHelper.CheckUniqueName(Entity.Owner, Entity, value);
         }
 
         private void EntityPropertyChanged(object sender, PropertyChangedEventArgs e)

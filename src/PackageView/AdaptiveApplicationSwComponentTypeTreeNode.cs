@@ -64,8 +64,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
         protected override IEnumerable<ITreeNode> GetChildren()
         {
-            // Mapped executables come first and ports follow, which SortChildren relies on when it
-            // keeps only port nodes.
+            // Mapped executables come first and ports follow, the order that SortChildren keeps.
             foreach (IExecutable executable in Entity.Executables)
             {
                 yield return new MappedExecutableTreeNode(this, executable);
@@ -88,17 +87,18 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
         }
 
         /// <summary>
-        /// Only port nodes survive the sort: executable and other non-port children are cleared and
-        /// not re-added until the children are reloaded.
+        /// The mapped executable nodes stay first, in their order, and the port nodes follow,
+        /// ordered by name.
         /// </summary>
         public override void SortChildren()
         {
             if (IsLoaded && Children != null && Children.Count > 1)
             {
+                List<ITreeNode> mappedExecutables = Children.Where(child => child is MappedExecutableTreeNode).ToList();
                 List<ITreeNode> sortedPorts = Children.Where(child => child is PortPrototypeTreeNode).OrderBy(child => child.DisplayName).ToList();
 
                 Children.Clear();
-                sortedPorts.ForEach(e => Children.Add(e));
+                mappedExecutables.Concat(sortedPorts).ToList().ForEach(e => Children.Add(e));
 
                 // Any stored custom order is dropped so the name order just applied is the one in
                 // effect.

@@ -177,7 +177,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 var transferElements = DragDropHelper.GetDomainElements(e.Data);
                 // The same all-or-nothing rule as DragOver: Ctrl held and every element a port
                 // that passes CheckAddPortCopy.
-                if (e.KeyStates.HasFlag(DragDropKeyStates.ControlKey) && transferElements.Length > 0
+                if (e.KeyStates.HasFlag(DragDropKeyStates.ControlKey) && transferElements != null && transferElements.Length > 0
                     && transferElements.All(
                         item => item is IPortPrototype port && this.Entity.CheckAddPortCopy(port)))
                 {

@@ -650,7 +650,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
         private void RefreshCanCopyCommand()
         {
-            bool canCopy = SelectedElementsInternal.OfType<BaseElementTreeNode>().Any(node => node.IsDisposed == false && SelectedElementsInternal[0] is ICopyPasteContextTreeNode && node.CanCopy);
+            bool canCopy = SelectedElementsInternal.OfType<BaseElementTreeNode>().Any(node => node.IsDisposed == false && node is ICopyPasteContextTreeNode && node.CanCopy);
             ARViewComponent.ARViewPart.CopyCommand.SetCanExecute(canCopy);
         }
 

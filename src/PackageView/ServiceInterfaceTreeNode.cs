@@ -143,22 +143,12 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
       // The copy checks run inside a transaction named only for drag-over and not typed as undo.
       using (UserTransactionManager.CreateTransaction("DragOver(ARView)", "DragOver(ARView)"))
       {
-        // The kinds are checked in an else-if chain, so Copy is granted once any one kind passes
-        // all its checks. A kind missing from the selection passes trivially, because All on an
-        // empty set is true.
-        if (domainElements.OfType<IVariableDataPrototype>().All(item => ((bool)Entity.CheckAddEventCopy(item))))
-        {
-          e.Effects |= DragDropEffects.Copy;
-        }
-        else if (domainElements.OfType<IField>().All(item => ((bool)Entity.CheckAddFieldCopy(item))))
-        {
-          e.Effects |= DragDropEffects.Copy;
-        }
-        else if (domainElements.OfType<IClientServerOperation>().All(item => ((bool)Entity.CheckAddMethodCopy(item))))
-        {
-          e.Effects |= DragDropEffects.Copy;
-        }
-        else if (domainElements.OfType<ITrigger>().All(item => ((bool)Entity.CheckAddTriggerCopy(item))))
+        // Copy is granted only when every kind passes all its checks. A kind missing from the
+        // selection passes trivially, because All on an empty set is true.
+        if (domainElements.OfType<IVariableDataPrototype>().All(item => ((bool)Entity.CheckAddEventCopy(item)))
+          && domainElements.OfType<IField>().All(item => ((bool)Entity.CheckAddFieldCopy(item)))
+          && domainElements.OfType<IClientServerOperation>().All(item => ((bool)Entity.CheckAddMethodCopy(item)))
+          && domainElements.OfType<ITrigger>().All(item => ((bool)Entity.CheckAddTriggerCopy(item))))
         {
           e.Effects |= DragDropEffects.Copy;
         }

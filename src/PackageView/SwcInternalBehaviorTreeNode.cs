@@ -183,12 +183,12 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView {
             }
           }
         }
-        // With Ctrl held and only runnables dragged, Move is added to the effects when each
+        // With Ctrl held and only runnables dragged, Copy is added to the effects when each
         // runnable may be copied here.
         if ((e.KeyStates & DragDropKeyStates.ControlKey) == DragDropKeyStates.ControlKey && items != null && items.Any() && items.All(item => item is IRunnableEntity)) {
           using (UserTransactionManager.CreateTransaction("DragOver(ARView)", "DragOver(ARView)", UserTransactionType.Invisible)) {
             if (items.All(item => (bool)this.Entity.CheckAddRunnableCopy((IRunnableEntity)item))) {
-              e.Effects |= DragDropEffects.Move;
+              e.Effects |= DragDropEffects.Copy;
             }
           }
         }

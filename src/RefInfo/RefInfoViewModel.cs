@@ -327,7 +327,9 @@ namespace torneTec.SystemDesk.Components.ARView.RefInfo
                 OnPropertyChanged("ElementImageToolTip");
                 // The lists are cleared and refilled rather than replaced, so bindings to
                 // ReferencingElements and ReferencedElements stay attached to the same collection
-                // instances.
+                // instances. The rows they held are disposed first, as on closing.
+                foreach (var o in ReferencingElements.Concat(ReferencedElements))
+                    o.Dispose();
                 ReferencingElements.Clear();
                 ReferencedElements.Clear();
                 // Incoming references are ordered by child, then path, then role; outgoing

@@ -27,12 +27,12 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
       pathText = (element as IReferrable)?.AUTOSARPathName ?? displayText;
     }
 
-    /// <summary>Whether no other element of the owner has the element's short name (or the given one).</summary>
+    /// <summary>Whether no other element of the owner has the element's name (or the given one).</summary>
     public static bool CheckUniqueName(IBaseElement owner, IBaseElement element, string name = null)
     {
-      string shortName = name ?? (element as IReferrable)?.ShortName.Value;
+      string shortName = name ?? ModelCheck.NameOf(element);
       return !((owner as BaseElement)?.OwnedElements ?? Enumerable.Empty<IBaseElement>())
-        .OfType<IReferrable>().Any(other => other != element && other.ShortName.Value == shortName);
+        .Any(other => other != element && shortName != null && ModelCheck.NameOf(other) == shortName);
     }
 
     /// <summary>Whether no element of the collection but the excluded one has the name.</summary>
