@@ -30,9 +30,9 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     /// <summary>Whether no other element of the owner has the element's name (or the given one).</summary>
     public static bool CheckUniqueName(IBaseElement owner, IBaseElement element, string name = null)
     {
-      string shortName = name ?? ModelCheck.NameOf(element);
-      return !((owner as BaseElement)?.OwnedElements ?? Enumerable.Empty<IBaseElement>())
-        .Any(other => other != element && shortName != null && ModelCheck.NameOf(other) == shortName);
+      string elementName = name ?? ModelCheck.NameOf(element);
+      return elementName == null || !((owner as BaseElement)?.OwnedElements ?? Enumerable.Empty<IBaseElement>())
+        .Any(other => other != element && ModelCheck.NameOf(other) == elementName);
     }
 
     /// <summary>Whether no element of the collection but the excluded one has the name.</summary>
