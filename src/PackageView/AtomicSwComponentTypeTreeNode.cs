@@ -224,7 +224,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 {
                     if (!Entity.InternalBehaviors.Any())
                     {
-                        if (draggedElements.Length == 1)
+                        if (draggedElements != null && draggedElements.Length == 1)
                             if (draggedElements.First() is ISwcInternalBehavior)
                             {
                                 foreach (ISwcInternalBehavior internalBehavior in draggedElements.OfType<ISwcInternalBehavior>())
