@@ -51,7 +51,7 @@ namespace torneTec.SystemDesk.Components.ARView
 
     internal PackageViewModel PackageViewModel
     {
-      get { return (object)arViewControl?.PackageViewModel as PackageViewModel; }
+      get { return arViewControl?.PackageViewModel as PackageViewModel; }
     }
 
     internal void CreateArView()
@@ -82,7 +82,7 @@ namespace torneTec.SystemDesk.Components.ARView
       showTypeInformationCommand = new ShowTypeInformationCommand();
       BarKeeperComponentAccess.BarKeeper.AddCommand(showTypeInformationCommand, BarItemKeys.ShowTypeInformationBarCheckItem);
       // Read back after AddCommand so the toggle state can be compared with the stored setting.
-      showTypeInformationBarCheckItem = (object)BarKeeperComponentAccess.BarKeeper.GetBarItem(BarItemKeys.ShowTypeInformationBarCheckItem) as BarCheckItem;
+      showTypeInformationBarCheckItem = BarKeeperComponentAccess.BarKeeper.GetBarItem(BarItemKeys.ShowTypeInformationBarCheckItem) as BarCheckItem;
       ShowSearchViewCommand = new ShowSearchViewCommand();
       BarKeeperComponentAccess.BarKeeper.AddCommand(ShowSearchViewCommand, BarItemKeys.ShowSearchViewBarButtonItem);
       ShowReferenceInformationCommand = new ShowReferenceInformationsCommand();
@@ -212,7 +212,7 @@ namespace torneTec.SystemDesk.Components.ARView
 
     public void RefreshDisplayedEcuConfigurations()
     {
-      ((object)arViewControl.PackageViewModel as PackageViewModel)?.ReloadEcuConfigurations();
+      (arViewControl.PackageViewModel as PackageViewModel)?.ReloadEcuConfigurations();
     }
 
     public void ShowReferenceInformation(object entity)
@@ -225,11 +225,11 @@ namespace torneTec.SystemDesk.Components.ARView
       {
         // An open reference window for the same entity is refreshed and brought forward instead of
         // opening a duplicate.
-        RefInfoControl refInfoControl = (object)existingWindow.Content as RefInfoControl;
+        RefInfoControl refInfoControl = existingWindow.Content as RefInfoControl;
         if (refInfoControl != null)
         {
           RefInfoViewModel refInfoViewModel = refInfoControl.DataContext as RefInfoViewModel;
-          if (refInfoViewModel != null && ((object)refInfoViewModel.Entity).Equals(entityReferrable))
+          if (refInfoViewModel != null && refInfoViewModel.Entity.Equals(entityReferrable))
           {
             refInfoViewModel.Refresh(null);
             existingWindow.BringToFront();
@@ -250,7 +250,7 @@ namespace torneTec.SystemDesk.Components.ARView
       window.HelpRequested += (sender, e) => HelpManager.CreateHelpContext(93, 500, 4)?.Show();
       window.MdiWindowClosed += (sender, args) =>
       {
-        ((RefInfoViewModel)((RefInfoControl)(object)window.Content).DataContext).Dispose();
+        ((RefInfoViewModel)((RefInfoControl)window.Content).DataContext).Dispose();
         window.Content = null;
       };
       // Blocks until the dispatcher reaches idle priority, so the new window has been laid out

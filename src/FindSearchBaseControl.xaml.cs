@@ -146,7 +146,7 @@ namespace torneTec.SystemDesk.Components.ARView
                 showPropertiesMenuItem.IsEnabled = true;
 
                 // show the description
-                textBoxDescription.Text = (objectForSelectedRow as ResultListViewModel).Description;
+                textBoxDescription.Text = objectForSelectedRow.Description;
 
                 // Select the element globally in the project browser.
                 GloballySelectElement(objectForSelectedRow);

@@ -90,11 +90,7 @@ namespace torneTec.SystemDesk.Components.ARView
                             this.comboBoxSearchText.Text,
                             this.checkBoxCaseSensitive.IsChecked.Value,
                             this.checkBoxMatchWord.IsChecked.Value).Select(
-                                item =>
-                                {
-                                    var resultListViewModel = new ResultListViewModel(item);
-                                    return resultListViewModel;
-                                }));
+                                item => new ResultListViewModel(item)));
                     this.resultControl.DataContext = resultElements;
                 }
             }

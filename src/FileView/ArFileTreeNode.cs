@@ -173,7 +173,7 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
             item = MenuHelper.AddMenuItem(contextMenuItems, Resources.ReadFromDisk);
             item.Click += ReadMasterFile;
 
-            item = item = MenuHelper.AddMenuItem(contextMenuItems, Resources.WriteToDisk);
+            item = MenuHelper.AddMenuItem(contextMenuItems, Resources.WriteToDisk);
             item.Click += WriteMasterFile;
             MenuHelper.AddSeparator(contextMenuItems);
 
@@ -331,17 +331,17 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
                     // the file. This assumes the element's owner chain reaches a package.
                     if (node == null)
                     {
-                        Children.Add(new ArPackageTreeNode(this, (IARPackage)(object)actual, ArFile));
+                        Children.Add(new ArPackageTreeNode(this, (IARPackage)actual, ArFile));
                     }
                     else if (node.IsLoaded)
                     {
                         if (actual is IARPackage)
                         {
-                            node.Children.Add(new ArPackageTreeNode((TreeNode)node, (IARPackage)(object)actual, ArFile));
+                            node.Children.Add(new ArPackageTreeNode((TreeNode)node, (IARPackage)actual, ArFile));
                         }
                         else
                         {
-                            node.Children.Add(new PackageableElementTreeNode((TreeNode)node, (IPackageableElement)(object)actual, ArFile));
+                            node.Children.Add(new PackageableElementTreeNode((TreeNode)node, (IPackageableElement)actual, ArFile));
                         }
                     }
                 }
@@ -394,11 +394,11 @@ namespace torneTec.SystemDesk.Components.ARView.FileView
                                     // A dragged package contributes those of its elements that
                                     // come from the source file.
                                     targets.AddRange(FileViewModel.GetElementsForDragOperation
-                                          ((IARPackage)(object)item, sourceFile));
+                                          ((IARPackage)item, sourceFile));
                                 }
                                 else if (item is IPackageableElement)
                                 {
-                                    targets.Add((IPackageableElement)(object)item);
+                                    targets.Add((IPackageableElement)item);
                                 }
                                 DialogFoundationWPF.DialogBase.ProgressDialog.Current.ProgressValue = ++index;
                             }

@@ -195,7 +195,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             {
                 if (droppedElements[0] is ICompuMethod compuMethod)
                 {
-                    if ((bool)((IAutosarDataTypeCommonBase)base.Entity).CheckSetCompuMethod(compuMethod))
+                    if (((IAutosarDataTypeCommonBase)base.Entity).CheckSetCompuMethod(compuMethod))
                     {
                         // Effects are OR-ed so effects already set by the base are kept.
                         e.Effects |= DragDropEffects.Link;
@@ -203,12 +203,12 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 }
                 else if (droppedElements[0] is IUnit unit)
                 {
-                    if ((bool)base.Entity.CheckSetUnit(unit))
+                    if (base.Entity.CheckSetUnit(unit))
                     {
                         e.Effects |= DragDropEffects.Link;
                     }
                 }
-                else if (droppedElements[0] is IDataConstr dataConstr && (bool)((IAutosarDataTypeCommonBase)base.Entity).CheckSetDataConstr(dataConstr))
+                else if (droppedElements[0] is IDataConstr dataConstr && ((IAutosarDataTypeCommonBase)base.Entity).CheckSetDataConstr(dataConstr))
                 {
                     e.Effects |= DragDropEffects.Link;
                 }
@@ -247,7 +247,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 }
                 // A cancel by the user is not shown as an error; every other failed result
                 // displays its message.
-                if (!(bool)elementCheckResult && !(elementCheckResult.Exception is UserCanceledOperationException))
+                if (!elementCheckResult && !(elementCheckResult.Exception is UserCanceledOperationException))
                 {
                     elementCheckResult.Message.Submit().Display();
                 }

@@ -49,7 +49,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 				{
 					return false;
 				}
-				return data.Values.All((IBaseElement item) => (bool)base.Entity.CheckAddRecordElementCopy((IApplicationRecordElement)item));
+				return data.Values.All((IBaseElement item) => base.Entity.CheckAddRecordElementCopy((IApplicationRecordElement)item));
 			}
 		}
 
@@ -116,7 +116,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 				// without changing it.
 				using (UserTransactionManager.CreateTransaction("DragOver(ARView)", "DragOver(ARView)", UserTransactionType.ReadOnlyTransaction, false, false))
 				{
-					if ((bool)base.Entity.Elements.CheckAddNew())
+					if (base.Entity.Elements.CheckAddNew())
 					{
 						e.Effects |= System.Windows.DragDropEffects.Link;
 						return;
@@ -128,7 +128,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 				using (UserTransactionManager.CreateTransaction("DragOver(ARView)", "DragOver(ARView)", UserTransactionType.ReadOnlyTransaction, false, false))
 				{
 					if ((from item in domainElements
-					select item).All((IBaseElement item) => (bool)base.Entity.CheckAddRecordElementCopy((IApplicationRecordElement)item)))
+					select item).All((IBaseElement item) => base.Entity.CheckAddRecordElementCopy((IApplicationRecordElement)item)))
 					{
 						e.Effects |= System.Windows.DragDropEffects.Copy;
 					}
@@ -177,7 +177,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 				}
 				else if (domainElements != null && domainElements.Length == 1 && domainElements[0] is ITypeTref)
 				{
-					((IApplicationCompositeElementDataPrototype)base.Entity.Elements.AddNew(true)).TypeTref.Set((ITypeTref)domainElements[0], null, null);
+					base.Entity.Elements.AddNew(true).TypeTref.Set((ITypeTref)domainElements[0], null, null);
 				}
 			}
 		}

@@ -339,7 +339,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                                 .ExecutableAlreadyMappedMessage(executable.ShortName.Value, executable.GetRootApplicationTypeTref().ShortName.Value, Entity.ShortName.Value)
                                 .Submit().Display().DialogResult == DialogResultCode.Yes)
                             {
-                                executable.SetRootApplicationTypeTref((IApplicationTypeTref)Entity);
+                                executable.SetRootApplicationTypeTref(Entity);
                             }
                         }
                     }

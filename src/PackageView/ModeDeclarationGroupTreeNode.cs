@@ -61,7 +61,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 }
                 // Type checks run first so the cast here cannot fail; every item must also pass
                 // the model's copy check before paste is offered.
-                return System.Linq.Enumerable.All(dataCandidate.Values, item => (bool)Entity.CheckAddModeDeclarationCopy((IModeDeclaration)item));
+                return System.Linq.Enumerable.All(dataCandidate.Values, item => Entity.CheckAddModeDeclarationCopy((IModeDeclaration)item));
             }
         }
 
@@ -148,7 +148,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 // touches is not left on the undo stack as a user action.
                 using (UserTransactionManager.CreateTransaction("DragOver(ARView)", "DragOver(ARView)", UserTransactionType.RedoOnly, false, false))
                 {
-                    if (System.Linq.Enumerable.All(targetObjects, item => (bool)Entity.CheckAddModeDeclarationCopy((IModeDeclaration)item)))
+                    if (System.Linq.Enumerable.All(targetObjects, item => Entity.CheckAddModeDeclarationCopy((IModeDeclaration)item)))
                     {
                         e.Effects |= DragDropEffects.Copy;
                     }
@@ -185,7 +185,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                     && e.KeyStates.HasFlag(DragDropKeyStates.ControlKey)
                     && targetObjects.Length > 0
                     && System.Linq.Enumerable.All(targetObjects, item => item is IModeDeclaration modeDeclaration
-                                                                         && (bool)Entity.CheckAddModeDeclarationCopy(modeDeclaration)))
+                                                                         && Entity.CheckAddModeDeclarationCopy(modeDeclaration)))
                 {
                     foreach (IModeDeclaration item in targetObjects.OfType<IModeDeclaration>())
                     {

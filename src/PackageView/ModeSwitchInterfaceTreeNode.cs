@@ -139,7 +139,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             // The entry is enabled only if no mode group exists and both the prototype and a new
             // group in the owning package can be created. The cast assumes the interface's owner
             // is an AR package.
-            menuItem.IsEnabled = Entity.ModeGroup.Value == null && (bool)Entity.ModeGroup.CheckSetNew() && (bool)((IARPackage)Entity.Owner).Elements.CheckAddNewModeDeclarationGroup();
+            menuItem.IsEnabled = Entity.ModeGroup.Value == null && Entity.ModeGroup.CheckSetNew() && ((IARPackage)Entity.Owner).Elements.CheckAddNewModeDeclarationGroup();
         }
 
         #region Command implementations

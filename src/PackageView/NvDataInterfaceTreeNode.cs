@@ -62,7 +62,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 }
                 // Every item must pass the model's copy check; because the type check already
                 // passed, the cast is guaranteed to succeed.
-                return dataCandidate.Values.All(item => (bool)Entity.CheckAddNvDataCopy((IVariableDataPrototype)item));
+                return dataCandidate.Values.All(item => Entity.CheckAddNvDataCopy((IVariableDataPrototype)item));
             }
         }
 
@@ -131,7 +131,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 {
                     // The link effect depends only on whether a new data element can be added at
                     // all, not on the individual types.
-                    if ((bool)Entity.NvDatas.CheckAddNew())
+                    if (Entity.NvDatas.CheckAddNew())
                     {
                         e.Effects |= DragDropEffects.Link;
                     }
@@ -146,7 +146,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             {
                 using (UserTransactionManager.CreateTransaction("DragOver(ARView)", "DragOver(ARView)", UserTransactionType.RedoOnly, false, false))
                 {
-                    if (targetObjects.All(item => (bool)Entity.CheckAddNvDataCopy((IVariableDataPrototype)item)))
+                    if (targetObjects.All(item => Entity.CheckAddNvDataCopy((IVariableDataPrototype)item)))
                     {
                         e.Effects |= DragDropEffects.Copy;
                     }
@@ -177,7 +177,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                     if (e.KeyStates.HasFlag(DragDropKeyStates.ControlKey)
                         && targetObjects.Length > 0
                         && targetObjects.All(item => item is IVariableDataPrototype variableDataPrototype
-                                                     && (bool)Entity.CheckAddNvDataCopy(variableDataPrototype)))
+                                                     && Entity.CheckAddNvDataCopy(variableDataPrototype)))
                     {
                         foreach (IVariableDataPrototype item in targetObjects.OfType<IVariableDataPrototype>())
                         {
@@ -192,7 +192,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                         foreach (ITypeTref dataType in targetObjects.OfType<ITypeTref>()
                             .Where(type => type.IsClassicDataType))
                         {
-                            (Entity.NvDatas.AddNew() as IAutosarDataPrototype)?.TypeTref.Set(dataType);
+                            Entity.NvDatas.AddNew()?.TypeTref.Set(dataType);
                         }
                     }
                 }

@@ -319,8 +319,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
         {
             // Children come from the configuration's root AUTOSAR and skip dead packages. If the
             // configuration or its root is dead, the base children are used.
-            var aliveCheck = EcuConfiguration.CheckIsAlive();
-            if (aliveCheck && EcuConfiguration.RootAutosar.CheckIsAlive())
+            if (EcuConfiguration.CheckIsAlive() && EcuConfiguration.RootAutosar.CheckIsAlive())
             {
                 return EcuConfiguration.RootAutosar.ArPackages.Where(item => item.CheckIsAlive()).Select(item => new ArPackageTreeNode(this, item));
             }

@@ -162,7 +162,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             get
             {
                 // Renaming the root is allowed only while the project is writeable.
-                return (bool)((IBaseElement)Project).CheckIsWriteable();
+                return ((IBaseElement)Project).CheckIsWriteable();
             }
         }
 
@@ -391,7 +391,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
             if (e != null)
             {
-                ((RoutedEventArgs)e).Handled = true;
+                e.Handled = true;
             }
         }
 
@@ -641,7 +641,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
             if (e != null)
             {
-                ((RoutedEventArgs)e).Handled = true;
+                e.Handled = true;
             }
         }
 

@@ -22,16 +22,16 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 {
   internal class PortInterfaceToDataTypeMappingTreeNode(
     TreeNode owner,
-    IPortInterfaceToDataTypeMapping entity) : ReferrableTreeNode<IPortInterfaceToDataTypeMapping>((ITreeNode) owner, entity), ICanBeBatchDeleted<IPortInterfaceToDataTypeMapping>, ICopyPasteContextTreeNode
+    IPortInterfaceToDataTypeMapping entity) : ReferrableTreeNode<IPortInterfaceToDataTypeMapping>(owner, entity), ICanBeBatchDeleted<IPortInterfaceToDataTypeMapping>, ICopyPasteContextTreeNode
   {
     protected override void AddChildElement(object entity)
     {
       // Both checks run independently, so an entity that matches both types adds two nodes.
       if (entity is IPortInterfaceRef portInterfaceRef)
-        this.Children.Add((ITreeNode) new TypeRefTreeNode<IPortInterfaceRef>(this, portInterfaceRef, new Action<IPortInterfaceRef>(this.RemovePortInterfaceReference)));
+        this.Children.Add(new TypeRefTreeNode<IPortInterfaceRef>(this, portInterfaceRef, new Action<IPortInterfaceRef>(this.RemovePortInterfaceReference)));
       if (!(entity is IDataTypeMappingSet dataTypeMappingSet))
         return;
-      this.Children.Add((ITreeNode) new TypeRefTreeNode<IDataTypeMappingSet>(this, dataTypeMappingSet, new Action<IDataTypeMappingSet>(this.RemoveDataTypeMappingSetReference)));
+      this.Children.Add(new TypeRefTreeNode<IDataTypeMappingSet>(this, dataTypeMappingSet, new Action<IDataTypeMappingSet>(this.RemoveDataTypeMappingSetReference)));
     }
 
     protected override IEnumerable<INotifyCollectionChanged> GetObservedCollections()
@@ -44,9 +44,9 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
       // A missing port interface yields no child node; mapping sets follow in the entity's list
       // order.
       if (((IPropertyDescriptor<IPortInterfaceRef>) this.Entity.PortInterfaceRef).Value != null)
-        yield return (ITreeNode) new TypeRefTreeNode<IPortInterfaceRef>(this, ((IPropertyDescriptor<IPortInterfaceRef>) this.Entity.PortInterfaceRef).Value, new Action<IPortInterfaceRef>(this.RemovePortInterfaceReference));
-      foreach (IDataTypeMappingSet dataTypeMappingSet in (IEnumerable<IDataTypeMappingSet>) this.Entity.DataTypeMappingSetRefs)
-        yield return (ITreeNode) new TypeRefTreeNode<IDataTypeMappingSet>(this, dataTypeMappingSet, new Action<IDataTypeMappingSet>(this.RemoveDataTypeMappingSetReference));
+        yield return new TypeRefTreeNode<IPortInterfaceRef>(this, ((IPropertyDescriptor<IPortInterfaceRef>) this.Entity.PortInterfaceRef).Value, new Action<IPortInterfaceRef>(this.RemovePortInterfaceReference));
+      foreach (IDataTypeMappingSet dataTypeMappingSet in this.Entity.DataTypeMappingSetRefs)
+        yield return new TypeRefTreeNode<IDataTypeMappingSet>(this, dataTypeMappingSet, new Action<IDataTypeMappingSet>(this.RemoveDataTypeMappingSetReference));
     }
 
     public override void SortChildren()
@@ -56,10 +56,10 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
         return;
       // Port interface nodes always come before mapping set nodes, each group ordered by display
       // name. Children of any other type are dropped when the list is rebuilt.
-      System.Collections.Generic.List<ITreeNode> portInterfaceNodes = this.Children.Where<ITreeNode>((Func<ITreeNode, bool>) (child => child is TypeRefTreeNode<IPortInterfaceRef>)).OrderBy<ITreeNode, string>((Func<ITreeNode, string>) (child => child.DisplayName)).ToList<ITreeNode>();
-      System.Collections.Generic.List<ITreeNode> mappingSetNodes = this.Children.Where<ITreeNode>((Func<ITreeNode, bool>) (child => child is TypeRefTreeNode<IDataTypeMappingSet>)).OrderBy<ITreeNode, string>((Func<ITreeNode, string>) (child => child.DisplayName)).ToList<ITreeNode>();
+      System.Collections.Generic.List<ITreeNode> portInterfaceNodes = this.Children.Where<ITreeNode>(child => child is TypeRefTreeNode<IPortInterfaceRef>).OrderBy<ITreeNode, string>(child => child.DisplayName).ToList<ITreeNode>();
+      System.Collections.Generic.List<ITreeNode> mappingSetNodes = this.Children.Where<ITreeNode>(child => child is TypeRefTreeNode<IDataTypeMappingSet>).OrderBy<ITreeNode, string>(child => child.DisplayName).ToList<ITreeNode>();
       this.Children.Clear();
-      ((IEnumerable<ITreeNode>) portInterfaceNodes.Concat<ITreeNode>((IEnumerable<ITreeNode>) mappingSetNodes)).ForEach<ITreeNode>((Action<ITreeNode>) (e => this.Children.Add(e)));
+      portInterfaceNodes.Concat<ITreeNode>(mappingSetNodes).ForEach<ITreeNode>(e => this.Children.Add(e));
       // Once the order is set by name, any stored custom order is cleared.
       this.ClearSorting();
     }
@@ -72,8 +72,8 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
       // The fallback has the same layout as SortChildren: interface ids first, then mapping set
       // ids, each group by display name.
       if (guids == null)
-        guids = (IEnumerable<Guid>) this.Children.Where<ITreeNode>((Func<ITreeNode, bool>) (child => child is TypeRefTreeNode<IPortInterfaceRef>)).OrderBy<ITreeNode, string>((Func<ITreeNode, string>) (child => child.DisplayName)).Select<ITreeNode, Guid>((Func<ITreeNode, Guid>) (child => child.Id)).Concat<Guid>(this.Children.Where<ITreeNode>((Func<ITreeNode, bool>) (child => child is TypeRefTreeNode<IDataTypeMappingSet>)).OrderBy<ITreeNode, string>((Func<ITreeNode, string>) (child => child.DisplayName)).Select<ITreeNode, Guid>((Func<ITreeNode, Guid>) (child => child.Id))).ToList<Guid>();
-      return (System.Collections.Generic.IList<Guid>) guids.ToList<Guid>();
+        guids = this.Children.Where<ITreeNode>(child => child is TypeRefTreeNode<IPortInterfaceRef>).OrderBy<ITreeNode, string>(child => child.DisplayName).Select<ITreeNode, Guid>(child => child.Id).Concat<Guid>(this.Children.Where<ITreeNode>(child => child is TypeRefTreeNode<IDataTypeMappingSet>).OrderBy<ITreeNode, string>(child => child.DisplayName).Select<ITreeNode, Guid>(child => child.Id)).ToList<Guid>();
+      return guids.ToList<Guid>();
     }
 
     public bool HasCopyMenu => true;
@@ -112,7 +112,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
         // trace in the user's undo history.
         using (UserTransaction userTransaction = UserTransactionManager.CreateTransaction("DragOver(ARView)", "DragOver(ARView)", UserTransactionType.CommittableInvisible))
         {
-          if (this.Entity.PortInterfaceRef.CheckSet((IPortInterfaceRef) ((IEnumerable<IBaseElement>) domainElements).First<IBaseElement>()))
+          if (this.Entity.PortInterfaceRef.CheckSet((IPortInterfaceRef) domainElements.First<IBaseElement>()))
           {
             e.Effects |= DragDropEffects.Copy;
             // Returning here skips the mapping-set check, which could not pass anyway because an
@@ -123,13 +123,13 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
       }
       // Mapping sets are accepted only when every dragged element is one; a mixed selection or an
       // empty one shows no copy effect.
-      if (domainElements == null || domainElements.Length == 0 || !((IEnumerable<IBaseElement>) domainElements).All<IBaseElement>((Func<IBaseElement, bool>) (item => item is IDataTypeMappingSet)))
+      if (domainElements == null || domainElements.Length == 0 || !domainElements.All<IBaseElement>(item => item is IDataTypeMappingSet))
         return;
       using (UserTransactionManager.CreateTransaction("DragOver(ARView)", "DragOver(ARView)", UserTransactionType.CommittableInvisible))
       {
         // One element that CheckAdd rejects blocks the whole drop, so the cursor never promises a
         // partial add.
-        if (!((IEnumerable<IBaseElement>) domainElements).All<IBaseElement>((Func<IBaseElement, bool>) (item => this.Entity.DataTypeMappingSetRefs.CheckAdd((IDataTypeMappingSet) item))))
+        if (!domainElements.All<IBaseElement>(item => this.Entity.DataTypeMappingSetRefs.CheckAdd((IDataTypeMappingSet) item)))
           return;
         e.Effects |= DragDropEffects.Copy;
       }
@@ -156,7 +156,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             this.Entity.PortInterfaceRef.TrySet((IPortInterfaceRef) domainElements[0]);
         }
       }
-      if (domainElements != null && domainElements.Length != 0 && ((IEnumerable<IBaseElement>) domainElements).All<IBaseElement>((Func<IBaseElement, bool>) (item => item is IDataTypeMappingSet)))
+      if (domainElements != null && domainElements.Length != 0 && domainElements.All<IBaseElement>(item => item is IDataTypeMappingSet))
       {
         using (UserTransaction userTransaction = UserTransactionManager.CreateTransaction("SetDataTypeMappingSet(ARView)", Resources.AddElementsTransaction, UserTransactionType.Committable))
         {

@@ -30,7 +30,7 @@ internal class PortPrototypeTreeNode : ReferrableTreeNode<IPortPrototype>, ICanB
 	
 	
 	public PortPrototypeTreeNode(global::torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl.TreeNode owner, IPortPrototype entity)
-		: base((ITreeNode) owner, entity)
+		: base(owner, entity)
 	{
 	}
 

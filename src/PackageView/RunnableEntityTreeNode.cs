@@ -78,7 +78,7 @@ internal class RunnableEntityTreeNode : ReferrableTreeNode<IRunnableEntity>, ICa
 	
 	
 	public RunnableEntityTreeNode(TreeNode owner, IRunnableEntity entity)
-		: base((ITreeNode) owner, entity)
+		: base(owner, entity)
 	{
 	}
 
@@ -170,7 +170,7 @@ internal class RunnableEntityTreeNode : ReferrableTreeNode<IRunnableEntity>, ICa
 			// hovering leaves no undo entry.
 			using (UserTransactionManager.CreateTransaction(nameof(DragOver) + "(ARView)", nameof(DragOver) + "(ARView)", Core.Enumerations.UserTransactionType.NonUndoable, false, false))
 			{
-				if (((IExecutableEntity)this.Entity).SwAddrMethodRef.CheckSet((ISwAddrMethod)entities[0]))
+				if (this.Entity.SwAddrMethodRef.CheckSet((ISwAddrMethod)entities[0]))
 					e.Effects |= DragDropEffects.Copy;
 
 			}
@@ -196,7 +196,7 @@ internal class RunnableEntityTreeNode : ReferrableTreeNode<IRunnableEntity>, ICa
 
 			if (entities != null && entities.Length == 1 && entities[0] is ISwAddrMethod)
 			{
-				((IExecutableEntity)this.Entity).SwAddrMethodRef.Set((ISwAddrMethod)entities[0]);
+				this.Entity.SwAddrMethodRef.Set((ISwAddrMethod)entities[0]);
 			}
 		}
 	}

@@ -143,7 +143,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                     // A drag made up only of classic data types is offered as a link, which
                     // creates one new data element per type; this is checked before the Ctrl copy
                     // case.
-                    if (((IDataElementPrototypeContainer)Entity).DataElements.CheckAddNew())
+                    if (Entity.DataElements.CheckAddNew())
                     {
                         e.Effects |= DragDropEffects.Link;
                         return;
@@ -214,7 +214,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                     // null result from AddNew is skipped.
                     foreach (var tref in elements.OfType<ITypeTref>().Where((tref) => tref.IsClassicDataType))
                     {
-                        ((IVariableDataPrototype)((IDataElementPrototypeContainer)Entity).DataElements.AddNew(true))?.TypeTref.Set(tref);
+                        Entity.DataElements.AddNew(true)?.TypeTref.Set(tref);
                     }
                 }
             }

@@ -40,7 +40,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
         // Paste is offered only when the clipboard holds at least one element, every element is an
         // event, field, method or trigger, and the interface accepts a copy of each one. A single
         // mismatched element turns the paste off entirely.
-        return iterDict != null && iterDict.Count >= 1 && iterDict.Values.All(item => ((item as IVariableDataPrototype) != (object)null || (item as IField) != (object)null || (item as IClientServerOperation) != (object)null) || (item as ITrigger) != (object)null) && iterDict.Values.OfType<IClientServerOperation>().All(item => ((bool)Entity.CheckAddMethodCopy(item))) && iterDict.Values.OfType<IVariableDataPrototype>().All(item => ((bool)Entity.CheckAddEventCopy(item))) && iterDict.Values.OfType<IField>().All(item => ((bool)Entity.CheckAddFieldCopy(item))) && iterDict.Values.OfType<ITrigger>().All(item => ((bool)Entity.CheckAddTriggerCopy(item)));
+        return iterDict != null && iterDict.Count >= 1 && iterDict.Values.All(item => ((item as IVariableDataPrototype) != null || (item as IField) != null || (item as IClientServerOperation) != null) || (item as ITrigger) != null) && iterDict.Values.OfType<IClientServerOperation>().All(item => Entity.CheckAddMethodCopy(item)) && iterDict.Values.OfType<IVariableDataPrototype>().All(item => Entity.CheckAddEventCopy(item)) && iterDict.Values.OfType<IField>().All(item => Entity.CheckAddFieldCopy(item)) && iterDict.Values.OfType<ITrigger>().All(item => Entity.CheckAddTriggerCopy(item));
       }
     }
 
@@ -135,7 +135,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
       DomainModel.EntityFoundation.Core.IBaseElement[] domainElements = DragDropHelper.GetDomainElements(e.Data);
       // A copy is offered only for a Ctrl-drag where every element is one of the four member
       // kinds.
-      if (!e.KeyStates.HasFlag(DragDropKeyStates.ControlKey) || domainElements == null || domainElements.Length == 0 || !domainElements.All(item => ((item as IVariableDataPrototype) != (object)null || (item as IField) != (object)null || (item as IClientServerOperation) != (object)null) || (item as ITrigger) != (object)null))
+      if (!e.KeyStates.HasFlag(DragDropKeyStates.ControlKey) || domainElements == null || domainElements.Length == 0 || !domainElements.All(item => ((item as IVariableDataPrototype) != null || (item as IField) != null || (item as IClientServerOperation) != null) || (item as ITrigger) != null))
       {
         return;
       }
@@ -145,10 +145,10 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
       {
         // Copy is granted only when every kind passes all its checks. A kind missing from the
         // selection passes trivially, because All on an empty set is true.
-        if (domainElements.OfType<IVariableDataPrototype>().All(item => ((bool)Entity.CheckAddEventCopy(item)))
-          && domainElements.OfType<IField>().All(item => ((bool)Entity.CheckAddFieldCopy(item)))
-          && domainElements.OfType<IClientServerOperation>().All(item => ((bool)Entity.CheckAddMethodCopy(item)))
-          && domainElements.OfType<ITrigger>().All(item => ((bool)Entity.CheckAddTriggerCopy(item))))
+        if (domainElements.OfType<IVariableDataPrototype>().All(item => Entity.CheckAddEventCopy(item))
+          && domainElements.OfType<IField>().All(item => Entity.CheckAddFieldCopy(item))
+          && domainElements.OfType<IClientServerOperation>().All(item => Entity.CheckAddMethodCopy(item))
+          && domainElements.OfType<ITrigger>().All(item => Entity.CheckAddTriggerCopy(item)))
         {
           e.Effects |= DragDropEffects.Copy;
         }
@@ -174,7 +174,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
           return;
         }
 
-        if (domainElements.All(item => ((item as IVariableDataPrototype) != (object)null || (item as IField) != (object)null || (item as IClientServerOperation) != (object)null) || (item as ITrigger) != (object)null))
+        if (domainElements.All(item => ((item as IVariableDataPrototype) != null || (item as IField) != null || (item as IClientServerOperation) != null) || (item as ITrigger) != null))
         {
           foreach (IVariableDataPrototype item in domainElements.OfType<IVariableDataPrototype>())
           {

@@ -44,7 +44,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView {
           // Paste is offered only if every clipboard item is a runnable this behavior accepts; one
           // non-runnable or rejected item disables it. The check runs inside an invisible
           // transaction.
-          if (data.Values.All(item => item is IRunnableEntity && (bool)this.Entity.CheckAddRunnableCopy((IRunnableEntity)item))) {
+          if (data.Values.All(item => item is IRunnableEntity && this.Entity.CheckAddRunnableCopy((IRunnableEntity)item))) {
             return true;
           }
         }
@@ -187,7 +187,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView {
         // runnable may be copied here.
         if ((e.KeyStates & DragDropKeyStates.ControlKey) == DragDropKeyStates.ControlKey && items != null && items.Any() && items.All(item => item is IRunnableEntity)) {
           using (UserTransactionManager.CreateTransaction("DragOver(ARView)", "DragOver(ARView)", UserTransactionType.Invisible)) {
-            if (items.All(item => (bool)this.Entity.CheckAddRunnableCopy((IRunnableEntity)item))) {
+            if (items.All(item => this.Entity.CheckAddRunnableCopy((IRunnableEntity)item))) {
               e.Effects |= DragDropEffects.Copy;
             }
           }
@@ -220,7 +220,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView {
           }
           // Runnable copies need Ctrl and every item to pass the copy check; this path returns
           // without marking the event handled.
-          if ((e.KeyStates & DragDropKeyStates.ControlKey) == DragDropKeyStates.ControlKey && items != null && items.Any() && items.All(item => item is IRunnableEntity runnableEntity && (bool)this.Entity.CheckAddRunnableCopy(runnableEntity))) {
+          if ((e.KeyStates & DragDropKeyStates.ControlKey) == DragDropKeyStates.ControlKey && items != null && items.Any() && items.All(item => item is IRunnableEntity runnableEntity && this.Entity.CheckAddRunnableCopy(runnableEntity))) {
             foreach (var item in items.OfType<IRunnableEntity>()) {
               this.Entity.AddRunnableCopy(item);
             }

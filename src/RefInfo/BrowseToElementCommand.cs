@@ -36,9 +36,8 @@ namespace torneTec.SystemDesk.Components.ARView.RefInfo
 
             // The navigator's explanation for refusing is not used here; only the true or false
             // result counts.
-            string text;
-            var result = entityNavigator.CanNavigateToNewEntity(entity, out text);
-            return result;
+            string reason;
+            return entityNavigator.CanNavigateToNewEntity(entity, out reason);
         }
 
         private static void ExecuteCommand(object parameter, IBaseElement entity, IEntityNavigator entityNavigator)

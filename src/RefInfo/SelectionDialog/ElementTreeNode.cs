@@ -20,10 +20,7 @@ namespace torneTec.SystemDesk.Components.ARView.RefInfo.SelectionDialog
         {
             IsSelectable = isSelectable;
 
-            ElementNameHelper.GetMessageInfos(element, out var dName, out var dToolTip);
-
-            displayName = dName;
-            myToolTip = dToolTip;
+            ElementNameHelper.GetMessageInfos(element, out displayName, out myToolTip);
 
             myIcon = GetIcon(element);
         }

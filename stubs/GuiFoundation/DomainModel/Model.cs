@@ -207,7 +207,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     /// <summary>A copy of the element and of what it owns, in no owner.</summary>
     public T DeepCopy<T>(ref ICloneProtocol cloneProtocol) where T : class, IBaseElement
     {
-      return (T)(object)ModelCopy.Copy(this, null, ref cloneProtocol);
+      return (T)ModelCopy.Copy(this, null, ref cloneProtocol);
     }
 
     /// <summary>Removes the element from what this element owns; false if this element does not hold it.</summary>
@@ -476,7 +476,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     public static T AddCopy<T>(EntityList<T> list, IBaseElement owner, T item)
     {
       ICloneProtocol cloneProtocol = null;
-      var copy = (T)(object)Copy((IBaseElement)item, owner, ref cloneProtocol);
+      var copy = (T)Copy((IBaseElement)item, owner, ref cloneProtocol);
       list.Add(copy);
       return copy;
     }
