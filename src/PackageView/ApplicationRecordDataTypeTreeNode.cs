@@ -150,19 +150,19 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 			{
 				return;
 			}
-			bool flag = e.KeyStates.HasFlag(System.Windows.DragDropKeyStates.ControlKey);
-			string text = Resources.AddElementsTransaction;
-			if (flag)
+			bool isCopy = e.KeyStates.HasFlag(System.Windows.DragDropKeyStates.ControlKey);
+			string transactionName = Resources.AddElementsTransaction;
+			if (isCopy)
 			{
-				text = Resources.PasteTransaction;
+				transactionName = Resources.PasteTransaction;
 			}
-			using (UserTransactionManager.CreateTransaction("AddApplicationRecordElement(ARView)", text, UserTransactionType.UndoableTransaction, true, false))
+			using (UserTransactionManager.CreateTransaction("AddApplicationRecordElement(ARView)", transactionName, UserTransactionType.UndoableTransaction, true, false))
 			{
 				// The base drop runs inside the same transaction, so it is undone together with
 				// the elements added here.
 				base.Drop(e);
 				IBaseElement[] domainElements = DragDropHelper.GetDomainElements(e.Data);
-				if (flag)
+				if (isCopy)
 				{
 					if (domainElements != null && domainElements.Length != 0)
 					{
@@ -192,10 +192,10 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 			{
 				using (UserTransactionManager.CreateTransaction("MoveElement(ARView)", string.Format(Resources.MovingElementDownTransaction, applicationRecordElementTreeNode.Entity.ElementType), UserTransactionType.UndoableTransaction, true, false))
 				{
-					int num = base.Entity.Elements.IndexOf(applicationRecordElementTreeNode.Entity);
-					if (num >= 0 && num < base.Entity.Elements.Count - 1)
+					int index = base.Entity.Elements.IndexOf(applicationRecordElementTreeNode.Entity);
+					if (index >= 0 && index < base.Entity.Elements.Count - 1)
 					{
-						base.Entity.Elements.TryMove(applicationRecordElementTreeNode.Entity, num + 1);
+						base.Entity.Elements.TryMove(applicationRecordElementTreeNode.Entity, index + 1);
 					}
 				}
 			}
@@ -211,10 +211,10 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 			{
 				using (UserTransactionManager.CreateTransaction("MoveElement(ARView)", string.Format(Resources.MovingElementUpTransaction, applicationRecordElementTreeNode.Entity.ElementType), UserTransactionType.UndoableTransaction, true, false))
 				{
-					int num = base.Entity.Elements.IndexOf(applicationRecordElementTreeNode.Entity);
-					if (num >= 1)
+					int index = base.Entity.Elements.IndexOf(applicationRecordElementTreeNode.Entity);
+					if (index >= 1)
 					{
-						base.Entity.Elements.TryMove(applicationRecordElementTreeNode.Entity, num - 1);
+						base.Entity.Elements.TryMove(applicationRecordElementTreeNode.Entity, index - 1);
 					}
 				}
 			}
@@ -228,9 +228,9 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 		{
 			foreach (ApplicationRecordElementTreeNode item in base.Children.OfType<ApplicationRecordElementTreeNode>().ToList())
 			{
-				int num = base.Children.IndexOf(item);
-				int num2 = base.Entity.Elements.IndexOf(item.Entity);
-				base.Children.Move(num, num2);
+				int nodeIndex = base.Children.IndexOf(item);
+				int elementIndex = base.Entity.Elements.IndexOf(item.Entity);
+				base.Children.Move(nodeIndex, elementIndex);
 			}
 		}
 	}

@@ -66,9 +66,9 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
 		protected override void AddChildElement(object entity)
 		{
-			if (entity is ITypeTref entity2)
+			if (entity is ITypeTref typeTref)
 			{
-				base.Children.Add(new TypeRefTreeNode<ITypeTref>(this, entity2, RemoveTypeRef));
+				base.Children.Add(new TypeRefTreeNode<ITypeTref>(this, typeTref, RemoveTypeRef));
 			}
 		}
 

@@ -56,9 +56,9 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 yield return new SwcInternalBehaviorTreeNode(this, intBehavior);
             }
 
-            foreach (ITreeNode cnode in base.GetChildren())
+            foreach (ITreeNode childNode in base.GetChildren())
             {
-                yield return cnode;
+                yield return childNode;
             }
         }
 
@@ -245,10 +245,10 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
         {
             get
             {
-                IDictionary<Guid, IBaseElement> datesInClipBoard =
+                IDictionary<Guid, IBaseElement> clipboardData =
                     ServiceProvider.TryGetService<IProjectClipboardService>().GetData();
                 // An empty or missing clipboard can never be pasted.
-                if (datesInClipBoard == null || datesInClipBoard.Count < 1)
+                if (clipboardData == null || clipboardData.Count < 1)
                     return false;
 
                 using (UserTransactionManager.CreateTransaction("CompatibilityCheck(ARView)",
@@ -258,9 +258,9 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                     // clipboard holds exactly one internal behavior. With two behaviors on the
                     // clipboard, the decision falls back to the base class.
                     if (!Entity.InternalBehaviors.Any()
-                        && datesInClipBoard.Values.OfType<ISwcInternalBehavior>().Count() == 1)
+                        && clipboardData.Values.OfType<ISwcInternalBehavior>().Count() == 1)
                     {
-                        if (Entity.CheckAddInternalBehaviorCopy(datesInClipBoard.Values.OfType<ISwcInternalBehavior>()
+                        if (Entity.CheckAddInternalBehaviorCopy(clipboardData.Values.OfType<ISwcInternalBehavior>()
                             .First()))
                             return true;
                     }
@@ -273,10 +273,10 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
         public override void Paste()
         {
-            IDictionary<Guid, IBaseElement> datesInClipBoard =
+            IDictionary<Guid, IBaseElement> clipboardData =
                 ServiceProvider.TryGetService<IProjectClipboardService>().GetData();
             // With an empty clipboard nothing is pasted and the base paste is not reached.
-            if (datesInClipBoard == null || datesInClipBoard.Count < 1)
+            if (clipboardData == null || clipboardData.Count < 1)
                 return;
 
             using (UserTransactionManager.CreateTransaction("AddElementCopy(ARView)",
@@ -284,8 +284,8 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             {
                 // Only the first internal behavior on the clipboard is copied. The remaining
                 // clipboard content is left to base.Paste.
-                ISwcInternalBehavior ib = datesInClipBoard.Values.OfType<ISwcInternalBehavior>().FirstOrDefault();
-                if (ib != null) Entity.AddInternalBehaviorCopy(ib);
+                ISwcInternalBehavior internalBehavior = clipboardData.Values.OfType<ISwcInternalBehavior>().FirstOrDefault();
+                if (internalBehavior != null) Entity.AddInternalBehaviorCopy(internalBehavior);
             }
 
             base.Paste();

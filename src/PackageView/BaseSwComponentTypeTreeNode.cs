@@ -69,9 +69,9 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
         {
             // Children are built lazily, one node per port, in the order the entity lists its
             // ports.
-            foreach (IPortPrototype ports in this.Entity.Ports)
+            foreach (IPortPrototype port in this.Entity.Ports)
             {
-                yield return new PortPrototypeTreeNode(this, ports);
+                yield return new PortPrototypeTreeNode(this, port);
             }
         }
 

@@ -53,16 +53,16 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
         private void ExecutablesApplicationTypeTrefOnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            var executable = sender as IRootSwComponentPrototype;
-            if (executable == null)
+            var rootSwComponentPrototype = sender as IRootSwComponentPrototype;
+            if (rootSwComponentPrototype == null)
             {
                 return;
             }
 
             // Refresh when the executable now points at this composition or when it was shown as
             // mapped here before, so both gaining and losing a mapping rebuild the children.
-            if (executable.ApplicationTypeTref.Value == Entity ||
-                    Children.OfType<MappedExecutableTreeNode>().Any(node => node.Entity == executable.Owner))
+            if (rootSwComponentPrototype.ApplicationTypeTref.Value == Entity ||
+                    Children.OfType<MappedExecutableTreeNode>().Any(node => node.Entity == rootSwComponentPrototype.Owner))
             {
                 RefreshData();
             }
@@ -269,9 +269,9 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
             // Ctrl selects copying; the flag only changes the undo label and which branch runs,
             // and the copy branches return before the new-prototype loop.
-            var moveOperation = e.KeyStates.HasFlag(DragDropKeyStates.ControlKey);
+            var isCopy = e.KeyStates.HasFlag(DragDropKeyStates.ControlKey);
             var transactionLabel = Properties.Resources.AddElementsTransaction;
-            if (moveOperation)
+            if (isCopy)
             {
                 transactionLabel = Properties.Resources.PasteTransaction;
             }
@@ -283,7 +283,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             {
                 using (UserTransactionManager.CreateTransaction("AddElement(ARView)", transactionLabel))
                 {
-                    if (moveOperation)
+                    if (isCopy)
                     {
                         if (draggedEntities.Length != 0 && draggedEntities.All(item => item is ISwComponentPrototype && Entity.CheckAddComponentCopy((ISwComponentPrototype)item)))
                         {

@@ -27,10 +27,10 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
         protected override void AddChildElement(object entity)
         {
-            IApplicationTypeTref roleRef = entity as IApplicationTypeTref;
-            if (roleRef != null)
+            IApplicationTypeTref applicationTypeTref = entity as IApplicationTypeTref;
+            if (applicationTypeTref != null)
             {
-                Children.Add(new TypeRefTreeNode<IApplicationTypeTref>(this, roleRef, RemoveApplicationTypeTref));
+                Children.Add(new TypeRefTreeNode<IApplicationTypeTref>(this, applicationTypeTref, RemoveApplicationTypeTref));
             }
 
             base.AddChildElement(entity);

@@ -136,19 +136,19 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 return;
             }
 
-            DomainModel.EntityFoundation.Core.IBaseElement[] targetObjects = DragDropHelper.GetDomainElements(e.Data);
+            DomainModel.EntityFoundation.Core.IBaseElement[] draggedElements = DragDropHelper.GetDomainElements(e.Data);
 
             // Copying requires the Control key held and a non-empty selection consisting solely of
             // mode declarations.
             if (e.KeyStates.HasFlag(DragDropKeyStates.ControlKey)
-                && targetObjects != null && targetObjects.Length > 0
-                && System.Linq.Enumerable.All(targetObjects, item => item is IModeDeclaration))
+                && draggedElements != null && draggedElements.Length > 0
+                && System.Linq.Enumerable.All(draggedElements, item => item is IModeDeclaration))
             {
                 // The copy check runs inside a redo-only transaction, so any model state it
                 // touches is not left on the undo stack as a user action.
                 using (UserTransactionManager.CreateTransaction("DragOver(ARView)", "DragOver(ARView)", UserTransactionType.RedoOnly, false, false))
                 {
-                    if (System.Linq.Enumerable.All(targetObjects, item => Entity.CheckAddModeDeclarationCopy((IModeDeclaration)item)))
+                    if (System.Linq.Enumerable.All(draggedElements, item => Entity.CheckAddModeDeclarationCopy((IModeDeclaration)item)))
                     {
                         e.Effects |= DragDropEffects.Copy;
                     }
@@ -176,18 +176,18 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             // together.
             using (UserTransactionManager.CreateTransaction("AddElement(ARView)", Resources.PasteTransaction, UserTransactionType.Undoable, true, false))
             {
-                DomainModel.EntityFoundation.Core.IBaseElement[] targetObjects = DragDropHelper.GetDomainElements(e.Data);
+                DomainModel.EntityFoundation.Core.IBaseElement[] draggedElements = DragDropHelper.GetDomainElements(e.Data);
 
                 // Conditions are re-checked at drop time because the key state or model may have
                 // changed since the last DragOver.
-                if (targetObjects != null
-                    && targetObjects.Length > 0
+                if (draggedElements != null
+                    && draggedElements.Length > 0
                     && e.KeyStates.HasFlag(DragDropKeyStates.ControlKey)
-                    && targetObjects.Length > 0
-                    && System.Linq.Enumerable.All(targetObjects, item => item is IModeDeclaration modeDeclaration
+                    && draggedElements.Length > 0
+                    && System.Linq.Enumerable.All(draggedElements, item => item is IModeDeclaration modeDeclaration
                                                                          && Entity.CheckAddModeDeclarationCopy(modeDeclaration)))
                 {
-                    foreach (IModeDeclaration item in targetObjects.OfType<IModeDeclaration>())
+                    foreach (IModeDeclaration item in draggedElements.OfType<IModeDeclaration>())
                     {
                         Entity.AddModeDeclarationCopy(item);
                     }

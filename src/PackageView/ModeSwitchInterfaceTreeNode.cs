@@ -80,10 +80,10 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
             if (!DomainModel.LMCouple.LMCouple.CheckLicense(DomainModel.LicenseType.Component)) { return; }
 
-            DomainModel.EntityFoundation.Core.IBaseElement[] targetObjects = DragDropHelper.GetDomainElements(e.Data);
+            DomainModel.EntityFoundation.Core.IBaseElement[] draggedElements = DragDropHelper.GetDomainElements(e.Data);
 
             // Exactly one mode declaration group may be dropped; multiple selections are refused.
-            if (targetObjects != null && targetObjects.Length == 1 && targetObjects[0] is IModeDeclarationGroup)
+            if (draggedElements != null && draggedElements.Length == 1 && draggedElements[0] is IModeDeclarationGroup)
             {
                 using (UserTransactionManager.CreateTransaction("DragOver(ARView)", "DragOver(ARView)", UserTransactionType.RedoOnly, false, false))
                 {
@@ -112,15 +112,15 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             {
                 base.Drop(e);
 
-                DomainModel.EntityFoundation.Core.IBaseElement[] targetObjects = DragDropHelper.GetDomainElements(e.Data);
+                DomainModel.EntityFoundation.Core.IBaseElement[] draggedElements = DragDropHelper.GetDomainElements(e.Data);
 
                 // The empty-ModeGroup check is repeated because the model may have changed after
                 // DragOver.
-                if (targetObjects != null && targetObjects.Length == 1 && targetObjects[0] is IModeDeclarationGroup && Entity.ModeGroup.Value == null)
+                if (draggedElements != null && draggedElements.Length == 1 && draggedElements[0] is IModeDeclarationGroup && Entity.ModeGroup.Value == null)
                 {
-                    IModeDeclarationGroupPrototype value = Entity.ModeGroup.SetNew();
+                    IModeDeclarationGroupPrototype modeGroup = Entity.ModeGroup.SetNew();
                     // If SetNew returns null, no type reference is set.
-                    value?.TypeTref.Set((IModeDeclarationGroup)targetObjects[0]);
+                    modeGroup?.TypeTref.Set((IModeDeclarationGroup)draggedElements[0]);
                 }
             }
         }

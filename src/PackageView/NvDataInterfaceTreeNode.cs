@@ -121,11 +121,11 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
             if (!DomainModel.LMCouple.LMCouple.CheckLicense(DomainModel.LicenseType.Component)) { return; }
 
-            DomainModel.EntityFoundation.Core.IBaseElement[] targetObjects = DragDropHelper.GetDomainElements(e.Data);
+            DomainModel.EntityFoundation.Core.IBaseElement[] draggedElements = DragDropHelper.GetDomainElements(e.Data);
 
             // Dropping classic data types offers a link, which creates new data elements typed by
             // them; this works whether or not Control is held.
-            if (targetObjects != null && targetObjects.Length > 0 && targetObjects.All(item => item is DomainModel.AdaptiveHelper.CommonStructure.ImplementationDataType.IClassicAutosarDataType))
+            if (draggedElements != null && draggedElements.Length > 0 && draggedElements.All(item => item is DomainModel.AdaptiveHelper.CommonStructure.ImplementationDataType.IClassicAutosarDataType))
             {
                 using (UserTransactionManager.CreateTransaction("DragOver(ARView)", "DragOver(ARView)", UserTransactionType.RedoOnly, false, false))
                 {
@@ -141,12 +141,12 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             // Holding Control with only variable data prototypes selected offers a copy. Both
             // effects may be set on the same drag.
             if (e.KeyStates.HasFlag(DragDropKeyStates.ControlKey)
-                && targetObjects != null && targetObjects.Length > 0
-                && targetObjects.All(item => item is IVariableDataPrototype))
+                && draggedElements != null && draggedElements.Length > 0
+                && draggedElements.All(item => item is IVariableDataPrototype))
             {
                 using (UserTransactionManager.CreateTransaction("DragOver(ARView)", "DragOver(ARView)", UserTransactionType.RedoOnly, false, false))
                 {
-                    if (targetObjects.All(item => Entity.CheckAddNvDataCopy((IVariableDataPrototype)item)))
+                    if (draggedElements.All(item => Entity.CheckAddNvDataCopy((IVariableDataPrototype)item)))
                     {
                         e.Effects |= DragDropEffects.Copy;
                     }
@@ -169,17 +169,17 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             {
                 base.Drop(e);
 
-                DomainModel.EntityFoundation.Core.IBaseElement[] targetObjects = DragDropHelper.GetDomainElements(e.Data);
-                if (targetObjects != null)
+                DomainModel.EntityFoundation.Core.IBaseElement[] draggedElements = DragDropHelper.GetDomainElements(e.Data);
+                if (draggedElements != null)
                 {
                     // Copy takes precedence: if Control is held and every item is a copyable
                     // prototype, the items are copied; otherwise the drop is treated as typing.
                     if (e.KeyStates.HasFlag(DragDropKeyStates.ControlKey)
-                        && targetObjects.Length > 0
-                        && targetObjects.All(item => item is IVariableDataPrototype variableDataPrototype
+                        && draggedElements.Length > 0
+                        && draggedElements.All(item => item is IVariableDataPrototype variableDataPrototype
                                                      && Entity.CheckAddNvDataCopy(variableDataPrototype)))
                     {
-                        foreach (IVariableDataPrototype item in targetObjects.OfType<IVariableDataPrototype>())
+                        foreach (IVariableDataPrototype item in draggedElements.OfType<IVariableDataPrototype>())
                         {
                             Entity.AddNvDataCopy(item);
                         }
@@ -189,7 +189,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                         // On the typing path, each classic data type in the selection produces one
                         // new data element referencing it; all other items are ignored. For
                         // example, two types and one port in the selection give two new elements.
-                        foreach (ITypeTref dataType in targetObjects.OfType<ITypeTref>()
+                        foreach (ITypeTref dataType in draggedElements.OfType<ITypeTref>()
                             .Where(type => type.IsClassicDataType))
                         {
                             Entity.NvDatas.AddNew()?.TypeTref.Set(dataType);

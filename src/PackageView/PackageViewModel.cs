@@ -209,8 +209,8 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
             // Removing before adding keeps exactly one subscription when GotFocus runs several
             // times without a LostFocus between them.
-            SelectionChanged -= ArPackageViewModel_SelectionChanged;
-            SelectionChanged += ArPackageViewModel_SelectionChanged;
+            SelectionChanged -= PackageViewModel_SelectionChanged;
+            SelectionChanged += PackageViewModel_SelectionChanged;
             // Raised by hand so the commands and the global selection match the current selection
             // as soon as focus arrives, not on the next click.
             OnSelectionChanged();
@@ -228,7 +228,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             // view to take focus sets them again.
             DisableCommands();
 
-            SelectionChanged -= ArPackageViewModel_SelectionChanged;
+            SelectionChanged -= PackageViewModel_SelectionChanged;
         }
 
         /// <summary>
@@ -286,11 +286,11 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 {
                     foreach (var newItem in e.NewItems)
                     {
-                        var tI = new EcuConfigurationRootTreeNode(project, (IEcuConfiguration)newItem, this);
+                        var ecuConfigurationNode = new EcuConfigurationRootTreeNode(project, (IEcuConfiguration)newItem, this);
                         // Appended at the end, unlike RefreshEcuConfigurations, which inserts at
                         // the collection index.
-                        Elements.Add(tI);
-                        tI.ConnectEvents();
+                        Elements.Add(ecuConfigurationNode);
+                        ecuConfigurationNode.ConnectEvents();
                     }
                 }
             }
@@ -352,9 +352,9 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 foreach (var ecuConfiguration in project.EcuConfigurations)
                 {
                     // One node per configuration, in collection order, after the project node.
-                    EcuConfigurationRootTreeNode ecuConfogurationNode = new EcuConfigurationRootTreeNode(project, ecuConfiguration, this);
-                    Elements.Add(ecuConfogurationNode);
-                    ecuConfogurationNode.ConnectEvents();
+                    EcuConfigurationRootTreeNode ecuConfigurationNode = new EcuConfigurationRootTreeNode(project, ecuConfiguration, this);
+                    Elements.Add(ecuConfigurationNode);
+                    ecuConfigurationNode.ConnectEvents();
                 }
             } 
         }
@@ -388,11 +388,11 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
                         if (!nodes.ContainsKey(node.Id))
                         {
-                            EcuConfigurationRootTreeNode tmp = new EcuConfigurationRootTreeNode(project, node.EcuConfiguration, this);
-                            tmp.ConnectEvents();
+                            EcuConfigurationRootTreeNode insertedNode = new EcuConfigurationRootTreeNode(project, node.EcuConfiguration, this);
+                            insertedNode.ConnectEvents();
                             // Plus one skips the project node at index 0. For example, the
                             // configuration at collection index 2 goes to Elements index 3.
-                            Elements.Insert(project.EcuConfigurations.IndexOf(node.EcuConfiguration) + 1, tmp);
+                            Elements.Insert(project.EcuConfigurations.IndexOf(node.EcuConfiguration) + 1, insertedNode);
                         }
                         else
                         {
@@ -403,10 +403,10 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                     }
                     
                     // Each stale node is disposed and then removed from the tree.
-                    foreach (var value in nodes.Values)
+                    foreach (var staleNode in nodes.Values)
                     {
-                        value.Dispose();
-                        Elements.Remove(value);
+                        staleNode.Dispose();
+                        Elements.Remove(staleNode);
                     }
 
                     newNodes.Clear();
@@ -598,7 +598,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
         /// Publishes the selection to the project manager, records it in navigation history, and
         /// sets the shared commands. With no Developer license, every command stays disabled.
         /// </summary>
-        private void ArPackageViewModel_SelectionChanged(object sender, EventArgs e)
+        private void PackageViewModel_SelectionChanged(object sender, EventArgs e)
         {
             if (SelectedElementsInternal == null || SelectedElementsInternal.Count < 1)
             {
@@ -1017,12 +1017,12 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                     // are settled only once all are made.
                     using (project.DelayTargetResolve())
                     {
-                        ICloneProtocol cp = null;
+                        ICloneProtocol cloneProtocol = null;
                         foreach (BaseElementTreeNode node in SelectedElementsInternal.OfType<BaseElementTreeNode>().Where(node => node.CanCopy))
                         {
                             // The same clone protocol is passed to every DeepCopy call, so one
                             // protocol covers the whole selection.
-                            IBaseElement clone = ((ICloneableEntity)node.Tag).DeepCopy<IBaseElement>(ref cp);
+                            IBaseElement clone = ((ICloneableEntity)node.Tag).DeepCopy<IBaseElement>(ref cloneProtocol);
                             baseElements.Add(clone);
                             if (node.Owner is BaseElementTreeNode ownerNode)
                             {
@@ -1168,7 +1168,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             // root, and a diagram adds its elements.
             IEnumerable<BaseElementTreeNode> nodes = SelectedElementsInternal.OfType<BaseElementTreeNode>().Where(node => !(node is PackageRootTreeNode) && !(node is GraphicalCompositionDiagramTreeNode));
             List<PackageRootTreeNode> projectNodes = SelectedElementsInternal.OfType<PackageRootTreeNode>().ToList();
-            List<GraphicalCompositionDiagramTreeNode> digramNodes = SelectedElementsInternal.OfType<GraphicalCompositionDiagramTreeNode>().ToList();
+            List<GraphicalCompositionDiagramTreeNode> diagramNodes = SelectedElementsInternal.OfType<GraphicalCompositionDiagramTreeNode>().ToList();
             List<IBaseElement> candidates = nodes.Select(item => (IBaseElement)item.Tag).ToList();
 
             if (projectNodes.Any())
@@ -1180,12 +1180,12 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
                 }
             }
 
-            if (digramNodes.Any())
+            if (diagramNodes.Any())
             {
                 // get the elements of the diagrams to validate
                 using (UserTransactionManager.CreateTransaction("GetDiagramElements(ARView)", string.Empty))
                 {
-                    foreach (var node in digramNodes)
+                    foreach (var node in diagramNodes)
                     {
                         List<IBaseElement> elements = DiagramManagerComponentAccess.DiagramManager.GetDiagramElementsForValidation(node.Entity, null);
 
@@ -1349,16 +1349,16 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
         {
             // Only elements that allow some drag effect are carried as domain elements. The tree
             // data covers the whole selection.
-            IEnumerable<IBaseElement> clonedelements = SelectedElementsInternal.OfType<BaseElementTreeNode>().Where(item => item.GetDragAction() != System.Windows.DragDropEffects.None).
+            IEnumerable<IBaseElement> draggedElements = SelectedElementsInternal.OfType<BaseElementTreeNode>().Where(item => item.GetDragAction() != System.Windows.DragDropEffects.None).
                 Select(item => (IBaseElement)item.Tag);
 
             // get generic data
             DataObject retVal = base.GetDataObject();
 
-            if (clonedelements.Any())
+            if (draggedElements.Any())
             {
                 // self defined drawing specific data
-                retVal.SetDomainElements(clonedelements);
+                retVal.SetDomainElements(draggedElements);
 
                 // self defined tree specific data
                 retVal.SetTreeNodes(SelectedElementsInternal);

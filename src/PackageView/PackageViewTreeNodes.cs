@@ -87,7 +87,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
         public override void ConnectEvents()
         {
             base.ConnectEvents();
-            EcuConfiguration.PropertyChanged += Project_PropertyChanged;
+            EcuConfiguration.PropertyChanged += EcuConfiguration_PropertyChanged;
         }
 
         /// <inheritdoc />
@@ -96,7 +96,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             // Dispose clears the configuration, so it is checked before the handler is removed.
             if (EcuConfiguration != null)
             {
-                EcuConfiguration.PropertyChanged -= Project_PropertyChanged;
+                EcuConfiguration.PropertyChanged -= EcuConfiguration_PropertyChanged;
             }
 
             base.DisconnectEvents();
@@ -107,7 +107,7 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
         /// </summary>
         /// <param name="sender">The <see cref="object"/></param>
         /// <param name="e">The <see cref="PropertyChangedEventArgs"/></param>
-        private void Project_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        private void EcuConfiguration_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             // Both the Name and ShortName notifications refresh the name, because both feed the
             // displayed text.

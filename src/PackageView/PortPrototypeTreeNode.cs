@@ -66,12 +66,12 @@ internal class PortPrototypeTreeNode : ReferrableTreeNode<IPortPrototype>, ICanB
 	/// </summary>
 	protected override void AddChildElement(object entity)
 	{
-		if (entity is IProvidedInterfaceTref interfaceTref1 && base.Entity is IPPortPrototype)
-			this.Children.Add(new ProvidedInterfaceTrefTreeNode(this, interfaceTref1));
-		else if (entity is IRequiredInterfaceTref interfaceTref2 && base.Entity is IRPortPrototype)
-			this.Children.Add(new RequiredInterfaceTrefTreeNode(this, interfaceTref2));
-		else if (entity is IProvidedRequiredInterfaceTref interfaceTref3 && base.Entity is IPRPortPrototype)
-			this.Children.Add(new ProvidedRequiredInterfaceTrefTreeNode(this, interfaceTref3));
+		if (entity is IProvidedInterfaceTref providedInterfaceTref && base.Entity is IPPortPrototype)
+			this.Children.Add(new ProvidedInterfaceTrefTreeNode(this, providedInterfaceTref));
+		else if (entity is IRequiredInterfaceTref requiredInterfaceTref && base.Entity is IRPortPrototype)
+			this.Children.Add(new RequiredInterfaceTrefTreeNode(this, requiredInterfaceTref));
+		else if (entity is IProvidedRequiredInterfaceTref providedRequiredInterfaceTref && base.Entity is IPRPortPrototype)
+			this.Children.Add(new ProvidedRequiredInterfaceTrefTreeNode(this, providedRequiredInterfaceTref));
 	}
 
 	public bool HasCopyMenu => true;

@@ -35,59 +35,59 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
       {
         // TryGetService may find no clipboard service, and this call does not check for one;
         // GetData may also return null, which the null check below handles.
-        IDictionary<Guid, DomainModel.EntityFoundation.Core.IBaseElement> iterDict = ServiceProvider.TryGetService<IProjectClipboardService>()
+        IDictionary<Guid, DomainModel.EntityFoundation.Core.IBaseElement> clipboardElements = ServiceProvider.TryGetService<IProjectClipboardService>()
           .GetData();
         // Paste is offered only when the clipboard holds at least one element, every element is an
         // event, field, method or trigger, and the interface accepts a copy of each one. A single
         // mismatched element turns the paste off entirely.
-        return iterDict != null && iterDict.Count >= 1 && iterDict.Values.All(item => ((item as IVariableDataPrototype) != null || (item as IField) != null || (item as IClientServerOperation) != null) || (item as ITrigger) != null) && iterDict.Values.OfType<IClientServerOperation>().All(item => Entity.CheckAddMethodCopy(item)) && iterDict.Values.OfType<IVariableDataPrototype>().All(item => Entity.CheckAddEventCopy(item)) && iterDict.Values.OfType<IField>().All(item => Entity.CheckAddFieldCopy(item)) && iterDict.Values.OfType<ITrigger>().All(item => Entity.CheckAddTriggerCopy(item));
+        return clipboardElements != null && clipboardElements.Count >= 1 && clipboardElements.Values.All(item => ((item as IVariableDataPrototype) != null || (item as IField) != null || (item as IClientServerOperation) != null) || (item as ITrigger) != null) && clipboardElements.Values.OfType<IClientServerOperation>().All(item => Entity.CheckAddMethodCopy(item)) && clipboardElements.Values.OfType<IVariableDataPrototype>().All(item => Entity.CheckAddEventCopy(item)) && clipboardElements.Values.OfType<IField>().All(item => Entity.CheckAddFieldCopy(item)) && clipboardElements.Values.OfType<ITrigger>().All(item => Entity.CheckAddTriggerCopy(item));
       }
     }
 
     public override void Paste()
     {
-      IDictionary<Guid, DomainModel.EntityFoundation.Core.IBaseElement> iterDict = ServiceProvider.TryGetService<IProjectClipboardService>()
+      IDictionary<Guid, DomainModel.EntityFoundation.Core.IBaseElement> clipboardElements = ServiceProvider.TryGetService<IProjectClipboardService>()
           .GetData();
       // One undoable transaction wraps the whole paste, so a single undo removes every copied
       // element. Copies are added in the order events, fields, methods, triggers, the same order
       // GetChildren lists them.
       using (UserTransactionManager.CreateTransaction("AddElementCopy(ARView)", Properties.Resources.PasteTransaction, Core.Enumerations.UserTransactionType.Undo, true))
       {
-        foreach (IVariableDataPrototype item in iterDict.Values.OfType<IVariableDataPrototype>())
+        foreach (IVariableDataPrototype item in clipboardElements.Values.OfType<IVariableDataPrototype>())
         {
           Entity.AddEventCopy(item);
         }
 
-        foreach (IField item2 in iterDict.Values.OfType<IField>())
+        foreach (IField field in clipboardElements.Values.OfType<IField>())
         {
-          Entity.AddFieldCopy(item2);
+          Entity.AddFieldCopy(field);
         }
 
-        foreach (IClientServerOperation item3 in iterDict.Values.OfType<IClientServerOperation>())
+        foreach (IClientServerOperation method in clipboardElements.Values.OfType<IClientServerOperation>())
         {
-          Entity.AddMethodCopy(item3);
+          Entity.AddMethodCopy(method);
         }
 
-        foreach (ITrigger item4 in iterDict.Values.OfType<ITrigger>())
+        foreach (ITrigger trigger in clipboardElements.Values.OfType<ITrigger>())
         {
-          Entity.AddTriggerCopy(item4);
+          Entity.AddTriggerCopy(trigger);
         }
       }
     }
 
     protected override void AddChildElement(object entity)
     {
-      if (entity is IClientServerOperation entity2)
+      if (entity is IClientServerOperation method)
       {
-        Children.Add(new CopyableIdentifiableTreeNode(this, entity2));
+        Children.Add(new CopyableIdentifiableTreeNode(this, method));
       }
       else if (entity is IVariableDataPrototype || entity is IField)
       {
         Children.Add(new VariableDataPrototypeTreeNode(this, (IAutosarDataPrototype)entity));
       }
-      else if (entity is ITrigger entity3)
+      else if (entity is ITrigger trigger)
       {
-        Children.Add(new CopyableIdentifiableTreeNode(this, entity3));
+        Children.Add(new CopyableIdentifiableTreeNode(this, trigger));
       }
     }
 
@@ -181,19 +181,19 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             Entity.AddEventCopy(item);
           }
 
-          foreach (IField item2 in domainElements.OfType<IField>())
+          foreach (IField field in domainElements.OfType<IField>())
           {
-            Entity.AddFieldCopy(item2);
+            Entity.AddFieldCopy(field);
           }
 
-          foreach (IClientServerOperation item3 in domainElements.OfType<IClientServerOperation>())
+          foreach (IClientServerOperation method in domainElements.OfType<IClientServerOperation>())
           {
-            Entity.AddMethodCopy(item3);
+            Entity.AddMethodCopy(method);
           }
 
-          foreach (ITrigger item4 in domainElements.OfType<ITrigger>())
+          foreach (ITrigger trigger in domainElements.OfType<ITrigger>())
           {
-            Entity.AddTriggerCopy(item4);
+            Entity.AddTriggerCopy(trigger);
           }
         }
         else

@@ -111,13 +111,13 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
         protected override void AddChildElement(object entity)
         {
-            if (entity is ISwComponentPrototype entity2)
+            if (entity is ISwComponentPrototype componentPrototype)
             {
-                base.Children.Add(new SwComponentPrototypeTreeNode(this, entity2));
+                base.Children.Add(new SwComponentPrototypeTreeNode(this, componentPrototype));
             }
-            else if (entity is IPortPrototype entity3)
+            else if (entity is IPortPrototype port)
             {
-                base.Children.Add(new PortPrototypeTreeNode(this, entity3));
+                base.Children.Add(new PortPrototypeTreeNode(this, port));
             }
         }
 
@@ -154,8 +154,8 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             // item.
             menuItem.IsEnabled = base.Entity.TypeTref != null && base.Entity.TypeTref.Value != null;
             // Placed just before the last existing item.
-            MenuItem menuItem2 = MenuHelper.InsertMenuItem(contextMenuItems, contextMenuItems.Count - 1, Resources.TypeProperties, TypeProperties_Click);
-            menuItem2.IsEnabled = base.Entity.TypeTref != null && base.Entity.TypeTref.Value != null;
+            MenuItem typePropertiesMenuItem = MenuHelper.InsertMenuItem(contextMenuItems, contextMenuItems.Count - 1, Resources.TypeProperties, TypeProperties_Click);
+            typePropertiesMenuItem.IsEnabled = base.Entity.TypeTref != null && base.Entity.TypeTref.Value != null;
         }
 
         protected override void ModifyLocateContextMenu(ItemCollection contextMenuItems)
@@ -167,15 +167,15 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
         private void OpenComponentDiagram_Click(object sender, RoutedEventArgs e)
         {
-            ITypeTref value;
+            ITypeTref componentType;
             // The type is read inside the transaction, while the diagram is opened after it has
             // closed.
             using (UserTransactionManager.CreateTransaction("OpenComponentDiagram(ARView)", Resources.OpenComponentDiagram, UserTransactionType.Default, false))
             {
-                value = base.Entity.TypeTref.Value;
+                componentType = base.Entity.TypeTref.Value;
             }
 
-            DiagramManagerComponentAccess.DiagramManager.OpenGraphicalComponentDiagram(value);
+            DiagramManagerComponentAccess.DiagramManager.OpenGraphicalComponentDiagram(componentType);
             // The null check lets this handler be called directly without event args.
             if (e != null)
             {

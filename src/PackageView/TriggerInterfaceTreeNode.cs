@@ -62,9 +62,9 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
         protected override void AddChildElement(object entity)
         {
-            if (entity is ITrigger entity2)
+            if (entity is ITrigger trigger)
             {
-                base.Children.Add(new CopyableIdentifiableTreeNode(this, entity2));
+                base.Children.Add(new CopyableIdentifiableTreeNode(this, trigger));
             }
         }
 
@@ -129,9 +129,9 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
 
             // Ctrl chooses between a plain drop, named as setting a reference, and a trigger copy,
             // named as a paste.
-            bool flag = e.KeyStates.HasFlag(DragDropKeyStates.ControlKey);
+            bool isCopy = e.KeyStates.HasFlag(DragDropKeyStates.ControlKey);
             string name = Resources.SetTrefTransaction;
-            if (flag)
+            if (isCopy)
             {
                 name = Resources.PasteTransaction;
             }
@@ -142,15 +142,15 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
             IBaseElement[] domainElements = DragDropHelper.GetDomainElements(e.Data);
             // As in DragOver, the copy runs only when every dropped element is a trigger the
             // interface accepts.
-            if (domainElements != null && flag && domainElements.Length != 0 && domainElements.All(delegate (IBaseElement item)
+            if (domainElements != null && isCopy && domainElements.Length != 0 && domainElements.All(delegate (IBaseElement item)
             {
                 ITrigger trigger = item as ITrigger;
                 return trigger != null && base.Entity.CheckAddTriggerCopy(trigger);
             }))
             {
-                foreach (ITrigger item2 in domainElements.OfType<ITrigger>())
+                foreach (ITrigger trigger in domainElements.OfType<ITrigger>())
                 {
-                    base.Entity.AddTriggerCopy(item2);
+                    base.Entity.AddTriggerCopy(trigger);
                 }
             }
         }

@@ -55,10 +55,10 @@ namespace torneTec.SystemDesk.Components.ARView.PackageView
         /// Only clears the reference when the given dimension is the one currently set, so a stale
         /// child node cannot clear a newer reference.
         /// </summary>
-        internal void RemovePhysicalDimensionRef(IPhysicalDimension unitRef)
+        internal void RemovePhysicalDimensionRef(IPhysicalDimension physicalDimension)
         {
-            DoAssert.IfArgumentNull(unitRef, "unitRef");
-            if (Entity.PhysicalDimensionRef.Value == unitRef)
+            DoAssert.IfArgumentNull(physicalDimension, "physicalDimension");
+            if (Entity.PhysicalDimensionRef.Value == physicalDimension)
             {
                 Entity.PhysicalDimensionRef.Clear();
             }
