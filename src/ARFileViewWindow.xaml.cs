@@ -41,8 +41,8 @@ namespace torneTec.SystemDesk.Components.ARView
         { 
             IntPtr hwnd = new WindowInteropHelper(this).Handle;            
             // Clearing both bits removes the maximize and minimize buttons from the title bar.
-            int s = PInvokeHelper.GetWindowLongPtr(hwnd, GWL_STYLE).ToInt32();
-            PInvokeHelper.SetWindowLong(hwnd, GWL_STYLE, s & ~WS_MAXIMIZEBOX & ~WS_MINIMIZEBOX);
+            int style = PInvokeHelper.GetWindowLongPtr(hwnd, GWL_STYLE).ToInt32();
+            PInvokeHelper.SetWindowLong(hwnd, GWL_STYLE, style & ~WS_MAXIMIZEBOX & ~WS_MINIMIZEBOX);
         }
 
         private void Window_PreviewKeyDown(object sender, KeyEventArgs e)

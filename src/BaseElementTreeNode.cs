@@ -259,8 +259,8 @@ namespace torneTec.SystemDesk.GuiFoundation.Controls.TreeListControl
                 // Tag; other sources are ignored.
                 if (e.OriginalSource is MenuItem && ((MenuItem)e.OriginalSource).Tag is Func<object>)
                 {
-                    Func<object> func = (Func<object>)((MenuItem)e.OriginalSource).Tag;
-                    object entity = func();
+                    Func<object> addMethod = (Func<object>)((MenuItem)e.OriginalSource).Tag;
+                    object entity = addMethod();
                     if (entity != null)
                     {
                         // The node is expanded before the lookup so its children load and the new

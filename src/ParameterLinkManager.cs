@@ -76,8 +76,8 @@ namespace torneTec.SystemDesk.Components.ARView
 
         private void LocateInMfe_Click(object sender, RoutedEventArgs e)
         {
-            IBaseElement enitity = ((MenuItem)sender).Tag as IBaseElement;
-            AutosarSerializerComponentAccess.AutosarSerializer.LocateInAutosarProjectFiles(enitity, false);
+            IBaseElement entity = ((MenuItem)sender).Tag as IBaseElement;
+            AutosarSerializerComponentAccess.AutosarSerializer.LocateInAutosarProjectFiles(entity, false);
         }
 
         private void OpenInReferenceBrowser_Click(object sender, RoutedEventArgs e)

@@ -77,8 +77,8 @@ namespace torneTec.SystemDesk.Components.ARView
             get
             {
                 // Returns null when the element is missing or is not IIdentifiable.
-                var descr = SearchResult.Element as IIdentifiable;
-                if (descr != null)
+                var identifiable = SearchResult.Element as IIdentifiable;
+                if (identifiable != null)
                 {
                     // at this point it can happen that we leave the read only transaction
                     // see LCM-7466, as a quick fix, add a read only transacton here
@@ -86,7 +86,7 @@ namespace torneTec.SystemDesk.Components.ARView
                     {
                         // The read-only transaction must stay open while the description value is
                         // read.
-                        return descr.SdDescription.Value;
+                        return identifiable.SdDescription.Value;
                     }
                 }
                     

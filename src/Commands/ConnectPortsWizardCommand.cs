@@ -22,11 +22,11 @@ namespace torneTec.SystemDesk.Components.ARView.Commands
             if ((ProjectManagerComponentAccess.ProjectManager.GloballySelectedObjects != null) &&
                 (ProjectManagerComponentAccess.ProjectManager.GloballySelectedObjects.Length == 1))
             {
-                object obj = ProjectManagerComponentAccess.ProjectManager.GloballySelectedObjects.First();
+                object selectedObject = ProjectManagerComponentAccess.ProjectManager.GloballySelectedObjects.First();
 
-                ICompositionSwComponentType compositionSwComponentType = obj as ICompositionSwComponentType;
-                IRootSwCompositionPrototype rootCompositionPrototype = obj as IRootSwCompositionPrototype;
-                IGraphicalCompositionDiagram diagram = obj as IGraphicalCompositionDiagram;
+                ICompositionSwComponentType compositionSwComponentType = selectedObject as ICompositionSwComponentType;
+                IRootSwCompositionPrototype rootCompositionPrototype = selectedObject as IRootSwCompositionPrototype;
+                IGraphicalCompositionDiagram diagram = selectedObject as IGraphicalCompositionDiagram;
 
                 // A root composition prototype is resolved to its type, so that its composition is
                 // checked like a directly selected one.

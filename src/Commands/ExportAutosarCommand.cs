@@ -20,9 +20,9 @@ namespace torneTec.SystemDesk.Components.ARView.Commands
 
         #region Internal
 
-        internal void SetCanExecute(bool canExecuteDelete)
+        internal void SetCanExecute(bool canExecuteExport)
         {
-            this.canExecute = canExecuteDelete;
+            this.canExecute = canExecuteExport;
         }
 
         #endregion Internal

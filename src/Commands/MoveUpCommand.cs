@@ -15,9 +15,9 @@ namespace torneTec.SystemDesk.Components.ARView.Commands
 
         #region Internal
 
-        internal void SetCanExecute(bool canExecuteDelete)
+        internal void SetCanExecute(bool canExecuteMoveUp)
         {
-            this.canExecute = canExecuteDelete;
+            this.canExecute = canExecuteMoveUp;
         }
 
         #endregion Internal

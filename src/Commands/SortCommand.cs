@@ -15,9 +15,9 @@ namespace torneTec.SystemDesk.Components.ARView.Commands
 
         #region Internal
 
-        internal void SetCanExecute(bool canExecuteDelete)
+        internal void SetCanExecute(bool canExecuteSort)
         {
-            this.canExecute = canExecuteDelete;
+            this.canExecute = canExecuteSort;
         }
 
         #endregion Internal

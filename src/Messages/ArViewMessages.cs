@@ -96,10 +96,10 @@ namespace torneTec.SystemDesk.Components.ARView.Messages
             return RawMessage.CreateMessage("ArView", 93, 500, 9, Severity.dangerous, DialogFormat.Ok);
         }
 
-        internal static RawMessage EcuConfigNotVisibleMessage(string param1)
+        internal static RawMessage EcuConfigNotVisibleMessage(string elementName)
         {
             RawMessage rawMessage = CreateEcuConfigNotVisibleMessage();
-            rawMessage.AddParameter(MessageHelper.ParameterLinkItem.Create(LinkType.None, param1, null));
+            rawMessage.AddParameter(MessageHelper.ParameterLinkItem.Create(LinkType.None, elementName, null));
             return rawMessage;
         }
 

@@ -31,20 +31,20 @@ namespace torneTec.SystemDesk.Components.ARView.RefInfo
             ElementNameHelper.GetMessageInfos(entity, out var name, out var path);
             var tooltip = "Path: " + path;
 
-            var ownerLine = entity as IARObject;
+            var arObject = entity as IARObject;
 
             // diagram editor graphic objects do not inherit from IARObject 
-            if (ownerLine != null)
+            if (arObject != null)
             {
                 tooltip += Environment.NewLine;
-                tooltip += "Type: " + ownerLine.AutosarType;
+                tooltip += "Type: " + arObject.AutosarType;
             }
 
             // Hyperlinks open the menu with a left click, so they get their own hint text.
-            var rightClickMessage = canLeftClickToOpenContextMenu
+            var contextMenuHint = canLeftClickToOpenContextMenu
                 ? Resources.ToolTip_ClickToOpenContextMenu
                 : Resources.ToolTip_RightClickToOpenContextMenu;
-            tooltip += Environment.NewLine + rightClickMessage;
+            tooltip += Environment.NewLine + contextMenuHint;
             return tooltip;
         }
 

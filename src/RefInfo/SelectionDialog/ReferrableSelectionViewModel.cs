@@ -23,10 +23,10 @@ namespace torneTec.SystemDesk.Components.ARView.RefInfo.SelectionDialog
         /// </summary>
         public static IReferrable SelectNewElement(IReferrable selectedElement)
         {
-            ReferrableSelectionViewModel selectionToDatamappingViewModel =
+            ReferrableSelectionViewModel selectionViewModel =
                 new ReferrableSelectionViewModel(ProjectManagerComponentAccess.ProjectManager.ActiveProject.QueryElements<IReferrable>(), selectedElement);
 
-            if (DialogManagerComponentAccess.DialogManager.ShowSelectionDialog(selectionToDatamappingViewModel, new SelectionDialogConfiguration
+            if (DialogManagerComponentAccess.DialogManager.ShowSelectionDialog(selectionViewModel, new SelectionDialogConfiguration
             {
                 IsExpanded = false,
                 SelectionMode = GuiFoundation.Controls.FilteredTreeControl.SelectionMode.SingleSelection,
@@ -34,7 +34,7 @@ namespace torneTec.SystemDesk.Components.ARView.RefInfo.SelectionDialog
                 DialogTitle = Resources.DialogTitleSelectReferrableElement
             }) == true)
             {
-                return selectionToDatamappingViewModel.GetSelectedElement();
+                return selectionViewModel.GetSelectedElement();
             }
 
             return null;
@@ -46,10 +46,10 @@ namespace torneTec.SystemDesk.Components.ARView.RefInfo.SelectionDialog
         /// </summary>
         public static IReferrable SelectAmbiguousElement(IEnumerable<IReferrable> ambiguousElements)
         {
-            ReferrableSelectionViewModel selectionToDatamappingViewModel =
+            ReferrableSelectionViewModel selectionViewModel =
                 new ReferrableSelectionViewModel(ambiguousElements, null);
 
-            if (DialogManagerComponentAccess.DialogManager.ShowSelectionDialog(selectionToDatamappingViewModel, new SelectionDialogConfiguration
+            if (DialogManagerComponentAccess.DialogManager.ShowSelectionDialog(selectionViewModel, new SelectionDialogConfiguration
             {
                 IsExpanded = true,
                 SelectionMode = GuiFoundation.Controls.FilteredTreeControl.SelectionMode.SingleSelection,
@@ -58,7 +58,7 @@ namespace torneTec.SystemDesk.Components.ARView.RefInfo.SelectionDialog
                 HeaderInfoText = Resources.InfoMessage_PathAmbiguousSelectElementBelow
             }) == true)
             {
-                return selectionToDatamappingViewModel.GetSelectedElement();
+                return selectionViewModel.GetSelectedElement();
             }
 
             return null;

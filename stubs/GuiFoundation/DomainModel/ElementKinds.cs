@@ -283,9 +283,9 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
   /// its communication specifications.</summary>
   public abstract class PortPrototype<TInterfaceTref> : Identifiable, IPortPrototype where TInterfaceTref : class, IReferrable
   {
-    protected PortPrototype(IBaseElement owner, string shortName, string interfaceTref) : base(owner, shortName)
+    protected PortPrototype(IBaseElement owner, string shortName, string interfaceTrefName) : base(owner, shortName)
     {
-      InterfaceTref = new EntityProperty<TInterfaceTref>(interfaceTref, OnPropertyChanged);
+      InterfaceTref = new EntityProperty<TInterfaceTref>(interfaceTrefName, OnPropertyChanged);
     }
 
     protected EntityProperty<TInterfaceTref> InterfaceTref { get; }
